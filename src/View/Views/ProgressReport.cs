@@ -1,0 +1,7 @@
+namespace AnchorDesign.View.Views
+{
+    public class ProgressReport
+    {
+        public int PercentComplete { get; set; }
+    }
+}
