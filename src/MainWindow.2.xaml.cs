@@ -8,14 +8,14 @@ using System.Diagnostics;
  using System.Windows.Documents;
  using System.Windows.Input;
  using SharedLib;
- using SharedLib.Actions;
- using SharedLib.Localization;
+ using AnchorDesign.Actions;
+ using AnchorDesign.View.Lang;
  using SharedLib.SharedViews;
- using SharedLib.SharedViews.CustomMessageBox;
- using SharedLib.Statics;
- using SharedLib.Utils;
- using SharedLib.Utils.Update;
- using SharedLib.ViewModels;
+ using AnchorDesign.View.Views.CustomMessageBox;
+ using AnchorDesign.Statics;
+ using AnchorDesign.Services;
+ using AnchorDesign.Utils.Update;
+ using AnchorDesign.View.ViewModels;
  using Xceed.Wpf.AvalonDock.Layout;
  using Image = System.Windows.Controls.Image;
  using MessageBoxButton = System.Windows.MessageBoxButton;
@@ -572,6 +572,11 @@ using System.Diagnostics;
          #endregion
  
          #region Updateservice
+ 
+         public void btn_update_StatusBar_Click(object sender, RoutedEventArgs e)
+         {
+             new View.Views.Updater().ShowDialog();
+         }
  
          private void validateUpdatelocally(object sender, RoutedEventArgs e)
          {

@@ -17,26 +17,20 @@ using System.Windows.Media;
 using System.Windows.Shell;
 using System.Windows.Threading;
 using SharedLib;
-using SharedLib.Actions;
-using SharedLib.Actions.Ribbon;
+using AnchorDesign.Actions;
+using AnchorDesign.Backend;
 using SharedLib.Backend;
-using SharedLib.Backend.Save;
-using SharedLib.Commands.Ribbon;
-using SharedLib.Commands.Ribbon.EditTab;
-using SharedLib.Datasources;
-using SharedLib.Localization;
+using AnchorDesign.Backend.Save;
+using AnchorDesign.View.Lang;
 using SharedLib.Messages;
-using SharedLib.Models;
-using SharedLib.Models.EinheitenHandler;
+using AnchorDesign.View;
 using SharedLib.SharedViews;
-using SharedLib.Shortcuts;
-using SharedLib.Statics;
-using SharedLib.ViewModels;
+using AnchorDesign.Statics;
+using AnchorDesign.View.ViewModels;
 using Xceed.Wpf.AvalonDock.Layout;
 using Xceed.Wpf.AvalonDock.Layout.Serialization;
 using static System.IO.File;
 using static System.Windows.Application;
-using static SharedLib.Backend.SaveLoad;
 using ComboBox = System.Windows.Controls.ComboBox;
 using MessageBox = System.Windows.MessageBox;
 using TextBox = System.Windows.Controls.TextBox;
@@ -60,6 +54,13 @@ namespace AnchorDesign
 		// UpdateLayout geht beim SelectedLayout wenn man es bereits manuell anwählt => iwird es deaktiviert, geht dieser workaround(EmptyDelagate),
 		// UpdateLayout geht aber immernoch +-(also da wo es gebraucht wird) aber beim Bildsturinternen/timerinternen...
 		private Action EmptyDelegate = delegate () { };
+		private DispatcherTimer _updatetimer = new DispatcherTimer();
+
+		public void setProgessbar(double wert, int prioritaet)
+		{
+			pgb.Value = wert;
+			pgb.Dispatcher.Invoke(EmptyDelegate, (DispatcherPriority)prioritaet);
+		}
 
 		public string sFolder_Path = "";
 
@@ -181,7 +182,7 @@ namespace AnchorDesign
 
 			if (AppStatics.allow_UpdatePrint)
             {
-                SharedLib.Utils.Update.PeriodicCheck.InitializeTimer(_updatetimer, (MainViewModel)DataContext, AppStatics.onlinefile_VHupdate_xml, AppStatics.localsaved_VSupdate_xml);
+                Utils.Update.PeriodicCheck.InitializeTimer(_updatetimer, (MainViewModel)DataContext, AppStatics.onlinefile_VHupdate_xml, AppStatics.localsaved_VSupdate_xml);
             }
 
             sharedMainWindow.mainViewModel.startBerechnungen();
@@ -245,6 +246,11 @@ namespace AnchorDesign
             myViewport3D.Height = 600;
             Zeichnung.resetToFitKamera();
 			Loaded += MainWindow_Loaded;
+        }
+
+        private void MainWindow_Loaded(object sender, RoutedEventArgs e)
+        {
+            Zeichnung.resetToFitKamera();
         }
 
         private void Regex_PreviewTextInput(object sender, KeyEventArgs e)
@@ -464,7 +470,7 @@ namespace AnchorDesign
         {
             var rtb = sender as RibbonToggleButton;
             sharedMainWindow.mainViewModel.AutoCalcLabel = Current.FindResource("Automatische_Berechnung").ToString();
-            new VerankerungstiefeAction().Execute();
+            new VerankerungstiefeAction().Execute(null);
         }
 
 
@@ -482,7 +488,7 @@ namespace AnchorDesign
             if (eClicked.Id != sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen.Id)
             {
                 item.IsSelected = true;
-                new VerankerungstiefeAction().Execute();
+                new VerankerungstiefeAction().Execute(null);
             }
         }
         
@@ -601,17 +607,17 @@ namespace AnchorDesign
             {
                 sharedMainWindow.mainViewModel.InputViewModel.PhiUserChecked = false;
             }
-			new VerankerungstiefeAction().Execute();
+			new VerankerungstiefeAction().Execute(null);
 		}
 
 		private void Lastwechsel_Click(object sender, RoutedEventArgs e)
         {
-			new VerankerungstiefeAction().Execute();
+			new VerankerungstiefeAction().Execute(null);
 		}
 
         private void AP_Click(object sender, RoutedEventArgs e)
         {
-            new VerankerungstiefeAction().Execute();
+            new VerankerungstiefeAction().Execute(null);
 		}
 
         private async void Abbrechen_Click(object sender, RoutedEventArgs e)
@@ -646,6 +652,8 @@ namespace AnchorDesign
 		}
 
 		#region ScaleValue Depdency Property
+
+        public static readonly DependencyProperty ScaleValueProperty = DependencyProperty.Register("ScaleValue", typeof(double), typeof(MainWindow), new UIPropertyMetadata(1.0, OnScaleValueChanged, OnCoerceScaleValue));
 
         private static object OnCoerceScaleValue(DependencyObject o, object value)
         {

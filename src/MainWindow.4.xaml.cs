@@ -19,8 +19,8 @@ namespace AnchorDesign {
     using Application = System.Windows.Application;
     using MessageBox = System.Windows.MessageBox;
 
-    using SharedLib.Backend;
-    using SharedLib.Backend.Save;
+    using AnchorDesign.Backend;
+    using AnchorDesign.Backend.Save;
     using Xceed.Wpf.AvalonDock.Layout;
     using System.Windows.Forms;
 
@@ -64,7 +64,7 @@ public partial class MainWindow : IMainWindow
 
         private void HandleEinwirkungenChangedEvent(SharedLib.Messages.EinwirkungenChangedEvent e)
         {
-            if (SharedLib.sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen.SelectedTypEinwirkung.Id == 1)
+            if (SharedLib.sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen.SelectedEinwirkungAnker.Id == 2)
             {
                 if (this != null)
                 {                    
@@ -139,7 +139,7 @@ public partial class MainWindow : IMainWindow
                     break;
                 }
             }
-            new SharedLib.Actions.LayoutAction().Execute("SelectionChanged");
+            new Actions.LayoutAction().Execute("SelectionChanged");
         }
     }
 }

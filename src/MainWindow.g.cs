@@ -1,17 +1,8 @@
 using AnchorDesign;
 using SharedLib;
-using SharedLib.Commands;
-using SharedLib.Data;
-using SharedLib.Filters;
-using SharedLib.Helpers;
-using SharedLib.Models;
-using SharedLib.SharedConverter;
-using SharedLib.SharedModels;
+using AnchorDesign.View;
 using SharedLib.SharedViews;
-using SharedLib.Statics;
-using SharedLib.Templates;
-using SharedLib.Validation;
-using SharedLib.ViewModels;
+using AnchorDesign.Statics;
 using System;
 using System.Windows;
 using System.Windows.Automation;
@@ -105,7 +96,7 @@ namespace AnchorDesign {
             }
             string message = System.Windows.Application.Current.FindResource("Wollen_Sie_die_Eingabe_speichern?").ToString();
             string title = sharedMainWindow.mainViewModel.AppTitle;
-            MessageBoxResult messageBoxResult = SharedLib.SharedViews.CustomMessageBox.CustomMessageBox.Show(message, title, MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
+            MessageBoxResult messageBoxResult = View.Views.CustomMessageBox.CustomMessageBox.Show(message, title, MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
             if (messageBoxResult == MessageBoxResult.Cancel) {
                 e.Cancel = true;
                 return;
@@ -113,11 +104,11 @@ namespace AnchorDesign {
             sharedMainWindow.mainViewModel.UserCancel = true;
             SharedLib.Backend.JobHandler.Stop();
             if (messageBoxResult == MessageBoxResult.Yes) {
-                SharedLib.Actions.DateiSpeichernAction DateiSpeichernAction = new SharedLib.Actions.DateiSpeichernAction();
+                Actions.DateiSpeichernAction DateiSpeichernAction = new Actions.DateiSpeichernAction();
                 DateiSpeichernAction.Execute(sharedMainWindow.mainViewModel.SLDateiName);
             }
             int value = 1;
-            SharedLib.Backend.SaveLoad.Save_BenutzerUmgebung(AppStatics.settingsFile, value);
+            Backend.SaveLoad.Save_BenutzerUmgebung(AppStatics.settingsFile, value);
             SharedLib.Backend.JobHandler.DeleteJobFiles();
             SharedLib.Backend.ExternalProcessing.OrphanFileCleaner.CleanupOrphanFiles(AppStatics.dateispeichernpfad, 4);
             e.Cancel = false;

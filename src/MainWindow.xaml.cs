@@ -14,16 +14,22 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Media3D;
 using SharedLib;
-using SharedLib.Models;
-using SharedLib.SharedViews.CustomMessageBox;
-using SharedLib.Actions;
-using SharedLib.Backend;
-using SharedLib.Statics;
+using AnchorDesign.View;
+using AnchorDesign.View.Views.CustomMessageBox;
+using AnchorDesign.Actions;
+using AnchorDesign.Backend;
+using AnchorDesign.Statics;
 
 namespace AnchorDesign
 {
     public partial class MainWindow : IMainWindow
     {
+        // THE view model of the program, read by everything as MainWindow.mainViewModel (made in the constructor)
+        public static View.ViewModels.MainViewModel mainViewModel;
+        public static string settingsFile => AppStatics.settingsFile;
+
+        // the camera of myViewport3D (Zeichnung sets both); the handlers move it as UIControlsViewModel.myPCamera
+        public PerspectiveCamera myPCamera { get => mainViewModel.UIControlsViewModel.myPCamera; set => mainViewModel.UIControlsViewModel.myPCamera = value; }
 
         
 
@@ -194,7 +200,7 @@ namespace AnchorDesign
 
                 // Both loads run only after every filter flag above has been set.
                 new AnkerListeAction().LadeAnkerListe(21000);
-                new AnkerAuswahlAction().LadeAnkerAuswahl(100, 0, 0, 2, 0);
+                new AnkerAuswahlAction().LadeAnkerAuswahl(100, 0, 0, 2);
 
                 sharedMainWindow.mainViewModel.InputViewModel.SelectedFasern =
                     AppStatics.FasernDataList.ElementAt(0);  // 0: ohne Fasern, 1: mit Fasern
@@ -309,12 +315,10 @@ namespace AnchorDesign
                     AppStatics.APStahlsorteDataList.ElementAt(0);  // Stahlsorte
                 // Partial safety factor for the plate steel.
                 sharedMainWindow.mainViewModel.InputViewModel.GammaMText = 1.35;
-                // Yield strength, elastic modulus and material name are copied from the steel
-                // grade chosen just above, so these lines must come after that selection.
-                sharedMainWindow.mainViewModel.InputViewModel.UserStreckgrenze =
-                    sharedMainWindow.mainViewModel.InputViewModel.SelectedAPStahlsorte.Streckgrenze;
-                sharedMainWindow.mainViewModel.InputViewModel.UserEModul =
-                    sharedMainWindow.mainViewModel.InputViewModel.SelectedAPStahlsorte.EModul;
+                // Yield strength and elastic modulus of the steel grade chosen just above (S235, fy as
+                // in CalcZuglasten.statusSpannungsnachweis); the material name is copied from it.
+                sharedMainWindow.mainViewModel.InputViewModel.UserStreckgrenze = 235;
+                sharedMainWindow.mainViewModel.InputViewModel.UserEModul = 210000;
                 sharedMainWindow.mainViewModel.InputViewModel.MaterialName =
                     sharedMainWindow.mainViewModel.InputViewModel.SelectedAPStahlsorte.Name.ToString();
                 // Runs after the material fields are filled, passing "Material" as the parameter.
@@ -396,7 +400,7 @@ namespace AnchorDesign
                 // one new Einwirkungen is created after the reset.
                 sharedMainWindow.mainViewModel.InputViewModel.EinwirkungenListe.Clear();
                 Einwirkungen.resetIDs();
-                sharedMainWindow.mainViewModel.InputViewModel.EinwirkungenListe.Add(new Einwirkungen(0, 0, 0, 0, 0, 0, 0.50, 0, true, 0, 0));
+                sharedMainWindow.mainViewModel.InputViewModel.EinwirkungenListe.Add(new Einwirkungen(0, 0, 0, 0, 0, 0, 0.50, 0, true, 0));
                 // Last() is the only element here, because exactly one entry was added after
                 // Clear.
                 sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen =

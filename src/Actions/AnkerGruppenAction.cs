@@ -7,7 +7,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using AnchorDesign.CustDialog;
 using Point = System.Windows.Point;
 
 namespace AnchorDesign.Actions

@@ -4,22 +4,18 @@ using System.Linq;
 using System.Windows.Input;
 using AnchorDesign.Backend;
 using AnchorDesign.View.ViewModels;
-using HideTool;
 using AnchorDesign.Backend.Save;
-using AnchorDesign.View.Tasks;
 using Xceed.Wpf.AvalonDock.Layout.Serialization;
 using System.Xml.Serialization;
 using System.IO;
 using System.Management;
 using Newtonsoft.Json;
-using AnchorDesign.View.UC_Trees;
 
 namespace AnchorDesign.Actions
 {
     public partial class AssessmentAction_Chemie : ICommand
     {
 
-        private static MainViewModel mvm;
 
         /// <summary>
         /// Check if a file can be opened.

@@ -1,5 +1,4 @@
 using AnchorDesign.View.ViewModels;
-using PDFTools;
 using System;
 using System.Windows.Input;
 

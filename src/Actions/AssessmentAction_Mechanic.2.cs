@@ -1,5 +1,4 @@
 using AnchorDesign.Backend;
-using AnchorDesign.GlobalClasses;
 using AnchorDesign.View.ViewModels;
 using Microsoft.Office.Interop.Excel;
 using System;
@@ -15,7 +14,6 @@ using Window = System.Windows.Window;
 using WPF = System.Windows.Controls;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using Xceed.Wpf.Toolkit;
 using System.Windows.Data;
 using Binding = System.Windows.Data.Binding;
 using Brush = System.Drawing.Brush;
@@ -25,24 +23,17 @@ using ColorConverter = System.Windows.Media.ColorConverter;
 using ComboBox = System.Windows.Controls.ComboBox;
 using Size = System.Drawing.Size;
 using SolidColorBrush = System.Windows.Media.SolidColorBrush;
-using TextBox = Xceed.Wpf.Toolkit.TextBox;
 using MigraDoc.DocumentObjectModel;
 using MigraDoc.DocumentObjectModel.Tables;
 using MigraDoc.DocumentObjectModel.Shapes;
 using MigraDoc.DocumentObjectModel.Shapes.Charts;
-using AnchorDesign.Backend.ETABS;
-using AnchorDesign.Backend.CSi_Py2;
-using AnchorDesign.Backend.AnchorAssessment;
 using PdfSharp.Pdf;
-using AnchorDesign.Actions.Save;
 using AnchorDesign.Backend.Save;
-using AnchorDesign.View.Output.Body;
 
 namespace AnchorDesign.Actions
 {
     public partial class AssessmentAction_Mechanic : ICommand
     {
-        private static MainViewModel mvm;
 
         // Function to Check if Files are Already Open
         private bool CanOpenFile(string file)

@@ -1,10 +1,5 @@
-using AnchorDesign.General;
-using AnchorDesign.Help;
-using AnchorDesign.LogRoutines;
 using AnchorDesign.View;
 using AnchorDesign.View.ViewModels;
-using AnchorDesign.Models;
-using AnchorDesign.Output;
 using PdfSharp;
 using PdfSharp.Pdf;
 using System;
@@ -14,8 +9,6 @@ using MigraDoc.DocumentObjectModel;
 using MigraDoc.Rendering;
 using MigraDoc.RtfRendering;
 using PdfSharp.Pdf.IO;
-using AnchorDesign.Output.Tools;
-using AnchorDesign.Output.Report;
 
 namespace AnchorDesign.Actions
 {

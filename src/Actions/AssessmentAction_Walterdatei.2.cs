@@ -11,9 +11,7 @@
  */
 using AnchorDesign.Backend;
 using AnchorDesign.Statics;
-using AnchorDesign.Static_Classes;
 using AnchorDesign.View.Views.CustomMessageBox;
-using AnchorDesign.ViewModel;
 using System;
 using System.IO;
 using System.Linq;

@@ -1,6 +1,5 @@
 using AnchorDesign.Backend;
 using AnchorDesign.Backend.Save;
-using AnchorDesign.Type;
 using AnchorDesign.View.ViewModels;
 using Microsoft.Win32;
 using Newtonsoft.Json;
@@ -36,7 +35,6 @@ namespace AnchorDesign.Actions
                 return false;
             }
         }
-        private static MainViewModel mvm;
         private void setRecentData(string filename, bool addDatei)
         {
             string pfad = Path.GetDirectoryName(filename);

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Input;
 using AnchorDesign.View.ViewModels;
-using AnchorDesign.Result;
 using System.Windows;
 using Microsoft.Win32;
 using AnchorDesign;

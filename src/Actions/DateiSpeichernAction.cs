@@ -1,5 +1,4 @@
 using AnchorDesign.Backend.Save;
-using AnchorDesign.res.Resources;
 using AnchorDesign.View.Views.CustomMessageBox;
 using Microsoft.Win32;
 using System;

@@ -21,8 +21,6 @@ using AnchorDesign.Backend;
 using static System.Math;
 using Newtonsoft.Json;
 using AnchorDesign.Calculation;
-using AnchorDesign.Properties;
-using AnchorDesign.Output;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing;
 

@@ -1,4 +1,3 @@
-using AnchorDesign.res.Resources;
 using AnchorDesign.View.Views.CustomMessageBox;
 using System;
 using System.Linq;

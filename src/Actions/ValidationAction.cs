@@ -3,7 +3,6 @@ using System.Windows.Input;
 using AnchorDesign.Backend;
 using Microsoft.Win32;
 using System.Windows;
-using AnchorDesign.View.Views.InputViews;
 using AnchorDesign.View.ViewModels;
 using System.Linq;
 using AnchorDesign.View.Views.CustomMessageBox;
@@ -410,7 +409,7 @@ namespace AnchorDesign.Actions
                 excelworkSheet.Cells[i, 2] = ivm.ExzentricYText;
                 i++;
                 excelworkSheet.Cells[i, 1] = "Years100ButtonChecked";
-                excelworkSheet.Cells[i, 2] = ivm.Years100ButtonChecked;
+                excelworkSheet.Cells[i, 2] = ivm.Jahre100ButtonChecked;
                 i++;
                 excelworkSheet.Cells[i, 1] = "AbstandsmontageSelectedItemID";
                 excelworkSheet.Cells[i, 2] = ivm.AbstandsmontageSelectedItem.ID;

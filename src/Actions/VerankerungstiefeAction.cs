@@ -495,8 +495,10 @@ namespace AnchorDesign.Actions
             MainWindow.mainViewModel.RechnetGerade = Visibility.Visible;
             MainWindow.mainViewModel.ZeichenPause = false;
             MainWindow.mainViewModel.NeuZeichnen = !MainWindow.mainViewModel.NeuZeichnen;
+            window.duebelModelVisual3D.Children.Clear();
             for (int i = 0; i < MainWindow.mainViewModel.DuebelListe.Count(); i++)
             {
+                window.duebelModelVisual3D.Children.Add(MainWindow.mainViewModel.DuebelListe[i]);
                 MainWindow.mainViewModel.DuebelListe[i].ankerPositionAendern();
             }
             window.pgb.Value = 0;

@@ -7,7 +7,6 @@
 using System.Collections.Generic;
 using AnchorDesign.View;
 using MigraDoc.DocumentObjectModel.Shapes;
-using static AnchorDesign.BauteilVisualHandler;
 
 namespace AnchorDesign.Backend
 {

@@ -10,7 +10,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Media;
 using AnchorDesign.View;
-using static AnchorDesign.BauteilVisualHandler;
 
 
 namespace AnchorDesign.Backend

@@ -136,7 +136,7 @@ namespace AnchorDesign.Backend
         /// Same as the form above, but each flag chooses the separator before the following part:
         /// false gives a space, so ("A", false, "B") is shown as "A B" on one line.
         /// </summary>
-        public Meldungen(int wichtung, string text1, bool zeilenUmbruch1 = true, string text2 = "",
+        public Meldungen(int wichtung, string text1, bool zeilenUmbruch1, string text2 = "",
             bool zeilenUmbruch2 = true, string text3 = "") : this()
         {
             this.wichtung = wichtung;

@@ -1,4 +1,3 @@
-using AnchorDesign.Frontend;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Windows;
-using virtuellemauerBackend.ViewModels;
 
 namespace AnchorDesign.Backend
 {

@@ -3,74 +3,34 @@ using System;
 
 namespace AnchorDesign.Backend
 {
-    public class Zulassungswerte
+    public partial class Zulassungswerte
     {
-        public Zulassungswerte()
-        {
-
-        }
 
 
         #region BASIC
-        private int ankerDimensionId;
-        private int ankerFestigkeitId;
 
-        public double Av_hef { get; set; }          //  -> fehlt anker-spezifisch
         #endregion
 
 
 
         #region DEFS
 
-        private int av_MGewinde;
-        private double av_dA_Anbauteil;                 //  -> Bohrungsdurchmesser im Anbauteil [mm]. bei IG: kommt aus der Zulassung, bei Abstandsmontage aus td. man
-        private double av_dA_Bohrloch;                  //  -> im Bohrloch [mm]. bei IG: kommt aus der Zulassung, bei Abstandsmontage aus td. man     
-
-        private int av_d0;                              //  -> Ankerdurchmesser[mm].
-        private int av_d0alt;                    // -> nur zu Berechnung des Scheibendrucks, nur Bolzen!
-
-        private double av_hef;              //  -> Verankerungstiefe [mm].      ####, bestätigt
-        private double av_hefMin;                       //  -> Minimum Verankerungstiefe [mm];
-        private double av_hefMax;                       //  -> Maximum Verankerungstiefe [mm];
-        private double av_h0;
 
 
-        private double av_df;                           //  -> Durchgangsloch im Anbauteil[mm].
 
-        private double av_df_vm;                        //  -> d_f für VM
-        private double av_df_dm;                        //  -> d_f für DM, wenn auch hohe Lasten.
 
-        private double av_Tinst;                        //  -> Installationsdrehmoment [Nm].
 
-        private double av_tvs;                          //  -> Dicke Ausgleichsscheibe [mm]).
 
-        private int av_SW;                              //  -> SW Durchmesser des Sechseckkopfes [mm]. 
 
-        private double av_Mutterhoehe;                  //  -> Hoehe der Mutter [mm].
-        private double av_Mutterdurchmesser;            //  -> Durchmesser der Mutter [mm].
+
+
         
-        private double av_DurchmesserUScheibe;          //  -> [mm], Unterlegsscheibe.
 
-        private double av_hmin;                         // Mindestbauteildicke
-        private double av_hmin_std;
 
-        private double av_smin;                          //  -> Min. Achsabstand [mm].     
-        private double av_cmin;                          //  -> Min. Randabstand [mm].
 
-        private double av_As;                            //  -> Spannungsquerschnitt [mm^2].      ####, bestätigt
-        private double av_NRks;                          //  -> gammaMs * NRks = Fstahl     ####, bestätigt.
-        private double av_gammaMsN;
 
-        private double av_Wel;                          //  -> [mm^3]
-        private double av_V0Rks;                        //  -> 0,5 * As * fuk, [N]
-        private double av_gammaMsV;
-        private double av_M0Rks;                        //  -> 1,2 * Wel * fuk
-        private double av_gammaMsM;
 
-        private double av_k8;                           //  -> Faktor für Berechnung von NRdc, NRd -> Achsabstand               ####, bestätigt. 
 
-        private double av_lf;                          //  -> lf für einen Anker ganz rausgezogen 
-        private double av_dnom;                        //  -> wie av_MGewinde
 
         #endregion
 

@@ -240,9 +240,6 @@ namespace AnchorDesign.Backend
                 case 22000:
                     setBZ3dyn();
                     break;
-                case 31000:
-                    setBZplus();
-                    break;
                 case 41000:
                 // These three ids share one setter, so they receive identical values.
                 case 42000:
@@ -259,16 +256,6 @@ namespace AnchorDesign.Backend
                 case 62000:
                 case 63000:
                     setSZ();
-                    break;
-                case 71000:
-                case 72000:
-                    setSL();
-                    break;
-                case 81000:
-                    setBSZ();
-                    break;
-                case 82000:
-                    setBSZ2();
                     break;
                 case 91000:
                     setVMZ_A();

@@ -1,10 +1,5 @@
-using AnchorDesign.Models;
-using AnchorDesign.Services;
 using AnchorDesign.Statics;
-using AnchorDesign.Views;
-using SHE;
 using System.Collections.Generic;
-using TEN;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement;
 
 namespace AnchorDesign.Backend

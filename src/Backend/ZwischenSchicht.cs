@@ -1,4 +1,4 @@
-using AnchorDesign.Statics.Enums;
+using static AnchorDesign.Statics.Enums;
 
 namespace AnchorDesign.Backend
 {

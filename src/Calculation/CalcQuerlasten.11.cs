@@ -1,5 +1,4 @@
 using AnchorDesign.View;
-using AnchorDesign.View.VeML;
 using AnchorDesign.View.ViewModels;
 using System;
 using System.Collections.Generic;

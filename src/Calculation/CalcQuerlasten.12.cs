@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using AnchorDesign.View;
-using AnchorDesign.Model;
 
 namespace AnchorDesign.Calculation
 {

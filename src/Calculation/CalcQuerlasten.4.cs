@@ -4,11 +4,9 @@ using System.Linq;
 using System.Windows;
 using AnchorDesign.Backend;
 using AnchorDesign.Calculation;
-using AnchorDesign.Helpers;
 using AnchorDesign.View;
 using AnchorDesign.View.ViewModels;
 using AnchorDesign.View.Views;
-using Geometry = AnchorDesign.Backend.Geometry;
 
 namespace AnchorDesign.Calculation
 {

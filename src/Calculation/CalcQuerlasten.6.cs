@@ -9,8 +9,6 @@ namespace AnchorDesign.Calculation
 {
     public abstract partial class CalcQuerlasten
     {
-        private static MainViewModel mvm;
-        private static InputViewModel ivm;
 
         private static List<double> getPsiTorsion_vor1327(ref ErgebnisViewModel evm, string rand, double vRk1)
         {

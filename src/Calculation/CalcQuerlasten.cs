@@ -1,5 +1,4 @@
 using AnchorDesign.Backend;
-using AnchorDesign.Backend.FormulaUtilities;
 using AnchorDesign.View;
 using AnchorDesign.View.ViewModels;
 using System;

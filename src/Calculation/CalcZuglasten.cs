@@ -1448,12 +1448,12 @@ namespace AnchorDesign.Calculation
 
                     if (mvm.SelectedAnchor.Type_ChemicalAnchor)
                     {
-                        double tmp = evm.TauRkcr;
+                        double tmpTau = evm.TauRkcr;
                         if (ivm.SelectedBetonZustand.Id == 1)
                         {
-                            tmp = evm.TauRkucr;
+                            tmpTau = evm.TauRkucr;
                         }
-                        spaltausbruch.NRkp = evm.PsiSus * (tmp) * evm.PsiC * Math.PI * mvm.SelectedAnchor.Av_dA_Bohrloch * spaltausbruch.HefStrich / 1000;
+                        spaltausbruch.NRkp = evm.PsiSus * (tmpTau) * evm.PsiC * Math.PI * mvm.SelectedAnchor.Av_dA_Bohrloch * spaltausbruch.HefStrich / 1000;
                     }
                     else
                     {

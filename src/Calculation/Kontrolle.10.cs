@@ -1,10 +1,8 @@
 using AnchorDesign.Backend;
 using AnchorDesign.Calculation;
-using AnchorDesign.SQL;
 using AnchorDesign.View;
 using AnchorDesign.View.ViewModels;
 using AnchorDesign.View.Views;
-using AnchorDesign.View.XYView;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;

@@ -6,7 +6,7 @@ using Media3D = System.Windows.Media.Media3D;
 
 namespace AnchorDesign.Calculation
 {
-	public abstract class Kontrolle
+	public abstract partial class Kontrolle
 	{
 		private static View.ViewModels.MainViewModel mvm = MainWindow.mainViewModel;
 		private static View.ViewModels.InputViewModel ivm = mvm.InputViewModel;

@@ -1,9 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows;
-using AnchorDesign.Calculation.Infrastructure;
-using AnchorDesign.CSV;
-using AnchorDesign.SBT;
 using AnchorDesign.View;
 using AnchorDesign.View.ViewModels;
 using AnchorDesign.Backend;

@@ -2,10 +2,6 @@ using System;
 using System.Linq;
 using System.Windows;
 using AnchorDesign.Backend;
-using AnchorDesign.Data;
-using AnchorDesign.data;
-using AnchorDesign.localization;
-using Xceed.Wpf.Toolkit;
 using AnchorDesign.View;
 using AnchorDesign.View.ViewModels;
 

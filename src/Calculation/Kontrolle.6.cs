@@ -2,7 +2,6 @@ using AnchorDesign.Backend;
 using AnchorDesign.Statics;
 using AnchorDesign.View.ViewModels;
 using Newtonsoft.Json;
-using SHE;
 using System;
 using System.Linq;
 

@@ -1,7 +1,6 @@
 using AnchorDesign.Backend;
 using AnchorDesign.Statics;
 using AnchorDesign.View;
-using AnchorDesign.View.Pages.Version_2.MainPages;
 using AnchorDesign.View.ViewModels;
 using System;
 using System.Linq;

@@ -6,8 +6,6 @@ namespace AnchorDesign.Calculation
 {
     public abstract partial class Kontrolle
     {
-        static AnchorDesign.View.ViewModels.MainViewModel mvm;
-        static AnchorDesign.View.ViewModels.InputViewModel ivm;
 
         private static bool checkRand_fuerAchs()
         {

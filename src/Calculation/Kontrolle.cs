@@ -1,6 +1,5 @@
 using AnchorDesign.Actions;
 using AnchorDesign.Backend;
-using AnchorDesign.Objects;
 using AnchorDesign.View;
 using AnchorDesign.View.ViewModels;
 using System;

@@ -1,5 +1,4 @@
 using AnchorDesign.Backend;
-using AnchorDesign.Ressources;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

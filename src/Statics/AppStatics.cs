@@ -11,53 +11,63 @@ namespace AnchorDesign.Statics
     public abstract partial class AppStatics
     {
         //STARTDATEN........................................................................        
-        public static Backend.Save.BenutzerUmgebung benutzerSpezifischeWerte = new Backend.Save.BenutzerUmgebung(true);
+        public static Backend.Save.BenutzerUmgebung benutzerSpezifischeWerte = new Backend.Save.BenutzerUmgebung(false);
         public static int firma = Convert.ToInt32(new System.ComponentModel.Int32Converter().ConvertFromString(ConfigurationManager.AppSettings.Get("firma")));
         public static string firmaTxt = ConfigurationManager.AppSettings.Get("firmaTxt");
         public static bool intern = Convert.ToBoolean(ConfigurationManager.AppSettings.Get("intern"));
         public static bool dll_druck = System.IO.Directory.Exists("Berechnungs_Software_Anker");
+        public static string dateispeichernpfad = Utils.Update.Configuration.localDownloadPath_SELRANEXOrdner;
+        public static string settingsFile = Utils.Update.Configuration.localPath_SELRANEXOrdner_settingsXML;
+        // Freigabe und Ende der Testzeit (Prüfung im MainWindow): für diesen Build nicht festgelegt, daher gilt die Testzeit als abgelaufen
+        public static bool allow_UpdatePrint;
+        public static DateTime ablaufDatum;
+        public static string onlinefile_VHupdate_xml = Utils.Update.Configuration.URL_VersionHistory_StableUpdateXML;
+        public static string localsaved_VSupdate_xml = Utils.Update.Configuration.localPath_SELRANEXOrdner_stableUpdateXML;
 
         //listen............................................................................
         //Profilreihe UserControl
-        public static ObservableCollection<Profilreihe> ProfilreiheDataList;
-        public static ObservableCollection<AnkerPlatte> AnkerplattenformDataList;
+        public static ObservableCollection<Profilreihe> ProfilreiheDataList = setProfilreiheDataList();
+        public static ObservableCollection<AnkerPlatte> AnkerplattenformDataList = setAnkerplattenformDataList();
         //globaleListen....................................................................
         public static ObservableCollection<SprachenListe> verfuegbareSprachenTranslation = setVerfuegbareSprachenTranslation();
         public static ObservableCollection<SprachenListe> verfuegbareSprachen = setVerfuegbareSprachen();
-        public static ObservableCollection<Aufzaehlung> BemessungsverfahrenDataList;
-        public static ObservableCollection<Aufzaehlung> UpdateSucheDataList;
+        public static ObservableCollection<Aufzaehlung> BemessungsverfahrenDataList = setBemessungsverfahrenDataList();
+        public static ObservableCollection<Aufzaehlung> UpdateSucheDataList = setUpdateSucheDataList();
         public static ObservableCollection<Aufzaehlung> UpdateTypDataList;
         //SOFTWARELISTEN ENDE...............................................................
         //*********************************************************************************************
         //ANKERDATEN GRUNDLEGENDE MONTAGE ZUSATZWERTE
-        public static ObservableCollection<ListAbstandsMontage> AbstandsmontageDataList;
-        public static ObservableCollection<ListAbstandsMontage> AbstandsmontageNichtmetallDataList;
+        public static ObservableCollection<ListAbstandsMontage> AbstandsmontageDataList = setAbstandsmontageDataList();
+        public static ObservableCollection<ListAbstandsMontage> AbstandsmontageNichtmetallDataList = setAbstandsmontageDataList();
         //********************************************************************************************
         //ANKERDATEN GRUNDLEGENDE ZUSTÄNDE
-        public static ObservableCollection<Aufzaehlung> ValidParameterDataList;
-        public static ObservableCollection<Aufzaehlung> BetonZustandDataList;
-        public static ObservableCollection<Aufzaehlung> APStahlsorteDataList;
-        public static ObservableCollection<Aufzaehlung> BohrverfahrenDataList;
-        public static ObservableCollection<Aufzaehlung> BohrlochartDataList;
-        public static ObservableCollection<Aufzaehlung> MontageartDataList;
-        public static ObservableCollection<Aufzaehlung> SpaltbewehrungDataList;
-        public static ObservableCollection<Aufzaehlung> RandbewehrungDataList;
-        public static ObservableCollection<Aufzaehlung> FlaechenbewehrungDataList;
-        public static ObservableCollection<Aufzaehlung> SeismLeistungskatDataList;
-        public static ObservableCollection<Aufzaehlung> SeismVerschiebungDataList;
-        public static ObservableCollection<Aufzaehlung> FwsDataList;
-        public static ObservableCollection<Aufzaehlung> BrandEinseitigDataList;
+        public static ObservableCollection<Aufzaehlung> ValidParameterDataList = setValidParameterDataList();
+        public static ObservableCollection<Aufzaehlung> BetonZustandDataList = setBetonZustandDataList();
+        public static ObservableCollection<Aufzaehlung> APStahlsorteDataList = setAPStahlsorteDataList();
+        public static ObservableCollection<Aufzaehlung> BohrverfahrenDataList = setBohrverfahrenDataList();
+        public static ObservableCollection<Aufzaehlung> BohrlochartDataList = setBohrlochartDataList();
+        public static ObservableCollection<Aufzaehlung> MontageartDataList = setMontageartDataList();
+        public static ObservableCollection<Aufzaehlung> SpaltbewehrungDataList = setSpaltbewehrungDataList();
+        public static ObservableCollection<Aufzaehlung> RandbewehrungDataList = setRandbewehrungDataList();
+        public static ObservableCollection<Aufzaehlung> FlaechenbewehrungDataList = setFlaechenbewehrungDataList();
+        public static ObservableCollection<Aufzaehlung> SeismLeistungskatDataList = setSeismLeistungskatDataList();
+        public static ObservableCollection<Aufzaehlung> SeismVerschiebungDataList = setSeismVerschiebungDataList();
+        public static ObservableCollection<Aufzaehlung> FwsDataList = setFwsDataList();
+        public static ObservableCollection<Aufzaehlung> BrandEinseitigDataList = setBrandEinseitigDataList();
+        public static ObservableCollection<Aufzaehlung> FasernDataList = setFasernDataList();
+        public static ObservableCollection<Aufzaehlung> AnbauteilDataList = setAnbauteilDataList();
         //********************************************************************************************
         //ANKERDATEN GRUNDLEGENDE LASTEN
-        public static ObservableCollection<Aufzaehlung> RedundanteLimitsDataList;
-        public static ObservableCollection<Aufzaehlung> EinwirkungDataList;
-        public static ObservableCollection<Aufzaehlung> AnkerLastDataList;
-        public static ObservableCollection<Aufzaehlung> BetonfestigkeitDatalist;
-        public static ObservableCollection<Aufzaehlung> LaengeAusdruckDataList;
-        public static ObservableCollection<Aufzaehlung> LaengeAusdruckInternDataList;
-        public static ObservableCollection<Aufzaehlung> PapierFormatDataList;
+        public static ObservableCollection<Aufzaehlung> RedundanteLimitsDataList = setRedundanteLimitsDataList();
+        public static ObservableCollection<Aufzaehlung> EinwirkungDataList = setEinwirkungDataList();
+        public static ObservableCollection<Aufzaehlung> AnkerLastDataList = setAnkerLastDataList();
+        public static ObservableCollection<Aufzaehlung> BetonfestigkeitDatalist = setBetonfestigkeitDatalist();
+        public static ObservableCollection<Aufzaehlung> LaengeAusdruckDataList = setLaengeAusdruckDataList();
+        public static ObservableCollection<Aufzaehlung> LaengeAusdruckInternDataList = setLaengeAusdruckInternDataList();
+        public static ObservableCollection<Aufzaehlung> PapierFormatDataList = setPapierFormatDataList();
         public static ObservableCollection<AnkerGruppe> AnkerGruppenListe = AnkerGruppenListen();
 
+#if ANDERES_PRODUKT // inline data of another product (ids no setter of Zulassungswerte knows); this program builds these fields with the builders of AppStatics.2-.4
         //ANKERLÄNGEN
         private static ObservableCollection<AnkerLaengen> tfix_BM6hef30 = new ObservableCollection<AnkerLaengen>() {
                 new AnkerLaengen("Ankerlaenge.30.15",StaticValues.MathOperation.ge,1,0,"ttAnkerlaengeText",
@@ -111,6 +121,7 @@ namespace AnchorDesign.Statics
                     new ObservableCollection<AnkerDimension>(){ new AnkerDimension("bm10_W",100)},true),
                 new AnkerLaengen("Ankerlaenge.44.125",StaticValues.MathOperation.ge,101,0,"ttAnkerlaengeText",
                     new ObservableCollection<AnkerDimension>(){ new AnkerDimension("bm10_W",125)},true) };
+#endif
         //.....................................
         //BM KL6
         //B
@@ -150,6 +161,7 @@ namespace AnchorDesign.Statics
         //ES ss
         private static ObservableCollection<Stahlfestigkeiten> stahl_ESss = setStahl_ESss();
         //********
+#if ANDERES_PRODUKT // inline data of another product (ids no setter of Zulassungswerte knows); this program builds these fields with the builders of AppStatics.2-.4
         //--- SZ ---
         //SZ
         private static ObservableCollection<AnkerDimensionen> dim_SZ = new ObservableCollection<AnkerDimensionen>() {
@@ -179,12 +191,19 @@ namespace AnchorDesign.Statics
             new AnkerDimensionen("M20x245",8)
         };
         //********
+#else
+        private static ObservableCollection<AnkerDimensionen> dim_SZ = setDim_SZ();
+        private static ObservableCollection<AnkerDimensionen> dim_SZss = setDim_SZss();
+        private static ObservableCollection<AnkerDimensionen> dim_SZSK = setDim_SZSK();
+        private static ObservableCollection<AnkerDimensionen> dim_SZSKss = setDim_SZSKss();
+#endif
         //--- SL ---
         //SL
         private static ObservableCollection<AnkerDimensionen> dim_SL = new ObservableCollection<AnkerDimensionen>() {
             new AnkerDimensionen("M12x185",3)
         };
         //********
+#if ANDERES_PRODUKT // inline data of another product (ids no setter of Zulassungswerte knows); this program builds these fields with the builders of AppStatics.2-.4
         //--- BSZplus ---
         // BSZ SU
         private static ObservableCollection<AnkerDimensionen> dim_BSZ_SU = new ObservableCollection<AnkerDimensionen>() {
@@ -563,6 +582,52 @@ namespace AnchorDesign.Statics
                 new Stahlfestigkeiten(4.6,0.9464,372.4,280.0,633.0,695.0,dict.Single(d=>d.Key==2).Value[2],tfix_BM8hef44)
             })
         };
+#else
+        private static ObservableCollection<AnkerDimensionen> dim_BSZ_SU = setDim_BSZ_SU();
+        private static ObservableCollection<AnkerDimensionen> dim_BSZ_SUss = setDim_BSZ_SUss();
+        private static ObservableCollection<AnkerDimensionen> dim_BSZ2_SUss = setDim_BSZ2_SUss();
+        private static ObservableCollection<AnkerDimensionen> dim_BSZ_SUH = setDim_BSZ_SUH();
+        private static ObservableCollection<AnkerDimensionen> dim_BSZ_SK = setDim_BSZ_SK();
+        private static ObservableCollection<AnkerDimensionen> dim_BSZ_SKss = setDim_BSZ_SKss();
+        private static ObservableCollection<AnkerDimensionen> dim_BSZ2_SKss = setDim_BSZ2_SKss();
+        private static ObservableCollection<AnkerDimensionen> dim_BSZ_LK = setDim_BSZ_LK();
+        private static ObservableCollection<AnkerDimensionen> dim_BSZ_6 = setDim_BSZ_6();
+        private static ObservableCollection<AnkerDimensionen> dim_BSZ2_LKss = setDim_BSZ2_LKss();
+        private static ObservableCollection<AnkerDimensionen> dim_BSZ_Bss = setDim_BSZ_Bss();
+        private static ObservableCollection<AnkerDimensionen> dim_VMZ = setDim_VMZ();
+        private static ObservableCollection<AnkerDimensionen> dim_VMZdyn = setDim_VMZdyn();
+        private static ObservableCollection<AnkerDimensionen> dim_VMZIG = setDim_VMZIG();
+        private static ObservableCollection<AnkerDimensionen> dim_VMA = setDim_VMA();
+        private static ObservableCollection<AnkerDimensionen> dim_VMAss = setDim_VMAss();
+        private static ObservableCollection<AnkerDimensionen> dim_Leer = setDim_Leer();
+        private static ObservableCollection<Stahlfestigkeiten> stahl_Leer = setStahl_Leer();
+        private static ObservableCollection<Stahlfestigkeiten> stahl_VMA = setStahl_VMA();
+        private static ObservableCollection<Stahlfestigkeiten> stahl_VMAss = setStahl_VMAss();
+        private static ObservableCollection<Kopfform> kopfBSZ = setkopfBSZ();
+        private static ObservableCollection<Kopfform> kopfBSZss = setkopfBSZss();
+        private static ObservableCollection<Kopfform> kopfBSZ2ss = setkopfBSZ2ss();
+        private static ObservableCollection<AnkerDimensionen> dim_VMIG = setDim_VMIG();
+        private static ObservableCollection<AnkerDimensionen> dim_VMIGss50 = setDim_VMIGss50();
+        private static ObservableCollection<AnkerDimensionen> dim_VMIGss70 = setDim_VMIGss70();
+        private static ObservableCollection<Stahlfestigkeiten> stahl_VMIG = setStahl_VMIG();
+        private static ObservableCollection<Stahlfestigkeiten> stahl_VMIGss = setStahl_VMIGss();
+        private static ObservableCollection<AnkerDimensionen> dim_VMBst = setDim_VMBst();
+        private static ObservableCollection<Stahlfestigkeiten> stahl_VMBst = setstahl_VMBst();
+        private static ObservableCollection<AnkerDimensionen> dim_VMBst_o24 = setDim_VMBst_o24();
+        private static ObservableCollection<Stahlfestigkeiten> stahl_VMBst_o24 = setstahl_VMBst_o24();
+        private static ObservableCollection<AnkerDimensionen> dim_VZA50 = setDim_VZA50();
+        private static ObservableCollection<AnkerDimensionen> dim_VZA = setDim_VZA();
+        private static ObservableCollection<AnkerDimensionen> dim_VZA80 = setDim_VZA80();
+        private static ObservableCollection<Stahlfestigkeiten> stahl_VA = setStahl_VA();
+        private static ObservableCollection<Stahlfestigkeiten> stahl_VAss = setStahl_VAss();
+        private static ObservableCollection<AnkerDimensionen> dim_VZIG = setDim_VZIG();
+        private static ObservableCollection<AnkerDimensionen> dim_VZIG50 = setDim_VZIG50();
+        private static ObservableCollection<AnkerDimensionen> dim_VZIG70 = setDim_VZIG70();
+        private static ObservableCollection<Stahlfestigkeiten> stahl_VZIGss = setStahl_VZIGss();
+        private static ObservableCollection<Stahlfestigkeiten> stahl_VZIG = setStahl_VZIG();
+        private static Dictionary<int, List<string>> dict = getDict();
+        public static ObservableCollection<AnkerListe> AnkerListe = setAnkerliste();
+#endif
 
         //*******************************************************************************************************
         private static ObservableCollection<SprachenListe> setVerfuegbareSprachenTranslation() {

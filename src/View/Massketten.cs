@@ -513,7 +513,7 @@ namespace AnchorDesign.View
             }
 
             //kreisförmige Darstellung der Minimalanordnung:
-            if (MainWindow.mainViewModel.AnsAnkerplatteChecked && (MainWindow.mainViewModel.RundeAnkergruppeVisible == false))
+            if (MainWindow.mainViewModel.AnsAnkerplatteChecked && (MainWindow.mainViewModel.RundeAnkergruppeVisible == Visibility.Visible))
             {
                 ObservableCollection<Backend.MasskettenData> PointsMK_DurchmesserText = new ObservableCollection<Backend.MasskettenData>();
                 List<Backend.Point2D> pl = new List<Backend.Point2D>();

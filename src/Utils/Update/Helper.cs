@@ -2,6 +2,7 @@ using AnchorDesign.View.ViewModels;
 using System;
 using System.Globalization;
 using System.IO;
+using System.Net;
 using System.Net.Http;
 using System.Net.NetworkInformation;
 using System.Reflection;
@@ -218,6 +219,14 @@ namespace AnchorDesign.Utils.Update
             wc.DownloadFile(onlinefile_xml, localfile_xml);
         }
 
+        // the proxy of the proxy settings (ProxySettings) for the update check and download; without a server the system's proxy
+        public static IWebProxy UpdateProxy(MainViewModel mainViewModel)
+        {
+            if (string.IsNullOrEmpty(mainViewModel.ProxyServer))
+                return WebRequest.GetSystemWebProxy();
+            return new WebProxy(mainViewModel.ProxyServer + ":" + mainViewModel.ProxyPort) { Credentials = new NetworkCredential(mainViewModel.ProxyUserName, mainViewModel.ProxyPassword) };
+        }
+
         // read xml path
         public static string ReadXmlNode(string filePath, string nodePath)
         {
@@ -317,7 +326,7 @@ namespace AnchorDesign.Utils.Update
             try
             {
                 DownloadUpdateLogs(onlinefile_VHupdate_xml, localsaved_VSupdate_xml);
-                upcomingVersion = ReadXmlNode(localsaved_VSupdate_xml, "/root/item/version");
+                upcomingVersion = ReadXmlNode(localsaved_VSupdate_xml, "/Updates/version"); // the first (newest) version of the history the Updater lists
             }
             catch (Exception ex)
             {

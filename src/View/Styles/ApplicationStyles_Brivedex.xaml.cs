@@ -1,6 +1,6 @@
 using SharedLib;
-using SharedLib.Actions;
-using SharedLib.Backend;
+using AnchorDesign.Actions;
+using AnchorDesign.Backend;
 using System;
 using System.Globalization;
 using System.Linq;

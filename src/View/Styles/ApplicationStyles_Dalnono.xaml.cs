@@ -7,8 +7,8 @@ using System.Windows.Input;
 
 
 using SharedLib;
-using SharedLib.Actions;
-using SharedLib.Backend;
+using AnchorDesign.Actions;
+using AnchorDesign.Backend;
 using System.Reflection;
 using System.Globalization;
 

@@ -6,8 +6,8 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using SharedLib.Backend;
-using SharedLib.Actions;
+using AnchorDesign.Backend;
+using AnchorDesign.Actions;
 using System.Windows.Controls.Ribbon;
 
 namespace AnchorDesign.View.Styles

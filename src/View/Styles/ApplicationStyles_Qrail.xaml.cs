@@ -7,8 +7,8 @@ using System.Windows.Input;
 using System.Threading;
 using System.Globalization;
 using System.Linq;
-using SharedLib.Backend;
-using SharedLib.Actions;
+using AnchorDesign.Backend;
+using AnchorDesign.Actions;
 
 namespace AnchorDesign.View.Styles
 {

@@ -7,8 +7,8 @@ using System.Windows.Controls;
 using System.Windows.Controls.Ribbon;
 using System.Windows.Input;
 using SharedLib;
-using SharedLib.Actions;
-using SharedLib.Backend;
+using AnchorDesign.Actions;
+using AnchorDesign.Backend;
 
 namespace AnchorDesign.View.Styles
 {

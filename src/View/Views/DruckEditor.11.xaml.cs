@@ -1,6 +1,5 @@
 using AnchorDesign.Backend;
 using AnchorDesign.View.ViewModels;
-using AnchorDesign.View.Windows;
 using MigraDoc.DocumentObjectModel;
 using MigraDoc.DocumentObjectModel.Tables;
 using System;

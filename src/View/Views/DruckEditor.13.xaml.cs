@@ -8,7 +8,6 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Windows.Shapes;
 using AnchorDesign.Backend;
-using AnchorDesign.Class;
 using HorizontalAlignment = System.Windows.HorizontalAlignment;
 using Point = System.Windows.Point;
 using Point2D = AnchorDesign.Backend.Point2D;
@@ -16,7 +15,7 @@ using Brushes = System.Windows.Media.Brushes;
 
 namespace AnchorDesign.View.Views
 {
-    public partial class DruckEditor : System.Windows.Window, System.Windows.Markup.IComponentConnector
+    public partial class DruckEditor : System.Windows.Window
     {
         public static byte[] getPictureDruckzone(int lf, double xx, double yy)
         {

@@ -13,21 +13,14 @@ using System.Windows.Documents;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Windows.Shapes;
-using AnchorDesign.Design;
-using AnchorDesign.View.Windows.FachwerkknotenEx;
-using AnchorDesign.Backend.Berechnung.ResultateEx;
-using AnchorDesign.Backend.Berechnung.DesignEx;
 using Path = System.Windows.Shapes.Path;
 using AnchorDesign.View.ViewModels;
-using AnchorDesign.Report;
-using AnchorDesign.View.Windows;
 
 
 namespace AnchorDesign.View.Views
 {
     public partial class DruckEditor : Window
     {
-        private static InputViewModel ivm = null;
         public static byte[] getPictureFlaeche(int lf, double xx, double yy, List<PathGeometry> flaechen, bool alleFlaechen = true)
         {
             bool savebmp = false;

@@ -763,5 +763,19 @@ namespace AnchorDesign.View.Views
 
       return bit;
     }
+
+    // true, wenn das Bild name (Pfad wie bei LoadImage) in den Ressourcen vorhanden ist
+    static bool checkImage(String name)
+    {
+      try
+      {
+        LoadImage(name);
+        return true;
+      }
+      catch (Exception)
+      {
+        return false;
+      }
+    }
   }
 }

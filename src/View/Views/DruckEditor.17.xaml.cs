@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using AnchorDesign.Backend;
-using AnchorDesign.Localisation;
 using MigraDoc.DocumentObjectModel;
 using MigraDoc.DocumentObjectModel.Shapes;
 using MigraDoc.DocumentObjectModel.Tables;
@@ -74,7 +73,7 @@ namespace AnchorDesign.View.Views
             Row row1 = test2.AddRow();                                                                          //Füge Zeile hinzu
             row1.Cells[0].MergeRight = 13;
             row1.Height = "8mm";
-            row1.VerticalAlignment = VerticalAlignment.Center;                                              // Zentriert gesetzt
+            row1.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;                                              // Zentriert gesetzt
             Paragraph paragraph = row1.Cells[0].AddParagraph();
 
 
@@ -637,7 +636,7 @@ namespace AnchorDesign.View.Views
                         {
                             dimy = 96 + MainWindow.mainViewModel.DuebelListe.Count() * 12;
                         }
-                        r10.VerticalAlignment = (VerticalAlignment.Center);
+                        r10.VerticalAlignment = (MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center);
                         paragraph = r10.Cells[tableYIndex].AddParagraph();
 
                         double dimx = (Unit)"30mm"; //File wird skaliert

@@ -4,7 +4,6 @@ using MigraDoc.DocumentObjectModel;
 using MigraDoc.Rendering;
 using Newtonsoft.Json;
 using PdfSharp.Pdf;
-using SHE;
 using System;
 using System.Collections.Generic;
 using System.Data;

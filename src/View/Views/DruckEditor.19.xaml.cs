@@ -1,5 +1,4 @@
 using AnchorDesign.Backend;
-using AnchorDesign.View.Behaviors;
 using AnchorDesign.View.ViewModels;
 using MigraDoc.DocumentObjectModel;
 using MigraDoc.DocumentObjectModel.Tables;
@@ -14,7 +13,6 @@ using System.Net.Http.Headers;
 using System.Net.NetworkInformation;
 using System.Windows;
 using System.Windows.Automation;
-using Xceed.Wpf.Toolkit;
 
 namespace AnchorDesign.View.Views
 {

@@ -1,4 +1,3 @@
-using AnchorDesign.Backend.Vereinfachung;
 using MigraDoc.DocumentObjectModel;
 using MigraDoc.DocumentObjectModel.Tables;
 using System;
@@ -48,7 +47,7 @@ namespace AnchorDesign.View.Views
 
             var r1 = table.AddRow();
             r1.Height = "2mm";
-            r1.HeightRule = Exact;
+            r1.HeightRule = RowHeightRule.Exactly;
 
             var r2 = table.AddRow();
             r2.Cells[(int)columns.C0].MergeRight = 13;

@@ -1,4 +1,3 @@
-using IVM;
 using MigraDoc.DocumentObjectModel;
 using MigraDoc.DocumentObjectModel.Shapes;
 using MigraDoc.DocumentObjectModel.Tables;
@@ -14,11 +13,7 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Windows;
 using System.Windows.Controls;
-using TEN.Systems.Printing.Backend.Report;
-using TEN.Systems.Printing.Backend.Report.Styles;
-using SHE.Window_BIM.Helper;
 using MigraDoc.DocumentObjectModel.Internals;
-using AnchorDesign.ViewModel;
 using AnchorDesign.Backend;
 
 namespace AnchorDesign.View.Views

@@ -9,7 +9,6 @@ using System.Windows.Controls;
 using MigraDoc.Rendering;
 using System.Collections.ObjectModel;
 using MigraDoc.Rendering.ChartMapper;
-using AnchorDesign.Logic;
 
 namespace AnchorDesign.View.Views
 {

@@ -5,18 +5,15 @@ using System.Windows;
 using System.Windows.Automation;
 using System.Windows.Controls;
 using AnchorDesign.Backend;
-using AnchorDesign.View.Design;
 using Microsoft.Win32;
 using MigraDoc.DocumentObjectModel;
 using MigraDoc.DocumentObjectModel.Shapes;
 using MigraDoc.DocumentObjectModel.Tables;
 using MigraDoc.Rendering;
-using Xceed.Wpf.Toolkit;
 using Color = MigraDoc.DocumentObjectModel.Color;
 using Document = MigraDoc.DocumentObjectModel.Document;
 using ParagraphAlignment = MigraDoc.DocumentObjectModel.ParagraphAlignment;
 using Table = MigraDoc.DocumentObjectModel.Tables.Table;
-using TabStopAlignment = MigraDoc.DocumentObjectModel.TabStopAlignment;
 using VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment;
 
 namespace AnchorDesign.View.Views
@@ -65,7 +62,7 @@ namespace AnchorDesign.View.Views
             row = table.AddRow();
             row.Cells[0].MergeRight = 13;
             row.Height = "8mm";
-            row.VerticalAlignment = VerticalAlignment.Center;
+            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
             var paragraph = row.Cells[0].AddParagraph();
             paragraph.AddText(PrintLanguage["Stahlbruch_des_Befestigungselementes"].ToString() + " (" + PrintLanguage["EOTA_TR061_2018"] + ", " + PrintLanguage["Kapitel"] + " 2.2)");
             paragraph.Format.Font.Bold = true;
@@ -414,7 +411,7 @@ namespace AnchorDesign.View.Views
             row = table.AddRow();
             row.Cells[0].MergeRight = 13;
             row.Height = "8mm";
-            row.VerticalAlignment = VerticalAlignment.Center;
+            row.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
             var paragraph = row.Cells[0].AddParagraph();
             paragraph.AddText(PrintLanguage["Stahlbruch_des_Befestigungselementes"].ToString() + " (" + PrintLanguage["EOTA_TR061_2018"] + ", " + PrintLanguage["Kapitel"] + " 2.3)");
             paragraph.Format.Font.Bold = true;

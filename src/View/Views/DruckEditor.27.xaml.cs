@@ -15,11 +15,8 @@ namespace AnchorDesign.View.Views
     /// </summary>
     public partial class DruckEditor : Window
     {
-        public static global::System.Windows.ResourceDictionary PrintLanguage;
-        public static Einwirkungen printingEinwirkung = null;
         public static bool tableVisible;
 
-        private static ViewModels.InputViewModel ivm = new ViewModels.InputViewModel();
         
         #region Nachweis von Tab 4-1.2
         public static void print412_StahlversagenQuerzug_DynaI(Document document)

@@ -1,5 +1,4 @@
 using AnchorDesign.Backend;
-using AnchorDesign.ViewModel;
 using Microsoft.Win32;
 using MigraDoc.DocumentObjectModel;
 using MigraDoc.DocumentObjectModel.Tables;

@@ -11,7 +11,6 @@ using PdfSharp.Pdf;
 using PdfSharp.Drawing;
 using PdfSharp.Drawing.Layout;
 
-using MigraDoc.Rendering.Printing;
 using MigraDoc.DocumentObjectModel;
 using MigraDoc.DocumentObjectModel.Shapes;
 using MigraDoc.DocumentObjectModel.Tables;
@@ -86,7 +85,7 @@ namespace AnchorDesign.View.Views
 
             row1 = tabelle1_1.AddRow();
             row1.Height = "8mm";
-            row1.HeightRule = RowHeightRule.Exact;
+            row1.HeightRule = RowHeightRule.Exactly;
             row1.Cells[0].MergeRight = 12;
             para = row1.Cells[0].AddParagraph();
             para.AddText(PrintLanguage["Uebersicht_aller_Lastfaelle"].ToString());
@@ -400,7 +399,7 @@ namespace AnchorDesign.View.Views
 
                 row1 = tabelle1_1.AddRow();
                 row1.Height = "2mm";
-                row1.HeightRule = RowHeightRule.Exact;
+                row1.HeightRule = RowHeightRule.Exactly;
                 for (int i = 0; i < ivm.EinwirkungenListe.Count(); i++)
                 {
                     if (ivm.EinwirkungenListe[i].StatusLF >= 20)

@@ -1,6 +1,4 @@
 using AnchorDesign.Backend;
-using AnchorDesign.Persistence;
-using AnchorDesign.Reports.Style;
 using AnchorDesign.View.ViewModels;
 using MigraDoc.DocumentObjectModel;
 using MigraDoc.DocumentObjectModel.Tables;

@@ -1,6 +1,4 @@
 using AnchorDesign.Backend;
-using AnchorDesign.Database;
-using AnchorDesign.Help;
 using AnchorDesign.View.ViewModels;
 using MigraDoc.DocumentObjectModel;
 using MigraDoc.DocumentObjectModel.Tables;
@@ -16,7 +14,6 @@ using System.Resources;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Media3D;
-using AnchorDesign.Properties;
 using VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment;
 
 
@@ -64,7 +61,7 @@ namespace AnchorDesign.View.Views
             Row zt = tb_Platte.AddRow();
             zt.Cells[0].MergeRight = 3;
             zt.Height = "8mm";
-            zt.VerticalAlignment = VerticalAlignment.Center;
+            zt.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
             Paragraph par0 = zt.Cells[0].AddParagraph();
             par0.AddText(PrintLanguage["Ankerkoordinaten"].ToString());
             par0.AddBookmark("Ankerplatte");
@@ -81,7 +78,7 @@ namespace AnchorDesign.View.Views
             x1.Format.Alignment = ParagraphAlignment.Left;
 
             Row rowAD = tableAD.AddRow();
-            rowAD.VerticalAlignment = VerticalAlignment.Center;
+            rowAD.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
             par0 = rowAD.Cells[0].AddParagraph();
             par0.AddText(PrintLanguage["Ankerplatte"].ToString());
             par0.Format.Font.Bold = true;
@@ -137,7 +134,7 @@ namespace AnchorDesign.View.Views
             }
             zae.Cells[5].MergeDown = MainWindow.mainViewModel.DuebelListe.Count() + zrzahl;
 
-            zae.VerticalAlignment = VerticalAlignment.Center;
+            zae.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
             par0 = zae.Cells[5].AddParagraph();
 
             MigraDoc.DocumentObjectModel.Shapes.Image anbauteilbild = par0.AddImage("base64:" + Convert.ToBase64String(getPictureAnbauteil(0, restWidth - 30, heightAnbauteilbild)));
@@ -176,7 +173,7 @@ namespace AnchorDesign.View.Views
                 Row zzh = tb_Platte.AddRow();
 
                 zzh.Cells[0].MergeRight = 3;
-                zzh.VerticalAlignment = VerticalAlignment.Bottom;
+                zzh.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
                 Table tableLL = zzh.Cells[0].Elements.AddTable();
                 tableLL.Borders.Visible = tableVisible;
                 tableLL.TopPadding = 2;
@@ -198,7 +195,7 @@ namespace AnchorDesign.View.Views
 
                 Row ZeL = tableLL.AddRow();
                 ZeL.Height = "8mm";
-                ZeL.VerticalAlignment = VerticalAlignment.Center;
+                ZeL.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
                 par0 = ZeL.Cells[0].AddParagraph();
 
                 string ZeLbez = "";
@@ -296,7 +293,7 @@ namespace AnchorDesign.View.Views
                 }
                 par0.Format.Font.Bold = true;
                 ZeL.Cells[1].MergeRight = 2;
-                ZeL.VerticalAlignment = VerticalAlignment.Center;
+                ZeL.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
                 par0 = ZeL.Cells[1].AddParagraph();
                 if (ivm.ProfilUserChecked)
                 {
@@ -426,7 +423,7 @@ namespace AnchorDesign.View.Views
                 Row zs = tb_Platte.AddRow();
                 zs.Cells[0].MergeRight = 3;
                 zs.Height = "8mm";
-                zs.VerticalAlignment = VerticalAlignment.Center;
+                zs.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
                 par0 = zs.Cells[0].AddParagraph();
                 par0.AddText(PrintLanguage["Koordinaten_Lastangriffspunkt"].ToString());
                 par0.Format.Font.Bold = true;
@@ -462,7 +459,7 @@ namespace AnchorDesign.View.Views
             {
                 Row DgLoch = tb_Platte.AddRow();
                 DgLoch.Cells[0].MergeRight = 3;
-                DgLoch.VerticalAlignment = VerticalAlignment.Bottom;
+                DgLoch.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
                 Table tableDgLAnb = DgLoch.Cells[0].Elements.AddTable();
                 tableDgLAnb.Borders.Visible = tableVisible;
                 tableDgLAnb.TopPadding = 2;
@@ -482,7 +479,7 @@ namespace AnchorDesign.View.Views
                 Row ZeDg = tableDgLAnb.AddRow();
                 ZeDg.Cells[0].MergeRight = 2;
                 ZeDg.Height = "8mm";
-                ZeDg.VerticalAlignment = VerticalAlignment.Center;
+                ZeDg.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
                 par0 = ZeDg.Cells[0].AddParagraph();
                 par0.AddText(PrintLanguage["Durchgangsloch_im_Anbauteil"].ToString());
                 par0.Format.Font.Bold = true;

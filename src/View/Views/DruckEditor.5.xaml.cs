@@ -3,12 +3,10 @@ namespace AnchorDesign.View.Views
     #region Using Directives
 
     using AnchorDesign.Backend;
-    using AnchorDesign.Properties;
     using AnchorDesign.View.ViewModels;
     using MigraDoc.DocumentObjectModel;
     using MigraDoc.DocumentObjectModel.Tables;
     using MigraDoc.Rendering;
-    using MigraDoc.Rendering.Printing;
     using Newtonsoft.Json;
     using PdfSharp.Drawing;
     using PdfSharp.Pdf;

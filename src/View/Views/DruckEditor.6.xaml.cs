@@ -1,6 +1,4 @@
 using AnchorDesign.Backend;
-using AnchorDesign.Ergebnisse;
-using AnchorDesign.View.Models;
 using AnchorDesign.View.Styles;
 using AnchorDesign.View.ViewModels;
 using MigraDoc.DocumentObjectModel;
@@ -12,14 +10,10 @@ using System.Windows;
 using System.Drawing.Imaging;
 using System.Drawing;
 using MigraDoc.DocumentObjectModel.Shapes;
-using AnchorDesign.Backend.FehlerTexte;
-using AnchorDesign.Backend.Befestigungsmittel;
 using System.Windows.Controls;
-using AnchorDesign.Backend.Exceptions;
 using MigraDoc.DocumentObjectModel.Fields;
 using MigraDoc.DocumentObjectModel.Shapes.Charts;
 using Color = System.Windows.Media.Color;
-using AnchorDesign.Backend.Logs;
 
 namespace AnchorDesign.View.Views
 {

@@ -6,14 +6,12 @@ using MigraDoc.DocumentObjectModel.Shapes.Charts;
 using System.Drawing;
 using System.Windows.Controls;
 using MigraDoc.DocumentObjectModel.IO;
-using AnchorDesign.Model;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using System.Xml.Schema;
 using AnchorDesign.View.ViewModels;
 using MigraDoc.Rendering;
 using System.Windows;
-using Xceed.Wpf.AvalonDock.Themes;
 
 namespace AnchorDesign.View.Views
 {

@@ -5,7 +5,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using DotNetCadLib;
 using AnchorDesign.View.ViewModels;
 using AnchorDesign.Backend;
 

@@ -1,6 +1,3 @@
-using Transfer;
-using SHE = Statics_and_Hydraulics.Einheit;
-using TEN = Transfer.CEnum;
 using System;
 using System.Linq;
 using System.Windows;
@@ -8,7 +5,6 @@ using System.Windows.Controls;
 using AnchorDesign.View.ViewModels;
 using System.Windows.Threading;
 using PdfSharp.Drawing;
-using AnchorDesign.View.Renderer;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media.Animation;
 using System.Windows.Markup;
@@ -18,12 +14,12 @@ using AnchorDesign.View.Views;
 using MigraDoc.DocumentObjectModel;
 using MigraDoc.DocumentObjectModel.Shapes;
 using MigraDoc.DocumentObjectModel.Tables;
-using AnchorDesign.View.Util;
 
 namespace AnchorDesign.View.Views
 {
     public partial class DruckEditor
     {
+        private enum eVersagenstyp { Pryout = 0, Kombiniertepryout = 1 } // Ergebnis.Versagenstyp (CalcQuerlasten.cs)
         #region Nachweis Zugbeanspruchung
         #region Bemessung
 
@@ -235,19 +231,19 @@ namespace AnchorDesign.View.Views
                     print412_StahlversagenQuerzug_DynaI(document);
 
                     //Pryout
-                    if (printingEinwirkung.Ergebnis.Versagenstyp == TEN.eVersagenstyp.Pryout || MainWindow.mainViewModel.SelectedLaengeAusdruck.Id == 2)
+                    if (printingEinwirkung.Ergebnis.Versagenstyp == (int)eVersagenstyp.Pryout || MainWindow.mainViewModel.SelectedLaengeAusdruck.Id == 2)
                     {
                         if (printingEinwirkung.Ergebnis.MassgPryoutBetonausbruch.StatusFd < printingEinwirkung.Ergebnis.MassgPryoutBetonausbruch_hef.StatusFd)
                         {
-                            print43_PryoutBetonausbruch(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche, true);
+                            print43_PryoutBetonausbruch_Orig(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche, true);
                             if (MainWindow.mainViewModel.SelectedLaengeAusdruck.Id == 2) //beide in den Nachweisen angeben (bei 'alle' aber nur falscher)
                             {
-                                print43_PryoutBetonausbruch(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche_hef, false);
+                                print43_PryoutBetonausbruch_Orig(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche_hef, false);
                             }
                         }
                         else
                         {
-                            print43_PryoutBetonausbruch(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche_hef, false);
+                            print43_PryoutBetonausbruch_Orig(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche_hef, false);
                             if (MainWindow.mainViewModel.SelectedLaengeAusdruck.Id == 2) //beide in den Nachweisen angeben (bei 'alle' aber nur falscher)
                             {
                                 bool BoolBetonausbrecheRichtig = false;
@@ -261,7 +257,7 @@ namespace AnchorDesign.View.Views
                                 }
                                 if (BoolBetonausbrecheRichtig)
                                 {
-                                    print43_PryoutBetonausbruch(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche, true);
+                                    print43_PryoutBetonausbruch_Orig(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche, true);
                                 }
                             }
                         }
@@ -287,19 +283,19 @@ namespace AnchorDesign.View.Views
                 }
 
                 //Pryout
-                if (printingEinwirkung.Ergebnis.Versagenstyp == TEN.eVersagenstyp.Pryout || MainWindow.mainViewModel.SelectedLaengeAusdruck.Id == 2)
+                if (printingEinwirkung.Ergebnis.Versagenstyp == (int)eVersagenstyp.Pryout || MainWindow.mainViewModel.SelectedLaengeAusdruck.Id == 2)
                 {
                     if (printingEinwirkung.Ergebnis.MassgPryoutBetonausbruch.StatusFd < printingEinwirkung.Ergebnis.MassgPryoutBetonausbruch_hef.StatusFd)
                     {
-                        print43_PryoutBetonausbruch(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche, true);
+                        print43_PryoutBetonausbruch_Orig(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche, true);
                         if (MainWindow.mainViewModel.SelectedLaengeAusdruck.Id == 2) //beide in den Nachweisen angeben (bei 'alle' aber nur falscher)
                         {
-                            print43_PryoutBetonausbruch(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche_hef, false);
+                            print43_PryoutBetonausbruch_Orig(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche_hef, false);
                         }
                     }
                     else
                     {
-                        print43_PryoutBetonausbruch(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche_hef, false);
+                        print43_PryoutBetonausbruch_Orig(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche_hef, false);
                         if (MainWindow.mainViewModel.SelectedLaengeAusdruck.Id == 2) //beide in den Nachweisen angeben (bei 'alle' aber nur falscher)
                         {
                             bool BoolBetonausbrecheRichtig = false;
@@ -313,12 +309,12 @@ namespace AnchorDesign.View.Views
                             }
                             if (BoolBetonausbrecheRichtig)
                             {
-                                print43_PryoutBetonausbruch(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche, true);
+                                print43_PryoutBetonausbruch_Orig(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche, true);
                             }
                         }
                     }
                 }
-                if (printingEinwirkung.Ergebnis.Versagenstyp == TEN.eVersagenstyp.Kombiniertepryout || MainWindow.mainViewModel.SelectedLaengeAusdruck.Id == 2 && MainWindow.mainViewModel.SelectedAnchor.Type_ChemicalAnchor)
+                if (printingEinwirkung.Ergebnis.Versagenstyp == (int)eVersagenstyp.Kombiniertepryout || MainWindow.mainViewModel.SelectedLaengeAusdruck.Id == 2 && MainWindow.mainViewModel.SelectedAnchor.Type_ChemicalAnchor)
                 {
                     if (printingEinwirkung.Ergebnis.MassgPryoutHerausziehen.StatusFd < printingEinwirkung.Ergebnis.MassgPryoutHerausziehen_hef.StatusFd)
                     {
@@ -394,7 +390,7 @@ namespace AnchorDesign.View.Views
                     }
                     else
                     {
-                        switch (printingEinwirkung.Ergebnis.MassgRand)
+                        switch ((eRand)printingEinwirkung.Ergebnis.MassgRand)
                         {
                             case eRand.Rechts:
                                 print45_Betonkantenbruch(document, printingEinwirkung.Ergebnis.FaelleBetonkantenbruchRechts[printingEinwirkung.Ergebnis.MassgFallRechts].Betonkantenbrueche, 1);

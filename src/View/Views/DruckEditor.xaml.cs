@@ -8,6 +8,7 @@ using MigraDoc.DocumentObjectModel;
 using MigraDoc.DocumentObjectModel.IO;
 using MigraDoc.DocumentObjectModel.Tables;
 using MigraDoc.Rendering;
+using PdfSharp.Fonts;
 using PdfSharp.Pdf;
 using System;
 using System.Diagnostics;
@@ -30,6 +31,11 @@ namespace AnchorDesign.View.Views
         public static Einwirkungen printingEinwirkung;
         public static bool somethingToPrint = true;
         private static int maxLF;
+        private static int seitenNr;
+        private static int flagFehler;
+        private static double tfixminRedAlleLF;
+
+        public static readonly DependencyProperty ScaleValueDruckProperty = DependencyProperty.Register("ScaleValueDruck", typeof(double), typeof(DruckEditor), new UIPropertyMetadata(1.0, OnScaleValueChanged, OnCoerceScaleValue));
 
         private static object OnCoerceScaleValue(DependencyObject o, object value)
         {
@@ -155,6 +161,10 @@ namespace AnchorDesign.View.Views
             }
             //Liste an seiten erstellen, die geprintet werden müssen
 
+            //Schriften aus dem Windows-Fontordner (auch getDocumentObjectsHeight rendert schon beim Erstellen)
+            GlobalFontSettings.UseWindowsFontsUnderWindows = true;
+            if (GlobalFontSettings.FallbackFontResolver == null)
+                GlobalFontSettings.FallbackFontResolver = new WindowsFontResolver();
             Document document = new Document();
             document = CreateDocument();
 
@@ -162,7 +172,7 @@ namespace AnchorDesign.View.Views
             // Create a renderer for the MigraDoc document.           
             DdlWriter.WriteToFile(document, "MigraDoc.mdddl");
 
-            PdfDocumentRenderer renderer = new PdfDocumentRenderer(true, PdfFontEmbedding.Always);
+            PdfDocumentRenderer renderer = new PdfDocumentRenderer();
             renderer.Document = document;
 
             bool doPrintDoc = somethingToPrint;

@@ -94,7 +94,7 @@ namespace AnchorDesign.View.Views
                 realsetankerX = scrollMousePoint.X;
                 realsetankerY = scrollMousePoint.Y;
               
-                var ActivRec = new System.Windows.Shapes.Rectangle();
+                System.Windows.Shapes.Shape ActivRec = new System.Windows.Shapes.Rectangle();
                 ActivRec = activeRec;
 
                 viewModel.RealAnkerSetX = realsetankerX;

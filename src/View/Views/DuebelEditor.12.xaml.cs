@@ -19,7 +19,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Media3D;
 using System.Windows.Shapes;
-using TEN;
 using Brushes = System.Windows.Media.Brushes;
 using Point = System.Windows.Point;
 using Rectangle = System.Windows.Shapes.Rectangle;

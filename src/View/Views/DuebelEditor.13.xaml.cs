@@ -9,7 +9,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using AnchorDesign.Backend;
 using AnchorDesign.Backend.Editoren.Editor2D;
-using AnchorDesign.Backend.Methods;
 using AnchorDesign.View.ViewModels;
 
 namespace AnchorDesign.View.Views

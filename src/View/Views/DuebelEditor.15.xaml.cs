@@ -1,14 +1,5 @@
 using AnchorDesign.Backend;
-using AnchorDesign.Backend.Editoren.DuebelEditor;
 using AnchorDesign.Backend.Editoren.Editor2D;
-using AnchorDesign.Backend.Enums;
-using AnchorDesign.Backend.Profile;
-using AnchorDesign.Backend.Profile.Profilvorlagen;
-using AnchorDesign.Utils.Models;
-using AnchorDesign.ViewModel;
-using AnchorDesign.ViewModel.EditorViewModel2D;
-using AnchorDesign.ViewModel.MainViewModel;
-using SHE;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,5 @@
 using AnchorDesign.Backend;
 using AnchorDesign.Backend.Editoren.Editor2D;
-using AnchorDesign.Backend.Ketten;
 using AnchorDesign.View.ViewModels;
 using System.Collections.Generic;
 using System.Linq;

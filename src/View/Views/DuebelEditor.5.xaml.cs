@@ -11,14 +11,10 @@ using System.Xml.Linq;
 using System.Xml.Serialization;
 
 using AnchorDesign.Backend;
-using AnchorDesign.View.Constants;
-using AnchorDesign.View.Events;
 using AnchorDesign.View.ViewModels;
-using AnchorDesign.Views;
 
 using Newtonsoft.Json;
 
-using TEN.UI.ADTitleBar;
 
 namespace AnchorDesign.View.Views
 {

@@ -12,7 +12,6 @@
 using AnchorDesign.Backend;
 using AnchorDesign.Backend.Editoren;
 using AnchorDesign.Backend.Editoren.Editor2D;
-using AnchorDesign.Backend.Interfaces;
 using AnchorDesign.View.ViewModels;
 using System;
 using System.ComponentModel;

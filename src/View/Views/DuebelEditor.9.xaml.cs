@@ -10,7 +10,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using AnchorDesign.Backend;
-using AnchorDesign.Backend.Property;
 using AnchorDesign.View.ViewModels;
 using Rectangle = System.Windows.Shapes.Rectangle;
 using Point = System.Windows.Point;

@@ -1,8 +1,6 @@
 using AnchorDesign.Backend;
 using AnchorDesign.Backend.Editoren.Editor2D;
-using AnchorDesign.Management;
 using AnchorDesign.View.ViewModels;
-using HilfeDlls;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

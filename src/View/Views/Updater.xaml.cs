@@ -167,6 +167,7 @@ namespace AnchorDesign.View.Views
 
             Uri uri = new Uri(URL_neu_SELRANEXAnchorDesignExe);
             WebClient client = new WebClient();
+            client.Proxy = Helper.UpdateProxy(MainWindow.mainViewModel);
 
             client.DownloadProgressChanged += new DownloadProgressChangedEventHandler(webClient_DownloadProgressChanged);
             client.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(DownloadFileCompleted);

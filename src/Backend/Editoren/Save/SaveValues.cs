@@ -27,22 +27,22 @@ namespace AnchorDesign.Backend.Editoren.Save
         //Input//
         //Bemessungsverfahren//
         //Anker
-        private bool chemisch;
-        private bool mechanisch;
-        private bool vorsteckmontage;
-        private bool durchsteckmontage;
-        private bool aussenGewinde;
-        private bool innenGewinde;
-        private bool ohneGewinde;
-        private bool bolzenKopf;
-        private bool schraubenKopf;
-        private bool senkKopf;
-        private bool propGerissen;
-        private bool propUngerissen;
-        private bool propSeismic;
-        private bool propBrand;
-        private bool propMehrfach;
-        private bool propDynamic;
+        public bool chemisch;
+        public bool mechanisch;
+        public bool vorsteckmontage;
+        public bool durchsteckmontage;
+        public bool aussenGewinde;
+        public bool innenGewinde;
+        public bool ohneGewinde;
+        public bool bolzenKopf;
+        public bool schraubenKopf;
+        public bool senkKopf;
+        public bool propGerissen;
+        public bool propUngerissen;
+        public bool propSeismic;
+        public bool propBrand;
+        public bool propMehrfach;
+        public bool propDynamic;
 
         public int ankerID;
         public int ankermaterialID;
@@ -387,7 +387,7 @@ namespace AnchorDesign.Backend.Editoren.Save
             exzentricXText = ivm.ExzentricXText;
             exzentricYText = ivm.ExzentricYText;
 
-            years100ButtonChecked = ivm.Years100ButtonChecked;
+            years100ButtonChecked = ivm.Jahre100ButtonChecked;
             selectedRedundantLimitID = ivm.SelectedRedundantLimit.Id;
             if (selectedRedundantLimitID == 0)
             {

@@ -4,7 +4,6 @@ using AnchorDesign.View;
 using AnchorDesign.View.ViewModels;
 using AnchorDesign.View.Views;
 using AnchorDesign.View.Views.CustomMessageBox;
-using Xceed.Wpf.Toolkit.PropertyGrid.Editors;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -936,6 +935,7 @@ namespace AnchorDesign.Backend.Editoren.Save
             ivm.ExzentricYText = exzentricYText_124;
             ivm.Years100ButtonChecked = false;
             ivm.Years50ButtonChecked = true;
+            ivm.Jahre100ButtonChecked = false;
             ivm.SelectedRedundantLimit=AppStatics.SeismLeistungskatDataList.ElementAt(0);
             ivm.UserAnzahln1Text = 4;
             ivm.UserFedlimText = 3;

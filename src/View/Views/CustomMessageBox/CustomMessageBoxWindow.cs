@@ -76,7 +76,7 @@ namespace AnchorDesign.View.Views.CustomMessageBox
             {
                 Message = messageBoxText,
                 Caption = caption,
-                Buttons = MessageBoxButton.YesNoCancel,
+                Buttons = MessageBoxButton.OK,
                 OkButtonCaption = okButtonText
             };
             return data.ShowMessageBox();
