@@ -20,5 +20,12 @@ namespace AnchorDesign
             window.Show();
             if (e.Args.Length > 0) window.Startup_Folder_Path = e.Args[0];
         }
+
+        // Windows is shutting down or the user logs off: the main window asks to save as when it is closed
+        protected override void OnSessionEnding(SessionEndingCancelEventArgs e)
+        {
+            base.OnSessionEnding(e);
+            SharedLib.Messages.EventAggregator.Instance.Publish(new SharedLib.Messages.ApplicationClosingEvent());
+        }
     }
 }

@@ -185,6 +185,7 @@ namespace AnchorDesign
                 Utils.Update.PeriodicCheck.InitializeTimer(_updatetimer, (MainViewModel)DataContext, AppStatics.onlinefile_VHupdate_xml, AppStatics.localsaved_VSupdate_xml);
             }
 
+            neueEingabe();
             sharedMainWindow.mainViewModel.startBerechnungen();
 
 			// LayoutAnchorableControl LA_InputEinwirkungen mit dem TreeView, wird wegen der Performance bei der Titelausgabe nach TitelChanged Event zurueckgesetzt.

@@ -143,7 +143,16 @@ namespace AnchorDesign
                     // goes straight to the reset.
                     new DateiSpeichernAction().Execute(sharedMainWindow.mainViewModel.SLDateiName);
                 }
+                neueEingabe();
+            }
+        }
 
+        /// <summary>
+        /// Sets every design input to its default; the start calls it too, before the first calculation.
+        /// </summary>
+        public void neueEingabe()
+        {
+            {
                 // wird benutzt um auf change der Daten nach Neustart zu prüfen
                 sharedMainWindow.mainViewModel.AppTitle = sharedMainWindow.mainViewModel.AppTitleFirma;
 

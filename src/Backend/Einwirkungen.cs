@@ -1066,6 +1066,8 @@ namespace AnchorDesign.Backend
             {
                 selectedEinwirkungAnker = value;
                 OnPropertyChanged("SelectedEinwirkungAnker");
+                if (MainWindow.mainViewModel?.InputViewModel.SelectedEinwirkungen == this)
+                    SharedLib.Messages.EventAggregator.Instance.Publish(new SharedLib.Messages.EinwirkungenChangedEvent());
             }
         }
 

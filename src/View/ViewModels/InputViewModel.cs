@@ -12,6 +12,8 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 
+using SharedLib.Messages;
+
 namespace AnchorDesign.View.ViewModels
 {
     public class InputViewModel : INotifyPropertyChanged
@@ -1112,6 +1114,9 @@ namespace AnchorDesign.View.ViewModels
             {
                 selectedEinwirkungen = value;
                 OnPropertyChanged();
+                // the main window shows the anchor-load panel for the selected load case's kind
+                if (value != null)
+                    EventAggregator.Instance.Publish(new EinwirkungenChangedEvent());
             }
         }
 
