@@ -135,6 +135,8 @@ namespace AnchorDesign
                 {
                     Console.WriteLine("Fehler beim Laden der Datei " + AppStatics.settingsFile);
                     var kultur = Thread.CurrentThread.CurrentCulture.ToString();
+                    if (kultur != "de-DE")
+                        kultur = "en-EN";
                     AppStatics.benutzerSpezifischeWerte = new()
                     {
                         sprache = kultur,

@@ -99,6 +99,7 @@ namespace Microsoft.Office.Interop.Excel
                 case string s: return s;
                 case bool b: return b;
                 case DateTime d: return d;
+                case double zahl when double.IsNaN(zahl) || double.IsInfinity(zahl): return XLError.NumberInvalid;
                 case IConvertible zahl when !(value is char): return zahl.ToDouble(null);
                 default: return Convert.ToString(value);
             }

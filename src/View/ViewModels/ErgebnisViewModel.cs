@@ -92,8 +92,8 @@ namespace AnchorDesign.View.ViewModels
         public List<FallBetonkantenbruch> FaelleBetonkantenbruchUntenBKB { get; set; }
         public double Fck { get; set; }
         public double Fedlim { get; set; }
-        public string FehlerTextQuerzug { get; set; }
-        public string FehlerTextZug { get; set; }
+        public string FehlerTextQuerzug { get; set; } = "";
+        public string FehlerTextZug { get; set; } = "";
         public double FgEd { get; set; }
         public double GammaC { get; set; }
         public double GammaMc { get; set; }

@@ -8,11 +8,10 @@
  * ToString is not overridden, as the undo code looks for "InputViewModel" in the binding source.
  */
 using AnchorDesign.Backend;
+using AnchorDesign.Statics;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-
-using SharedLib.Messages;
 
 namespace AnchorDesign.View.ViewModels
 {
@@ -20,12 +19,20 @@ namespace AnchorDesign.View.ViewModels
     {
         /// <summary>
         /// AnkerListe and EinwirkungenListe are only cleared and filled by their users, never
-        /// assigned before the first use, so they start empty here.
+        /// assigned before the first use, so they start empty here. The start (neueEingabe) reads
+        /// the plate, the anchor group, the axis distances and the stand-off entry before it sets
+        /// them (AnkerplattenformAction, AnkerGruppenAction, AbstandsmontageAction), so these start
+        /// with the entries it then chooses.
         /// </summary>
         public InputViewModel()
         {
             ankerListe = new ObservableCollection<AnkerListe>();
             einwirkungenListe = new ObservableCollection<Einwirkungen>();
+            achsabstaende_sx = new ObservableCollection<double>();
+            achsabstaende_sy = new ObservableCollection<double>();
+            selectedAnkerPlatte = AppStatics.AnkerplattenformDataList[1];
+            selectedAnkerGruppe = new AnkerGruppe(AppStatics.AnkerGruppenListe[29]);
+            abstandsmontageSelectedItem = AppStatics.AbstandsmontageDataList[0];
         }
 
         private double abstandEText;
@@ -1114,9 +1121,6 @@ namespace AnchorDesign.View.ViewModels
             {
                 selectedEinwirkungen = value;
                 OnPropertyChanged();
-                // the main window shows the anchor-load panel for the selected load case's kind
-                if (value != null)
-                    EventAggregator.Instance.Publish(new EinwirkungenChangedEvent());
             }
         }
 

@@ -269,11 +269,11 @@ namespace AnchorDesign.View.ViewModels
         public bool HefTextEnabled { get => hefTextEnabled; set { hefTextEnabled = value; OnPropertyChanged(); } }
         private double hoehePrintAusgleich;
         public double HoehePrintAusgleich { get => hoehePrintAusgleich; set { hoehePrintAusgleich = value; OnPropertyChanged(); } }
-        private string imgClose = "";
+        private string imgClose = "Images/close_weiss.png";
         public string ImgClose { get => imgClose; set { imgClose = value; OnPropertyChanged(); } }
-        private string imgMaxWindow = "";
+        private string imgMaxWindow = "Images/window_klein_weiss.png";
         public string ImgMaxWindow { get => imgMaxWindow; set { imgMaxWindow = value; OnPropertyChanged(); } }
-        private string imgMinWindow = "";
+        private string imgMinWindow = "Images/window_min_weiss.png";
         public string ImgMinWindow { get => imgMinWindow; set { imgMinWindow = value; OnPropertyChanged(); } }
         private string ingBuero = "";
         public string IngBuero { get => ingBuero; set { ingBuero = value; OnPropertyChanged(); } }

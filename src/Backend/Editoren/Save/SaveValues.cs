@@ -749,11 +749,11 @@ namespace AnchorDesign.Backend.Editoren.Save
             {
                 if (einwirkungenListe[i].SelectedEinwirkungId == 3)
                 {
-                    ivm.EinwirkungenListe.Add(new Einwirkungen(einwirkungenListe[i].NzdMin, einwirkungenListe[i].VxdMin, einwirkungenListe[i].VydMin, einwirkungenListe[i].MxdMin, einwirkungenListe[i].MydMin, einwirkungenListe[i].MzdMin, einwirkungenListe[i].NzdMax, einwirkungenListe[i].VxdMax, einwirkungenListe[i].VydMax, einwirkungenListe[i].MxdMax, einwirkungenListe[i].MydMax, einwirkungenListe[i].MzdMax, einwirkungenListe[i].Alphasus, einwirkungenListe[i].SelectedEinwirkungId, einwirkungenListe[i].KombiName, false, 0));
+                    ivm.EinwirkungenListe.Add(new Einwirkungen(einwirkungenListe[i].NzdMin, einwirkungenListe[i].VxdMin, einwirkungenListe[i].VydMin, einwirkungenListe[i].MxdMin, einwirkungenListe[i].MydMin, einwirkungenListe[i].MzdMin, einwirkungenListe[i].NzdMax, einwirkungenListe[i].VxdMax, einwirkungenListe[i].VydMax, einwirkungenListe[i].MxdMax, einwirkungenListe[i].MydMax, einwirkungenListe[i].MzdMax, einwirkungenListe[i].Alphasus, einwirkungenListe[i].SelectedEinwirkungId, einwirkungenListe[i].KombiName, false, einwirkungenListe[i].SelectedEinwirkungAnkerId));
                 }
                 else
                 {
-                    ivm.EinwirkungenListe.Add(new Einwirkungen(einwirkungenListe[i].Nzd, einwirkungenListe[i].Vxd, einwirkungenListe[i].Vyd, einwirkungenListe[i].Mxd, einwirkungenListe[i].Myd, einwirkungenListe[i].Mzd, einwirkungenListe[i].Alphasus, einwirkungenListe[i].SelectedEinwirkungId, einwirkungenListe[i].KombiName, false, 0));
+                    ivm.EinwirkungenListe.Add(new Einwirkungen(einwirkungenListe[i].Nzd, einwirkungenListe[i].Vxd, einwirkungenListe[i].Vyd, einwirkungenListe[i].Mxd, einwirkungenListe[i].Myd, einwirkungenListe[i].Mzd, einwirkungenListe[i].Alphasus, einwirkungenListe[i].SelectedEinwirkungId, einwirkungenListe[i].KombiName, false, einwirkungenListe[i].SelectedEinwirkungAnkerId));
                 }
                 if (einwirkungenListe[i].Id == selectedEinwirkungenID)
                 {

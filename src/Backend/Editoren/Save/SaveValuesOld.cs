@@ -149,6 +149,7 @@ namespace AnchorDesign.Backend.Editoren.Save
             if (selectedBemessungsverfahrenID_165 > 1)
             {
                 CustomMessageBox.Show("Die Datei ist nicht kompatibel.", "Fehler #165", MessageBoxButton.OK);
+                mvm.LadevorgangAktiv = false;
                 return;
             }
             ivm.SelectedBemessungsverfahren = AppStatics.BemessungsverfahrenDataList.ElementAt(selectedBemessungsverfahrenID_165);
@@ -936,7 +937,7 @@ namespace AnchorDesign.Backend.Editoren.Save
             ivm.Years100ButtonChecked = false;
             ivm.Years50ButtonChecked = true;
             ivm.Jahre100ButtonChecked = false;
-            ivm.SelectedRedundantLimit=AppStatics.SeismLeistungskatDataList.ElementAt(0);
+            ivm.SelectedRedundantLimit=AppStatics.RedundanteLimitsDataList.ElementAt(0);
             ivm.UserAnzahln1Text = 4;
             ivm.UserFedlimText = 3;
             int realselectedVorInstallationId = abstandsmontageSelectedItemId_111;
