@@ -450,6 +450,8 @@ namespace AnchorDesign.View.ViewModels
             {
                 fckTextboxText = value;
                 OnPropertyChanged();
+                if (selectedBetonfestigkeit?.Id == 9)
+                    Fck = value;
             }
         }
 
@@ -1066,6 +1068,9 @@ namespace AnchorDesign.View.ViewModels
             {
                 selectedBetonfestigkeit = value;
                 OnPropertyChanged();
+                // the calculation reads Fck: the class's fck (C20/25 -> 20), or the user's value for "benutzerdefiniert" (9)
+                if (value != null)
+                    Fck = value.Id == 9 ? FckTextboxText : double.Parse(value.NamensKuerzel.Substring(1, value.NamensKuerzel.IndexOf('/') - 1));
             }
         }
 

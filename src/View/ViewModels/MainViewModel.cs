@@ -454,14 +454,14 @@ namespace AnchorDesign.View.ViewModels
         private Aufzaehlung selectedShortname;
         public Aufzaehlung SelectedShortname { get => selectedShortname; set { selectedShortname = value; OnPropertyChanged(); } }
         private SprachenListe selectedSprache;
-        public SprachenListe SelectedSprache { get => selectedSprache; set { selectedSprache = value; OnPropertyChanged(); } }
+        public SprachenListe SelectedSprache { get => selectedSprache; set { selectedSprache = value; OnPropertyChanged(); if (value != null) View.Lang.LanguageSwitcher.setLanguage(value.SprachenKuerzel, true); } }
         private SprachenListe selectedSpracheAusdruck;
         public SprachenListe SelectedSpracheAusdruck { get => selectedSpracheAusdruck; set { selectedSpracheAusdruck = value; OnPropertyChanged(); } }
         private int selectedTempBereich;
         public int SelectedTempBereich { get => selectedTempBereich; set { selectedTempBereich = value; OnPropertyChanged(); } }
         private Aufzaehlung selectedUpdatesuche;
         public Aufzaehlung SelectedUpdatesuche { get => selectedUpdatesuche; set { selectedUpdatesuche = value; OnPropertyChanged(); } }
-        private Aufzaehlung selectedValidParameter;
+        private Aufzaehlung selectedValidParameter = AppStatics.ValidParameterDataList[0];
         public Aufzaehlung SelectedValidParameter { get => selectedValidParameter; set { selectedValidParameter = value; OnPropertyChanged(); } }
         private string sLDateiName = "";
         public string SLDateiName { get => sLDateiName; set { sLDateiName = value; OnPropertyChanged(); } }

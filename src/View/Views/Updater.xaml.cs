@@ -247,7 +247,7 @@ namespace AnchorDesign.View.Views
             BindingList<string> bindingList_stringUpdateVersion = new BindingList<string>();
             BindingList<string> bindingList_stringUpdateChanges = new BindingList<string>();
 
-            XElement Versionshistorie = XElement.Load(ServerUpdateXML);
+            XDocument Versionshistorie = XDocument.Load(ServerUpdateXML);
             IEnumerable<XElement> Updatesverlauf = Versionshistorie.XPathSelectElements("/Updates");
             foreach (XElement Updates in Updatesverlauf)
             {
