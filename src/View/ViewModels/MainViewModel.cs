@@ -41,6 +41,8 @@ namespace AnchorDesign.View.ViewModels
             InputViewModel = new InputViewModel();
             UIControlsViewModel = new UIControlsViewModel();
             setValuesFromBenutzerUmgebung(AppStatics.benutzerSpezifischeWerte);
+            // the toggle's label, which AutoCalc_Click sets on every click
+            AutoCalcLabel = (string)Application.Current.TryFindResource("Automatische_Berechnung");
         }
 
         // MainWindow loads the settings file into AppStatics.benutzerSpezifischeWerte before it makes this view model:
@@ -183,7 +185,8 @@ namespace AnchorDesign.View.ViewModels
         public Visibility AusdruckIntern { get => ausdruckIntern; set { ausdruckIntern = value; OnPropertyChanged(); } }
         private int auswahlDruckLastfaelle;
         public int AuswahlDruckLastfaelle { get => auswahlDruckLastfaelle; set { auswahlDruckLastfaelle = value; OnPropertyChanged(); } }
-        private bool autoCalcChecked;
+        // on: the start calculates the default design (MainWindow calls startBerechnungen), which Kontrolle stops while it is off
+        private bool autoCalcChecked = true;
         public bool AutoCalcChecked { get => autoCalcChecked; set { autoCalcChecked = value; OnPropertyChanged(); } }
         private string autoCalcLabel = "";
         public string AutoCalcLabel { get => autoCalcLabel; set { autoCalcLabel = value; OnPropertyChanged(); } }
