@@ -47,8 +47,9 @@ namespace AnchorDesign.Backend
 			get { return id; }
 		}
 
-		public int Classid { get; set; }
-		public int textBoXDuebelID { get; set; }
+		// the anchor's number again: the Uid of its rectangle and the index of its text box in the editor
+		public int Classid { get { return id; } }
+		public int textBoXDuebelID { get { return id; } }
 
 		protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
 		{
