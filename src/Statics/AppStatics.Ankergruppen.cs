@@ -4,7 +4,9 @@
  * (AnkerGruppenAction reads this digit) and the direction 1-4 (AnkerGruppenAction turns a group
  * by 90 degrees to the next ID). The first entry is the single anchor (CalcMethodAction's
  * fallback), entry 29 the 2x2 group the start shows, 18301 the circle that AnkerGruppenAction
- * lays out itself, and the last one, 90000, the free layout of the 2D editor. A hole gives its
+ * lays out itself, and the last one, 90000, the free layout of the 2D editor: one anchor in
+ * column and row 0 (AnkerGruppenAction keeps the axis distances for it) until the editor places
+ * its holes. A hole gives its
  * column (AchsX) and row (AchsY); EingabeActionAbt places it from the axis distances, of which
  * AnkerGruppenAction offers at most three per direction.
  */
@@ -38,7 +40,7 @@ namespace AnchorDesign.Statics
             addAnkerGruppe(liste, 18101, 4, "0,0,r 1,0,r 2,0,r 0,1,r 2,1,r 0,2,r 1,2,r 2,2,r");
             addAnkerGruppe(liste, 18251, 4, "0,0,r 1,0,h 2,0,h 0,1,r 2,1,h 0,2,r 1,2,h 2,2,h");
             addAnkerGruppe(liste, 18301, 1, "0,0,r 1,0,r 2,0,r 0,1,r 2,1,r 0,2,r 1,2,r 2,2,r");
-            liste.Add(new AnkerGruppe() { ID = 90000, Picture = "Images/Ankerplatten/Ankereditor/AnkerEditor.png" });
+            liste.Add(new AnkerGruppe() { ID = 90000, Picture = "Images/Ankerplatten/Ankereditor/AnkerEditor.png", Loecher = new List<Loch>() { new Loch(0, 0, 0, 0) } });
             return liste;
         }
 
