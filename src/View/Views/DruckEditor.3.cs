@@ -15,7 +15,7 @@ namespace AnchorDesign.View.Views
     /// </summary>
     public partial class DruckEditor : Window
     {
-        public static void print43_PryoutBetonausbruch_Orig(Document document, List<Betonausbruch> betonausbruch, bool hefStrich)
+        public static void print43_PryoutBetonausbruch(Document document, List<Betonausbruch> betonausbruch, bool hefStrich)
         {
             double dokumentBreite = document.LastSection.PageSetup.PageWidth - document.LastSection.PageSetup.LeftMargin - document.LastSection.PageSetup.RightMargin;
             string stAdd = "";

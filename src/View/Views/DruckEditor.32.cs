@@ -9,7 +9,7 @@ namespace AnchorDesign.View.Views
 {
     /// <summary>
     /// Nachweise unter statischer Einwirkung: kegelförmiger Betonausbruch (3.2.1), Spalten (3.5.1) und Betonkantenbruch (4.5).
-    /// Aufbau wie die Geschwister print322_Betonausbruch_Dyna, print352_Betonspalten_Dyna und print43_PryoutBetonausbruch_Orig.
+    /// Aufbau wie die Geschwister print322_Betonausbruch_Dyna, print352_Betonspalten_Dyna und print43_PryoutBetonausbruch.
     /// </summary>
     public partial class DruckEditor
     {

@@ -235,15 +235,15 @@ namespace AnchorDesign.View.Views
                     {
                         if (printingEinwirkung.Ergebnis.MassgPryoutBetonausbruch.StatusFd < printingEinwirkung.Ergebnis.MassgPryoutBetonausbruch_hef.StatusFd)
                         {
-                            print43_PryoutBetonausbruch_Orig(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche, true);
+                            print43_PryoutBetonausbruch(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche, true);
                             if (MainWindow.mainViewModel.SelectedLaengeAusdruck.Id == 2) //beide in den Nachweisen angeben (bei 'alle' aber nur falscher)
                             {
-                                print43_PryoutBetonausbruch_Orig(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche_hef, false);
+                                print43_PryoutBetonausbruch(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche_hef, false);
                             }
                         }
                         else
                         {
-                            print43_PryoutBetonausbruch_Orig(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche_hef, false);
+                            print43_PryoutBetonausbruch(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche_hef, false);
                             if (MainWindow.mainViewModel.SelectedLaengeAusdruck.Id == 2) //beide in den Nachweisen angeben (bei 'alle' aber nur falscher)
                             {
                                 bool BoolBetonausbrecheRichtig = false;
@@ -257,7 +257,7 @@ namespace AnchorDesign.View.Views
                                 }
                                 if (BoolBetonausbrecheRichtig)
                                 {
-                                    print43_PryoutBetonausbruch_Orig(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche, true);
+                                    print43_PryoutBetonausbruch(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche, true);
                                 }
                             }
                         }
@@ -287,15 +287,15 @@ namespace AnchorDesign.View.Views
                 {
                     if (printingEinwirkung.Ergebnis.MassgPryoutBetonausbruch.StatusFd < printingEinwirkung.Ergebnis.MassgPryoutBetonausbruch_hef.StatusFd)
                     {
-                        print43_PryoutBetonausbruch_Orig(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche, true);
+                        print43_PryoutBetonausbruch(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche, true);
                         if (MainWindow.mainViewModel.SelectedLaengeAusdruck.Id == 2) //beide in den Nachweisen angeben (bei 'alle' aber nur falscher)
                         {
-                            print43_PryoutBetonausbruch_Orig(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche_hef, false);
+                            print43_PryoutBetonausbruch(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche_hef, false);
                         }
                     }
                     else
                     {
-                        print43_PryoutBetonausbruch_Orig(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche_hef, false);
+                        print43_PryoutBetonausbruch(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche_hef, false);
                         if (MainWindow.mainViewModel.SelectedLaengeAusdruck.Id == 2) //beide in den Nachweisen angeben (bei 'alle' aber nur falscher)
                         {
                             bool BoolBetonausbrecheRichtig = false;
@@ -309,7 +309,7 @@ namespace AnchorDesign.View.Views
                             }
                             if (BoolBetonausbrecheRichtig)
                             {
-                                print43_PryoutBetonausbruch_Orig(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche, true);
+                                print43_PryoutBetonausbruch(document, printingEinwirkung.Ergebnis.PryoutBetonausbrueche, true);
                             }
                         }
                     }
