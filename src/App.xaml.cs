@@ -16,6 +16,8 @@ namespace AnchorDesign
             AppDomain.CurrentDomain.UnhandledException += new ErrorLogger().LogUnhandledException;
             new SplashScreenHandler().ShowSplashScreen();
             MainWindow window = new MainWindow();
+            // the constructor has shut the program down before making the view model (the trial-version check)
+            if (AnchorDesign.MainWindow.mainViewModel == null) return;
             MainWindow = window;
             window.Show();
             if (e.Args.Length > 0) window.Startup_Folder_Path = e.Args[0];
