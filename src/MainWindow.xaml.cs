@@ -324,10 +324,12 @@ namespace AnchorDesign
                     AppStatics.APStahlsorteDataList.ElementAt(0);  // Stahlsorte
                 // Partial safety factor for the plate steel.
                 sharedMainWindow.mainViewModel.InputViewModel.GammaMText = 1.35;
-                // Yield strength and elastic modulus of the steel grade chosen just above (S235, fy as
-                // in CalcZuglasten.statusSpannungsnachweis); the material name is copied from it.
-                sharedMainWindow.mainViewModel.InputViewModel.UserStreckgrenze = 235;
-                sharedMainWindow.mainViewModel.InputViewModel.UserEModul = 210000;
+                // Yield strength, elastic modulus and material name are copied from the steel
+                // grade chosen just above, so these lines must come after that selection.
+                sharedMainWindow.mainViewModel.InputViewModel.UserStreckgrenze =
+                    sharedMainWindow.mainViewModel.InputViewModel.SelectedAPStahlsorte.Streckgrenze;
+                sharedMainWindow.mainViewModel.InputViewModel.UserEModul =
+                    sharedMainWindow.mainViewModel.InputViewModel.SelectedAPStahlsorte.EModul;
                 sharedMainWindow.mainViewModel.InputViewModel.MaterialName =
                     sharedMainWindow.mainViewModel.InputViewModel.SelectedAPStahlsorte.Name.ToString();
                 // Runs after the material fields are filled, passing "Material" as the parameter.

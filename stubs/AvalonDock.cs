@@ -229,14 +229,6 @@ namespace Xceed.Wpf.AvalonDock.Layout.Serialization
             }
         }
 
-        public void Deserialize(Stream stream)
-        {
-            using (XmlReader xml = XmlReader.Create(stream))
-            {
-                Lesen(xml);
-            }
-        }
-
         public void Deserialize(TextReader reader)
         {
             using (XmlReader xml = XmlReader.Create(reader))

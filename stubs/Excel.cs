@@ -204,7 +204,7 @@ namespace Microsoft.Office.Interop.Excel
             set { ((Range)this[RowIndex, ColumnIndex]).Value = value; }
         }
 
-        public object Value { get; set; }
+        internal object Value { get; set; }
         public Font Font { get; } = new Font();
         public XlHAlign? HorizontalAlignment { get; set; }
         public double ColumnWidth { get; set; } = 8.43;

@@ -1,18 +1,13 @@
 /*
  * A part of an anchor with its length, as an anchor length entry (AnkerLaengen) lists it,
- * e.g. ("bm10_W", 15).
+ * e.g. ("bm10_W", 15). Nothing reads the parts yet, so it keeps neither value.
  */
 namespace AnchorDesign.Backend
 {
 	public class AnkerDimension
 	{
-		public string Name { get; }
-		public int Laenge { get; }
-
 		public AnkerDimension(string name, int laenge)
 		{
-			Name = name;
-			Laenge = laenge;
 		}
 	}
 }

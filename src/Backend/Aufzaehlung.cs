@@ -9,6 +9,8 @@ namespace AnchorDesign.Backend
 		public int Id { get; set; }
 		public string Name { get; set; }
 		public string NamensKuerzel { get; set; }
+		public double Streckgrenze { get; set; }
+		public double EModul { get; set; }
 
 		public Aufzaehlung()
 		{

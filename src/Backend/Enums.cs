@@ -7,7 +7,9 @@ namespace AnchorDesign.Backend
 	// Ergebnis.Versagenstyp (CalcQuerlasten.cs: 0 pry-out concrete failure, 1 pry-out with pull-out)
 	public enum Versagenstyp
 	{
-		Betonausbruch = 0
+		Betonausbruch = 0,
+		Pryout = 0,
+		Kombiniertepryout = 1
 	}
 
 	// InputViewModel.SelectedAnkeranordnung as the radio buttons set it (MainWindow.xaml.cs RB_AnkerPos*)

@@ -1,6 +1,7 @@
 /*
  * A head form of an anchor (e.g. the concrete screws' BSZ-SU, BSZ-SK, ...) with the anchor sizes
- * available in it. KopfformID is the id the report switches on (eAnkerBSZ9Kopfform).
+ * available in it (the data also gives a picture, which nothing shows). KopfformID is the id the
+ * report switches on (eAnkerBSZ9Kopfform).
  */
 using System.Collections.ObjectModel;
 
@@ -10,7 +11,6 @@ namespace AnchorDesign.Backend
 	{
 		public string Name { get; }
 		public int KopfformID { get; }
-		public string Bild { get; }
 		public ObservableCollection<AnkerDimensionen> AnkerDimension { get; }
 
 		public Kopfform(string name, int kopfformID)
@@ -24,7 +24,6 @@ namespace AnchorDesign.Backend
 		{
 			Name = name;
 			KopfformID = kopfformID;
-			Bild = bild;
 			AnkerDimension = ankerDimension;
 		}
 	}

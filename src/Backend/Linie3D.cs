@@ -18,7 +18,6 @@ namespace AnchorDesign.Backend
         private Color color;
         private Color zeichenFarbe;
         private int linienart;
-        private string name;
         private string ebene;
         private bool markierbar;
 
@@ -52,7 +51,6 @@ namespace AnchorDesign.Backend
             this.color = color;
             this.zeichenFarbe = color;
             this.linienart = linienart;
-            this.name = name;
             this.ebene = ebene;
             this.markierbar = markierbar;
             draw();

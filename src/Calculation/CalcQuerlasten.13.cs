@@ -25,14 +25,14 @@ namespace AnchorDesign.Calculation
 		//Methode zur Bestimmung ob ein Punkt innerhalb einer Liste von Punkten liegt
 
 
-		public static bool ContainsPoint2D(Point2D point2D, List<Point2D> points)
+		public static bool ContainsPoint2D(Point2D Point2D, List<Point2D> points)
 		{
 			double windungsZahl = -1; //Ergibt 1 wenn der Punkt voll liegt und 0 wenn der Punkt auf einer Grenzlinie liegt, -1 wenn er nicht liegt
 			List<Point2D> l = new List<Point2D>();
 			l.AddRange(points);
 			l.Add(points[0]);
 			for (int i = 0; i < l.Count - 1; i++)
-				windungsZahl = windungsZahl * ContainsPoint2DInternal(point2D, l[i], l[i + 1]);
+				windungsZahl = windungsZahl * ContainsPoint2DInternal(Point2D, l[i], l[i + 1]);
 			return windungsZahl >= 0;
 		}
 

@@ -87,12 +87,12 @@ namespace AnchorDesign.Statics
         private static ObservableCollection<Aufzaehlung> setAPStahlsorteDataList()
         {
             return new ObservableCollection<Aufzaehlung>() {
-                new Aufzaehlung("S235",0) { NamensKuerzel = "S235" },
-                new Aufzaehlung("S275",1) { NamensKuerzel = "S275" },
-                new Aufzaehlung("S355",2) { NamensKuerzel = "S355" },
-                new Aufzaehlung("S420",3) { NamensKuerzel = "S420" },
-                new Aufzaehlung("S440",4) { NamensKuerzel = "S440" },
-                new Aufzaehlung("S460",5) { NamensKuerzel = "S460" }
+                new Aufzaehlung("S235",0) { NamensKuerzel = "S235", Streckgrenze = 235, EModul = 210000 },
+                new Aufzaehlung("S275",1) { NamensKuerzel = "S275", Streckgrenze = 275, EModul = 210000 },
+                new Aufzaehlung("S355",2) { NamensKuerzel = "S355", Streckgrenze = 355, EModul = 210000 },
+                new Aufzaehlung("S420",3) { NamensKuerzel = "S420", Streckgrenze = 420, EModul = 210000 },
+                new Aufzaehlung("S440",4) { NamensKuerzel = "S440", Streckgrenze = 440, EModul = 210000 },
+                new Aufzaehlung("S460",5) { NamensKuerzel = "S460", Streckgrenze = 460, EModul = 210000 }
             };
         }
         private static ObservableCollection<Aufzaehlung> setBohrverfahrenDataList()

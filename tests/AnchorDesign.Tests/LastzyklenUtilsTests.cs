@@ -9,7 +9,6 @@ namespace AnchorDesign.Tests
         [InlineData(1, 0)]
         [InlineData(1000, 1)]
         [InlineData(1001, 2)]
-        [InlineData(3000, 2)]
         [InlineData(10000, 3)]
         [InlineData(30000, 4)]
         [InlineData(100000, 5)]

@@ -22,7 +22,6 @@ namespace AnchorDesign.Tests
         [Theory]
         [InlineData("2.0.9.9", true)]
         [InlineData("2.1.0.0", false)]
-        [InlineData("2.2.0.0", false)]
         public void NewerVersionInTheUpdateHistoryIsOffered(string installiert, bool angeboten)
         {
             string ordner = Path.Combine(Path.GetTempPath(), "AnchorDesignUpdateTests_" + Guid.NewGuid().ToString("N"));

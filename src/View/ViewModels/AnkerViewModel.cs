@@ -1,9 +1,8 @@
 /*
  * One marked anchor of the anchor group editor (DuebelEditor): its id, its position in mm and the
- * size of its drawn shape, shown as an item of the list of marked anchors.
+ * size of its drawn shape, kept in the list of marked anchors.
  */
 using System.ComponentModel;
-using System.Runtime.CompilerServices;
 
 namespace AnchorDesign.View.ViewModels
 {
@@ -11,22 +10,11 @@ namespace AnchorDesign.View.ViewModels
     {
         public event PropertyChangedEventHandler PropertyChanged;
 
-        protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
-        {
-            if (PropertyChanged != null)
-                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
-        }
-
-        private double x;
-        public double X { get => x; set { x = value; OnPropertyChanged(); } }
-        private double y;
-        public double Y { get => y; set { y = value; OnPropertyChanged(); } }
-        private double width;
-        public double Width { get => width; set { width = value; OnPropertyChanged(); } }
-        private double height;
-        public double Height { get => height; set { height = value; OnPropertyChanged(); } }
-        private int id;
-        public int ID { get => id; set { id = value; OnPropertyChanged(); } }
+        public double X { get; set; }
+        public double Y { get; set; }
+        public double Width { get; set; }
+        public double Height { get; set; }
+        public int ID { get; set; }
 
         public AnkerViewModel()
         {
@@ -34,11 +22,11 @@ namespace AnchorDesign.View.ViewModels
 
         public AnkerViewModel(double x, double y, double width, double height, int id)
         {
-            this.x = x;
-            this.y = y;
-            this.width = width;
-            this.height = height;
-            this.id = id;
+            X = x;
+            Y = y;
+            Width = width;
+            Height = height;
+            ID = id;
         }
     }
 }

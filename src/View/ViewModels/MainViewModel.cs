@@ -135,7 +135,7 @@ namespace AnchorDesign.View.ViewModels
         public bool ZeichenPause { get => zeichenPause; set { zeichenPause = value; OnPropertyChanged(); OnPropertyChanged("IsNotCalculating"); } }
         private double skalierung = 100;
         public double Skalierung { get => skalierung; set { skalierung = value; OnPropertyChanged(); OnPropertyChanged("Scalefactor"); } }
-        // the update state as text for the ribbon and the status bar button
+        // the update state as text for the status bar button
         private string txtUpdateVorhanden = "";
         public string TxtUpdateVorhanden { get => txtUpdateVorhanden; set { txtUpdateVorhanden = value; OnPropertyChanged(); } }
         private double a3_wert;

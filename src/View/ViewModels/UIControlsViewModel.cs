@@ -5,23 +5,16 @@
  * -1 while there is nothing to undo).
  */
 using System.Collections.ObjectModel;
-using System.ComponentModel;
-using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Media.Media3D;
 using AnchorDesign.Backend;
+using System.ComponentModel;
 
 namespace AnchorDesign.View.ViewModels
 {
     public class UIControlsViewModel : INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;
-
-        protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
-        {
-            if (PropertyChanged != null)
-                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
-        }
 
         public PerspectiveCamera myPCamera { get; set; }
 
@@ -35,7 +28,6 @@ namespace AnchorDesign.View.ViewModels
         public int backStackPointer { get; set; } = -1;
 
         // the file named on the command line (MainWindow.Startup_Folder_Path)
-        private string openedFile = "";
-        public string OpenedFile { get => openedFile; set { openedFile = value; OnPropertyChanged(); } }
+        public string OpenedFile { get; set; } = "";
     }
 }

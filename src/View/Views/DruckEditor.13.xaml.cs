@@ -15,7 +15,7 @@ using Brushes = System.Windows.Media.Brushes;
 
 namespace AnchorDesign.View.Views
 {
-    public partial class DruckEditor : System.Windows.Window
+    public partial class DruckEditor : System.Windows.Window, System.Windows.Markup.IComponentConnector
     {
         public static byte[] getPictureDruckzone(int lf, double xx, double yy)
         {

@@ -188,18 +188,7 @@ namespace AnchorDesign.View.Views
         {
             Table table = nachweisTabelle(document);
             Paragraph p = titelZeile(table);
-            if (printingEinwirkung.SelectedEinwirkung.Id == 1)
-            {
-                p.AddText($"{PrintLanguage["Betonkantenbruch"]} ({PrintLanguage["EN1992_4_2018"]}, {PrintLanguage["Kapitel"]} 7.2.2.5 & {PrintLanguage["Anhang"]} C)");
-            }
-            else if (printingEinwirkung.SelectedEinwirkung.Id == 2)
-            {
-                p.AddText($"{PrintLanguage["Betonkantenbruch"]} ({PrintLanguage["EN1992_4_2018"]}, {PrintLanguage["Kapitel"]} 7.2.2.5 & {PrintLanguage["Anhang"]} D)");
-            }
-            else
-            {
-                p.AddText($"{PrintLanguage["Betonkantenbruch"]} ({PrintLanguage["EN1992_4_2018"]}, {PrintLanguage["Kapitel"]} 7.2.2.5)");
-            }
+            p.AddText(PrintLanguage["Betonkantenbruch"] + normText("7.2.2.5"));
             p.AddText(" - " + PrintLanguage["Rand_" + ((eRand)rand).ToString()]);
 
             p = formelZeile(table);

@@ -19,7 +19,6 @@ namespace AnchorDesign.View.Views
 {
     public partial class DruckEditor
     {
-        private enum eVersagenstyp { Pryout = 0, Kombiniertepryout = 1 } // Ergebnis.Versagenstyp (CalcQuerlasten.cs)
         #region Nachweis Zugbeanspruchung
         #region Bemessung
 
@@ -231,7 +230,7 @@ namespace AnchorDesign.View.Views
                     print412_StahlversagenQuerzug_DynaI(document);
 
                     //Pryout
-                    if (printingEinwirkung.Ergebnis.Versagenstyp == (int)eVersagenstyp.Pryout || MainWindow.mainViewModel.SelectedLaengeAusdruck.Id == 2)
+                    if (printingEinwirkung.Ergebnis.Versagenstyp == (int)Backend.Versagenstyp.Pryout || MainWindow.mainViewModel.SelectedLaengeAusdruck.Id == 2)
                     {
                         if (printingEinwirkung.Ergebnis.MassgPryoutBetonausbruch.StatusFd < printingEinwirkung.Ergebnis.MassgPryoutBetonausbruch_hef.StatusFd)
                         {
@@ -283,7 +282,7 @@ namespace AnchorDesign.View.Views
                 }
 
                 //Pryout
-                if (printingEinwirkung.Ergebnis.Versagenstyp == (int)eVersagenstyp.Pryout || MainWindow.mainViewModel.SelectedLaengeAusdruck.Id == 2)
+                if (printingEinwirkung.Ergebnis.Versagenstyp == (int)Backend.Versagenstyp.Pryout || MainWindow.mainViewModel.SelectedLaengeAusdruck.Id == 2)
                 {
                     if (printingEinwirkung.Ergebnis.MassgPryoutBetonausbruch.StatusFd < printingEinwirkung.Ergebnis.MassgPryoutBetonausbruch_hef.StatusFd)
                     {
@@ -314,7 +313,7 @@ namespace AnchorDesign.View.Views
                         }
                     }
                 }
-                if (printingEinwirkung.Ergebnis.Versagenstyp == (int)eVersagenstyp.Kombiniertepryout || MainWindow.mainViewModel.SelectedLaengeAusdruck.Id == 2 && MainWindow.mainViewModel.SelectedAnchor.Type_ChemicalAnchor)
+                if (printingEinwirkung.Ergebnis.Versagenstyp == (int)Backend.Versagenstyp.Kombiniertepryout || MainWindow.mainViewModel.SelectedLaengeAusdruck.Id == 2 && MainWindow.mainViewModel.SelectedAnchor.Type_ChemicalAnchor)
                 {
                     if (printingEinwirkung.Ergebnis.MassgPryoutHerausziehen.StatusFd < printingEinwirkung.Ergebnis.MassgPryoutHerausziehen_hef.StatusFd)
                     {

@@ -9,7 +9,7 @@ namespace AnchorDesign.View.Views {
     /// <summary>
     /// DruckEditor
     /// </summary>
-    public partial class DruckEditor : System.Windows.Window {
+    public partial class DruckEditor : System.Windows.Window, System.Windows.Markup.IComponentConnector {
         
         //Diverse Funktionen für das Drucken des Berichts. Jedes fixing type hat sein eigene Funktion. Diese Funktion schreibt den Bericht in ein pdf.
         #region pdf druck

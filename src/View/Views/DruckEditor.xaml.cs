@@ -172,7 +172,7 @@ namespace AnchorDesign.View.Views
             // Create a renderer for the MigraDoc document.           
             DdlWriter.WriteToFile(document, "MigraDoc.mdddl");
 
-            PdfDocumentRenderer renderer = new PdfDocumentRenderer();
+            PdfDocumentRenderer renderer = new PdfDocumentRenderer(true);
             renderer.Document = document;
 
             bool doPrintDoc = somethingToPrint;

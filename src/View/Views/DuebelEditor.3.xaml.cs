@@ -1,6 +1,6 @@
 namespace AnchorDesign.View.Views
 {
-    public partial class DuebelEditor : System.Windows.Window
+    public partial class DuebelEditor : System.Windows.Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
     {
         public void InnereMaskettenDraw()
         {

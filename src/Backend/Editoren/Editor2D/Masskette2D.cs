@@ -163,8 +163,8 @@ namespace AnchorDesign.Backend.Editoren.Editor2D
             public double X2 { get; set; }
             public double Y2 { get; set; }
             public ArrowEnds ArrowEnds { get; set; }
-            public double ArrowLength { get; set; } = 6;
-            public double ArrowAngle { get; set; } = 30;
+            private const double ArrowLength = 6;
+            private const double ArrowAngle = 30;
 
             protected override Geometry DefiningGeometry
             {
