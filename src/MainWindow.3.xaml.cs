@@ -302,6 +302,7 @@ namespace AnchorDesign
 									sharedMainWindow.mainViewModel.VorButtonEnabled = true;
 								}
 							}
+							exp.UpdateSource();
 						}
 					}
 					if (e.Key == Key.Return || (e.Key == Key.Tab))

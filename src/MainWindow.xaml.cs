@@ -184,6 +184,7 @@ namespace AnchorDesign
                 // LINQ throws ArgumentOutOfRangeException.
                 sharedMainWindow.mainViewModel.InputViewModel.SelectedBemessungsverfahren =
                     AppStatics.BemessungsverfahrenDataList.ElementAt(0);
+                new CalcMethodAction().Execute(null);
 
                 // All anchor type and head filters are switched on. Of the property filters only
                 // PropUngerissenAnkerListe stays on.
@@ -333,6 +334,8 @@ namespace AnchorDesign
                 sharedMainWindow.mainViewModel.InputViewModel.MaterialName =
                     sharedMainWindow.mainViewModel.InputViewModel.SelectedAPStahlsorte.Name.ToString();
                 // Runs after the material fields are filled, passing "Material" as the parameter.
+                sharedMainWindow.mainViewModel.InputViewModel.MetallChecked = true;
+                sharedMainWindow.mainViewModel.InputViewModel.NichtmetallChecked = false;
                 new AbstandsmontageAction().Execute("Material");
 
                 // The profile dimension list comes from the chosen profile series, and the

@@ -34,6 +34,7 @@ namespace AnchorDesign.Actions
                         MainWindow.mainViewModel.InputViewModel.DimtText = 10.0;
                     }
                     MainWindow.mainViewModel.InputViewModel.DimyText = MainWindow.mainViewModel.InputViewModel.SelectedAnkerPlatte.PlattenRadius * 2;
+                    MainWindow.mainViewModel.InputViewModel.DimxText = MainWindow.mainViewModel.InputViewModel.DimyText;
                     break;
                 case 30000: //Individuelle Geometrie
                     MainWindow.mainViewModel.DimXTbVisible = Visibility.Visible;
@@ -97,6 +98,7 @@ namespace AnchorDesign.Actions
                         MainWindow.mainViewModel.InputViewModel.DimtText = 10.0;
                     }
 
+                    MainWindow.mainViewModel.InputViewModel.DimxText = MainWindow.mainViewModel.InputViewModel.SelectedAnkerPlatte.PlattenRadius * 2;
                     MainWindow.mainViewModel.InputViewModel.DimyText = System.Math.Round(0.5 * MainWindow.mainViewModel.InputViewModel.DimxText, 1);
                     break;
                 default: //Rest

@@ -147,6 +147,11 @@ namespace AnchorDesign.Actions
                 // Round plate: the Y dimension is forced to the diameter so that code reading
                 // DimyText sees the true extent. For example, a radius of 150 gives 300.
                 ivm.DimyText = ivm.SelectedAnkerPlatte.PlattenRadius * 2;
+                ivm.DimxText = ivm.DimyText;
+            }
+            if (mvm.DimRingTbVisible == Visibility.Visible)
+            {
+                ivm.DimxText = ivm.SelectedAnkerPlatte.PlattenRadius * 2;
             }
 
             // Abmessungswert aus der Dreiecksdimensionierungsgrafik übernehmen

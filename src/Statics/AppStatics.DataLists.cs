@@ -259,13 +259,13 @@ namespace AnchorDesign.Statics
             return new ObservableCollection<AnkerPlatte>() {
                 new AnkerPlatte() { Id = 30000 },
                 new AnkerPlatte() { Id = 10000 },
-                new AnkerPlatte() { Id = 20000 },
+                new AnkerPlatte() { Id = 20000, PlattenRadius = 100 },
                 new AnkerPlatte() { Id = 40000 },
                 new AnkerPlatte() { Id = 41000 },
                 new AnkerPlatte() { Id = 42000 },
                 new AnkerPlatte() { Id = 43000 },
                 new AnkerPlatte() { Id = 50000 },
-                new AnkerPlatte() { Id = 60000 }
+                new AnkerPlatte() { Id = 60000, PlattenRadius = 100 }
             };
         }
         // the profile series of ProfilTypes (ids of EingabeActionAbt.BerechneProfilEckpunkte and the

@@ -609,17 +609,6 @@ namespace AnchorDesign.View.ViewModels
             }
         }
 
-        private bool lWunbekannt;
-        public bool LWunbekannt
-        {
-            get { return lWunbekannt; }
-            set
-            {
-                lWunbekannt = value;
-                OnPropertyChanged();
-            }
-        }
-
         private string materialName;
         public string MaterialName
         {

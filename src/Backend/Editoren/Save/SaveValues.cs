@@ -383,7 +383,7 @@ namespace AnchorDesign.Backend.Editoren.Save
             selectedFwsId = ivm.SelectedFws.Id;
             selectedBrandEinseitigID = ivm.SelectedBrandEinseitig.Id;
             userAnzahlLastwechsel = ivm.UserAnzahlLastwechsel;
-            lWunbekannt = ivm.LWunbekannt;
+            lWunbekannt = ivm.LastZyklenUnbekanntChecked;
             exzentricXText = ivm.ExzentricXText;
             exzentricYText = ivm.ExzentricYText;
 
@@ -684,7 +684,7 @@ namespace AnchorDesign.Backend.Editoren.Save
 
             //Wechselbeanspruchungen
             ivm.UserAnzahlLastwechsel = userAnzahlLastwechsel;
-            ivm.LWunbekannt = lWunbekannt;
+            ivm.LastZyklenUnbekanntChecked = lWunbekannt;
 
             ivm.ExzentricXText = exzentricXText;
             ivm.ExzentricYText = exzentricYText;
