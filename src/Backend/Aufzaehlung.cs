@@ -1,10 +1,15 @@
 /*
  * One entry of a selection list (concrete state, drilling method, load type, layout names, ...):
- * the id the calculation compares, the name or resource key shown, and a short name.
+ * the id the calculation compares, the name or resource key, its text in the current language
+ * (which the lists show), and a short name.
  */
+using System;
+using System.ComponentModel;
+using AnchorDesign.View.Lang;
+
 namespace AnchorDesign.Backend
 {
-	public class Aufzaehlung
+	public class Aufzaehlung : INotifyPropertyChanged
 	{
 		public int Id { get; set; }
 		public string Name { get; set; }
@@ -12,24 +17,43 @@ namespace AnchorDesign.Backend
 		public double Streckgrenze { get; set; }
 		public double EModul { get; set; }
 
-		public Aufzaehlung()
+		// as ListAbstandsMontage.ubersetze: a name that is no resource key is shown as it is
+		public string Nameuebersetzt
 		{
+			get
+			{
+				try
+				{
+					return System.Windows.Application.Current.FindResource(Name).ToString();
+				}
+				catch (Exception)
+				{
+					return Name;
+				}
+			}
 		}
 
-		public Aufzaehlung(string name, int id)
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		public Aufzaehlung()
+		{
+			LanguageSwitcher.LanguageChanged += (sender, e) => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("Nameuebersetzt"));
+		}
+
+		public Aufzaehlung(string name, int id) : this()
 		{
 			Name = name;
 			Id = id;
 		}
 
-		public Aufzaehlung(int id, string namensKuerzel)
+		public Aufzaehlung(int id, string namensKuerzel) : this()
 		{
 			Id = id;
 			NamensKuerzel = namensKuerzel;
 		}
 
 		// copy constructor
-		public Aufzaehlung(Aufzaehlung copy)
+		public Aufzaehlung(Aufzaehlung copy) : this()
 		{
 			Id = copy.Id;
 			Name = copy.Name;

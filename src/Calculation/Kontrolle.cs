@@ -193,6 +193,8 @@ namespace AnchorDesign.Calculation
             setHintMindestabstaende();
             if (boolKraefteRechnen)
             {
+                MainWindow.mainViewModel.ErgebnisseVisible = Visibility.Visible;
+                MainWindow.mainViewModel.ErgebnisseNotVisible = Visibility.Collapsed;
                 new EingabeActionLast().Execute("Kontrolle");
             }
             else

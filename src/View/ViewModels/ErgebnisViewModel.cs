@@ -267,7 +267,7 @@ namespace AnchorDesign.View.ViewModels
         public double[] Druckspannung_max_Koord_x { get; set; }
 
         double statusMax;
-        string statusMaxText;
+        string statusMaxText = "-";
 
         /// <summary>
         /// The largest utilisation of the case. Setting it also sets StatusMaxText to that value

@@ -41,8 +41,9 @@ namespace AnchorDesign.View.ViewModels
             InputViewModel = new InputViewModel();
             UIControlsViewModel = new UIControlsViewModel();
             setValuesFromBenutzerUmgebung(AppStatics.benutzerSpezifischeWerte);
-            // the toggle's label, which AutoCalc_Click sets on every click
+            // the toggle's label, which AutoCalc_Click and each language switch set anew
             AutoCalcLabel = (string)Application.Current.TryFindResource("Automatische_Berechnung");
+            View.Lang.LanguageSwitcher.LanguageChanged += (sender, e) => AutoCalcLabel = (string)Application.Current.TryFindResource("Automatische_Berechnung");
         }
 
         // MainWindow loads the settings file into AppStatics.benutzerSpezifischeWerte before it makes this view model:
@@ -256,7 +257,7 @@ namespace AnchorDesign.View.ViewModels
         public bool DynaBtChecked { get => dynaBtChecked; set { dynaBtChecked = value; OnPropertyChanged(); } }
         private string email = "";
         public string Email { get => email; set { email = value; OnPropertyChanged(); } }
-        private Visibility ergebnisseNotVisible;
+        private Visibility ergebnisseNotVisible = Visibility.Collapsed;
         public Visibility ErgebnisseNotVisible { get => ergebnisseNotVisible; set { ergebnisseNotVisible = value; OnPropertyChanged(); } }
         private Visibility ergebnisseVisible;
         public Visibility ErgebnisseVisible { get => ergebnisseVisible; set { ergebnisseVisible = value; OnPropertyChanged(); } }
@@ -459,7 +460,7 @@ namespace AnchorDesign.View.ViewModels
         private SprachenListe selectedSprache;
         public SprachenListe SelectedSprache { get => selectedSprache; set { selectedSprache = value; OnPropertyChanged(); if (value != null) View.Lang.LanguageSwitcher.setLanguage(value.SprachenKuerzel, true); } }
         private SprachenListe selectedSpracheAusdruck;
-        public SprachenListe SelectedSpracheAusdruck { get => selectedSpracheAusdruck; set { selectedSpracheAusdruck = value; OnPropertyChanged(); } }
+        public SprachenListe SelectedSpracheAusdruck { get => selectedSpracheAusdruck; set { selectedSpracheAusdruck = value; OnPropertyChanged(); View.Views.DruckEditor.PrintLanguage = null; View.Views.DruckEditor.PrintLanguageFirma = null; } }
         private int selectedTempBereich;
         public int SelectedTempBereich { get => selectedTempBereich; set { selectedTempBereich = value; OnPropertyChanged(); } }
         private Aufzaehlung selectedUpdatesuche;
