@@ -78,6 +78,14 @@ namespace AnchorDesign
             new FlaecheActionMouseEnter() {  }.Execute(null);
         }
 
+        /// <summary>
+        /// Runs FlaecheActionMouseLeave, which resets the cursor that Button_MouseEnter set.
+        /// </summary>
+        private void Button_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
+        {
+            new FlaecheActionMouseLeave().Execute(null);
+        }
+
         #endregion Vorlagenauswahl
 
         #region Jahre100

@@ -1,7 +1,8 @@
 /*
  * The size of a hole in the anchor plate: width (x) and height (y) in multiples of the hole
  * diameter, and whether it is round. A round hole has (1, 1, true); a slotted hole is e.g.
- * (2.5, 1, false) along x or (1, 2.5, false) along y.
+ * (2.5, 1, false) along x or (1, 2.5, false) along y. Loch.LangLoch keeps these; Loch.ApLoch
+ * gets the sizes in mm from MainViewModel.gapSizeChanged.
  */
 namespace AnchorDesign.Backend
 {

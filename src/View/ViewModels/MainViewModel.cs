@@ -168,13 +168,13 @@ namespace AnchorDesign.View.ViewModels
         public Visibility AnkergruppeVisible { get => ankergruppeVisible; set { ankergruppeVisible = value; OnPropertyChanged(); } }
         private ObservableCollection<AnkerLaengen> ankerlaengen;
         public ObservableCollection<AnkerLaengen> Ankerlaengen { get => ankerlaengen; set { ankerlaengen = value; OnPropertyChanged(); } }
-        private bool ansAnkerplatteChecked;
+        private bool ansAnkerplatteChecked = true;
         public bool AnsAnkerplatteChecked { get => ansAnkerplatteChecked; set { ansAnkerplatteChecked = value; OnPropertyChanged(); } }
         private bool ansEinwirkungenAnkerChecked;
         public bool AnsEinwirkungenAnkerChecked { get => ansEinwirkungenAnkerChecked; set { ansEinwirkungenAnkerChecked = value; OnPropertyChanged(); } }
-        private bool ansLastenChecked;
+        private bool ansLastenChecked = true;
         public bool AnsLastenChecked { get => ansLastenChecked; set { ansLastenChecked = value; OnPropertyChanged(); } }
-        private bool ansUntergrundChecked;
+        private bool ansUntergrundChecked = true;
         public bool AnsUntergrundChecked { get => ansUntergrundChecked; set { ansUntergrundChecked = value; OnPropertyChanged(); } }
         private int anzahl_Ladevorgang;
         public int Anzahl_Ladevorgang { get => anzahl_Ladevorgang; set { anzahl_Ladevorgang = value; OnPropertyChanged(); } }
@@ -581,10 +581,17 @@ namespace AnchorDesign.View.ViewModels
 
         /// <summary>
         /// The hole sizes (DurchmesserRundloch, LaengeLangloch, set by EingabeActionAbt before the
-        /// anchors are placed) have changed: the views bound to them read them again.
+        /// anchors are placed) have changed: each hole of the selected group gets them in mm
+        /// (ApLoch; a slot, marked by LangLoch 2.5, along its axis), and the views bound to them
+        /// read them again.
         /// </summary>
         public void gapSizeChanged()
         {
+            foreach (Loch loch in InputViewModel.SelectedAnkerGruppe.Loecher)
+            {
+                loch.ApLoch.Breite = loch.LangLoch.Breite > loch.LangLoch.Hoehe ? LaengeLangloch : DurchmesserRundloch;
+                loch.ApLoch.Hoehe = loch.LangLoch.Hoehe > loch.LangLoch.Breite ? LaengeLangloch : DurchmesserRundloch;
+            }
             OnPropertyChanged("DurchmesserRundloch");
             OnPropertyChanged("LaengeLangloch");
         }
