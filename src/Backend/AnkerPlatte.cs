@@ -4,7 +4,6 @@
  * of a round plate.
  */
 using System.Collections.Generic;
-using System.Linq;
 
 namespace AnchorDesign.Backend
 {
@@ -19,13 +18,13 @@ namespace AnchorDesign.Backend
 		{
 		}
 
-		// copy constructor: the copy gets its own corner points, so the 2D editor can move them
-		// without changing the selected plate
+		// copy constructor: the copy shares the corner points, so a plate size typed in the 2D
+		// editor moves the corners of the selected plate, which the editor draws
 		public AnkerPlatte(AnkerPlatte copy)
 		{
 			Id = copy.Id;
-			PlattenEckpunkte = copy.PlattenEckpunkte?.Select(p => new Point2D(p.X, p.Y)).ToList();
-			LayerEckpunkte = copy.LayerEckpunkte?.Select(p => new Point2D(p.X, p.Y)).ToList();
+			PlattenEckpunkte = copy.PlattenEckpunkte;
+			LayerEckpunkte = copy.LayerEckpunkte;
 			PlattenRadius = copy.PlattenRadius;
 		}
 	}

@@ -1,7 +1,8 @@
 /*
- * The concrete edges around the anchor group for the 2D anchor editor: the edge distances to the
- * left (cx-), right (cx+), bottom (cy-) and top (cy+) in mm, and for each whether the edge is
- * infinitely far away (its input is switched off).
+ * The concrete edges around the anchor group for the 2D anchor editor: the distances of the edges
+ * to the left (cx-), right (cx+), bottom (cy-) and top (cy+) from the plate centre in mm (the
+ * editor's view model works them out from the edge distances of the outermost anchors), and for
+ * each whether the edge is infinitely far away (its input is switched off).
  */
 using System.Collections.Generic;
 

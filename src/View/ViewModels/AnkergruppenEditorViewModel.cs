@@ -10,6 +10,7 @@
 using AnchorDesign.Backend;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Shapes;
 
@@ -18,19 +19,19 @@ namespace AnchorDesign.View.ViewModels
     public class AnkergruppenEditorViewModel : INotifyPropertyChanged
     {
         /// <summary>
-        /// The concrete edges for the editor drawing, built as DuebelEditor builds its own
-        /// aktivebetonRaender: the four edge distances of the input view model, and an edge
-        /// counts as infinite where its text box is disabled.
+        /// The concrete edges for the editor drawing: the four edge distances of the input view
+        /// model, which the calculation measures from the outermost anchors (y downwards), handed
+        /// on from the plate centre; an edge counts as infinite where its text box is disabled.
         /// </summary>
         public BetonRaender BetonRaender
         {
             get
             {
                 return new BetonRaender(
-                    MainWindow.mainViewModel.InputViewModel.RandCxMinusText,
-                    MainWindow.mainViewModel.InputViewModel.RandCxPlusText,
-                    MainWindow.mainViewModel.InputViewModel.RandCyMinusText,
-                    MainWindow.mainViewModel.InputViewModel.RandCyPlusText,
+                    MainWindow.mainViewModel.InputViewModel.RandCxMinusText - MainWindow.mainViewModel.DuebelListe.Min(d => d.MyPosition.X),
+                    MainWindow.mainViewModel.InputViewModel.RandCxPlusText + MainWindow.mainViewModel.DuebelListe.Max(d => d.MyPosition.X),
+                    MainWindow.mainViewModel.InputViewModel.RandCyMinusText + MainWindow.mainViewModel.DuebelListe.Max(d => d.MyPosition.Z),
+                    MainWindow.mainViewModel.InputViewModel.RandCyPlusText - MainWindow.mainViewModel.DuebelListe.Min(d => d.MyPosition.Z),
                     !MainWindow.mainViewModel.RandCxMinusTextEnabled, !MainWindow.mainViewModel.RandCxPlusTextEnabled,
                     !MainWindow.mainViewModel.RandCyMinusTextEnabled, !MainWindow.mainViewModel.RandCyPlusTextEnabled);
             }
