@@ -1,7 +1,8 @@
 /*
  * Belongs to the undo of the main window: newOldValues makes the current input the starting point
  * of a new design (after Datei_Neu has set the defaults), so the undo/redo list of the previous
- * design is dropped and both buttons are disabled.
+ * design is dropped and both buttons are disabled, and the new design has no file name yet, so that
+ * "Speichern" asks for one instead of overwriting the last file.
  */
 using System.ComponentModel;
 
@@ -17,6 +18,8 @@ namespace AnchorDesign.View.ViewModels
             MainWindow.mainViewModel.UIControlsViewModel.backStackPointer = -1;
             MainWindow.mainViewModel.ZurueckButtonEnabled = false;
             MainWindow.mainViewModel.VorButtonEnabled = false;
+            MainWindow.mainViewModel.SLDateiName = "";
+            MainWindow.mainViewModel.DateiName = "";
         }
     }
 }
