@@ -46,7 +46,8 @@ namespace AnchorDesign.View.ViewModels
         }
 
         // MainWindow loads the settings file into AppStatics.benutzerSpezifischeWerte before it makes this view model:
-        // the reverse of BenutzerUmgebung.setValuesFromMVM. An empty recent list holds the "---" entry the actions remove.
+        // the reverse of BenutzerUmgebung.setValuesFromMVM. An empty recent file or folder list holds the "---" entry the
+        // actions remove; an empty layout list holds the standard layout that the start writes (index 0, not deletable).
         private void setValuesFromBenutzerUmgebung(BenutzerUmgebung werte)
         {
             DateiPfad = werte.savedir;
@@ -69,7 +70,7 @@ namespace AnchorDesign.View.ViewModels
                 foreach (RecentData eintrag in gespeichert ?? new ObservableCollection<RecentData>())
                     liste.Add(eintrag);
                 if (liste.Count == 0)
-                    liste.Add(new RecentData("---", "---", "---"));
+                    liste.Add(liste == RecentLayouts ? new RecentData("Standard-DesktopLayout.ini", Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Standard-Desktop") : new RecentData("---", "---", "---"));
             }
             SelectedLayout = RecentLayouts.FirstOrDefault(r => r.Shortname == werte.selectedLayout) ?? RecentLayouts[0];
         }
