@@ -111,6 +111,13 @@ namespace AnchorDesign {
             Backend.SaveLoad.Save_BenutzerUmgebung(AppStatics.settingsFile, value);
             SharedLib.Backend.JobHandler.DeleteJobFiles();
             SharedLib.Backend.ExternalProcessing.OrphanFileCleaner.CleanupOrphanFiles(AppStatics.dateispeichernpfad, 4);
+            if (sharedMainWindow.mainViewModel.OnceUpdateClose) {
+                // install on exit: the Updater, the last window, downloads as "Install now" does and its installer ends the program
+                System.Windows.Application.Current.ShutdownMode = ShutdownMode.OnLastWindowClose;
+                View.Views.Updater updater = new View.Views.Updater();
+                updater.Show();
+                updater.StartUpdater_Click(updater, null);
+            }
             e.Cancel = false;
         }
         

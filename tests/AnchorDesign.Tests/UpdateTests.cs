@@ -16,9 +16,10 @@ namespace AnchorDesign.Tests
             Assert.Equal("Proxy-Passwort 1!", Helper.DecryptPassword(verschluesselt));
         }
 
-        // The update check: the version history (the format the Updater window lists: Updates with version and
-        // UpdateChanges, newest first) is fetched to a local file, its first version read and compared with the
-        // installed one. The history here is a local file fetched through a file URI: no network.
+        // The update check: the update file (its root holds the item with the offered version, which the check reads,
+        // and the Updates with version and UpdateChanges that the Updater window lists) is fetched to a local file,
+        // its version read and compared with the installed one. The file here is local, fetched through a file URI:
+        // no network.
         [Theory]
         [InlineData("2.0.9.9", true)]
         [InlineData("2.1.0.0", false)]
@@ -31,13 +32,16 @@ namespace AnchorDesign.Tests
                 string server = Path.Combine(ordner, "MADupdate_server.xml");
                 string lokal = Path.Combine(ordner, "MADupdate.xml");
                 File.WriteAllText(server,
+                    "<root>" +
+                    "<item><version>2.1.0.0</version></item>" +
                     "<Updates>" +
                     "<version>2.1.0.0</version><UpdateChanges>neu</UpdateChanges>" +
                     "<version>2.0.0.0</version><UpdateChanges>alt</UpdateChanges>" +
-                    "</Updates>");
+                    "</Updates>" +
+                    "</root>");
 
                 Helper.DownloadUpdateLogs(new Uri(server).AbsoluteUri, lokal);
-                string upcomingVersion = Helper.ReadXmlNode(lokal, "/Updates/version");
+                string upcomingVersion = Helper.ReadXmlNode(lokal, "/root/item/version");
 
                 Assert.Equal("2.1.0.0", upcomingVersion);
                 Assert.Equal(angeboten, Helper.compareIfNewVersionIsHigher(upcomingVersion, new Version(installiert)));

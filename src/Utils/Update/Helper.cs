@@ -2,7 +2,6 @@ using AnchorDesign.View.ViewModels;
 using System;
 using System.Globalization;
 using System.IO;
-using System.Net;
 using System.Net.Http;
 using System.Net.NetworkInformation;
 using System.Reflection;
@@ -219,14 +218,6 @@ namespace AnchorDesign.Utils.Update
             wc.DownloadFile(onlinefile_xml, localfile_xml);
         }
 
-        // the proxy of the proxy settings (ProxySettings) for the update check and download; without a server the system's proxy
-        public static IWebProxy UpdateProxy(MainViewModel mainViewModel)
-        {
-            if (string.IsNullOrEmpty(mainViewModel.ProxyServer))
-                return WebRequest.GetSystemWebProxy();
-            return new WebProxy(mainViewModel.ProxyServer + ":" + mainViewModel.ProxyPort) { Credentials = new NetworkCredential(mainViewModel.ProxyUserName, mainViewModel.ProxyPassword) };
-        }
-
         // read xml path
         public static string ReadXmlNode(string filePath, string nodePath)
         {
@@ -326,7 +317,7 @@ namespace AnchorDesign.Utils.Update
             try
             {
                 DownloadUpdateLogs(onlinefile_VHupdate_xml, localsaved_VSupdate_xml);
-                upcomingVersion = ReadXmlNode(localsaved_VSupdate_xml, "/Updates/version"); // the first (newest) version of the history the Updater lists
+                upcomingVersion = ReadXmlNode(localsaved_VSupdate_xml, "/root/item/version");
             }
             catch (Exception ex)
             {

@@ -39,7 +39,6 @@ namespace AnchorDesign.Utils.Update
             }
             else
             {
-                System.Net.WebRequest.DefaultWebProxy = Helper.UpdateProxy(_mainViewModel);
                 if (Helper.IsHttpRequestSuccessful() && Helper.CheckForUpdates(_mainViewModel, _onlinefile_VHupdate_xml, _localsaved_VSupdate_xml))
                 {
                     AddUpdateButton();

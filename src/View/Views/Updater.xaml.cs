@@ -167,7 +167,6 @@ namespace AnchorDesign.View.Views
 
             Uri uri = new Uri(URL_neu_SELRANEXAnchorDesignExe);
             WebClient client = new WebClient();
-            client.Proxy = Helper.UpdateProxy(MainWindow.mainViewModel);
 
             client.DownloadProgressChanged += new DownloadProgressChangedEventHandler(webClient_DownloadProgressChanged);
             client.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(DownloadFileCompleted);
@@ -247,7 +246,7 @@ namespace AnchorDesign.View.Views
             BindingList<string> bindingList_stringUpdateVersion = new BindingList<string>();
             BindingList<string> bindingList_stringUpdateChanges = new BindingList<string>();
 
-            XDocument Versionshistorie = XDocument.Load(ServerUpdateXML);
+            XElement Versionshistorie = XElement.Load(ServerUpdateXML);
             IEnumerable<XElement> Updatesverlauf = Versionshistorie.XPathSelectElements("/Updates");
             foreach (XElement Updates in Updatesverlauf)
             {
