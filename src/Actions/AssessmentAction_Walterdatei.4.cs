@@ -9,7 +9,7 @@ namespace AnchorDesign.Actions
     {
         // Kopfzeilen des Tabellenblatts der Art j (die Werte beginnen in Zeile 6): Produkt, Blatt und
         // die Spalten der Montagekennwerte, mit denen jede Zeile beginnt
-        private void setUeberschriften(Worksheet xlWorkSheet, int j)
+        private void setUeberschriften(dynamic xlWorkSheet, int j)
         {
             xlWorkSheet.Cells[1, 1] = ivm.SelectedAnchorType.NameSchluessel + " " + ivm.SelectedAnchorType.NameSuffix;
             xlWorkSheet.Cells[1, 1].Font.Bold = true;

@@ -131,7 +131,7 @@ namespace AnchorDesign.View.Views
 
             if (hlink.Name == "myInternet")
             {
-                link = "https://" + System.Windows.Application.Current.FindResource("LinkFirmaInternet").ToString();   
+                link = "https://" + System.Windows.Application.Current.FindResource("FirmaInternet").ToString();   
             }
 
             if (link != "")
