@@ -623,6 +623,14 @@ namespace AnchorDesign
             new VerankerungstiefeAction().Execute(null);
 		}
 
+        /// <summary>
+        /// Fenster "Einwirkungen am Anker": nach der Eingabe einer Dübellast wird gerechnet
+        /// </summary>
+        private void EinwirkungDuebel_SourceUpdated(object sender, DataTransferEventArgs e)
+        {
+            new VerankerungstiefeAction().Execute(null);
+        }
+
         private async void Abbrechen_Click(object sender, RoutedEventArgs e)
         {
             if (!sharedMainWindow.mainViewModel.IsNotCalculating)

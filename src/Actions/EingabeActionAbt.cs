@@ -1072,9 +1072,19 @@ namespace AnchorDesign.Actions
                 // index lists by Id.
                 ankerliste.Add(new Duebel(i));
                 ankerliste.Last().Loch = ivm.SelectedAnkerGruppe.Loecher[i];
+                // The anchor with the same number in the list being replaced hands over its loads
+                // of every load case, so loads entered per anchor are kept.
+                Duebel alterDuebel = mvm.DuebelListe.FirstOrDefault(d => d.DuebelNummer == ankerliste.Last().DuebelNummer);
+                if (alterDuebel != null)
+                {
+                    foreach (Einwirkungen e in ivm.EinwirkungenListe)
+                    {
+                        ankerliste.Last().EinwirkungenDuebel[e.Id] = alterDuebel.GetEinwirkungDuebelByID(e.Id);
+                    }
+                }
             }
             // Replacing the list drops every anchor object from the previous run together with its
-            // stored loads and distances.
+            // distances; its loads live on in the new anchors of the same number.
             mvm.DuebelListe = ankerliste;
 
             //Mittelwertbestimmung

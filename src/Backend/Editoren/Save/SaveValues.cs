@@ -785,6 +785,18 @@ namespace AnchorDesign.Backend.Editoren.Save
                 ivm.EinwirkungenListe.Last().UserDy = einwirkungenListe[i].UserDy;
             }
 
+            //Dübellasten: Anker mit den gespeicherten Lasten je Lastfall, die Neuanlage der Anker übernimmt sie nach der Dübelnummer
+            ObservableCollection<Duebel> duebelListe = new ObservableCollection<Duebel>();
+            for (int j = 0; j < einwirkungenListe[0].Duebellast.Count(); j++)
+            {
+                duebelListe.Add(new Duebel(j));
+                for (int i = 0; i < einwirkungenListe.Count(); i++)
+                {
+                    duebelListe[j].EinwirkungenDuebel[ivm.EinwirkungenListe[i].Id] = einwirkungenListe[i].Duebellast[j];
+                }
+            }
+            mvm.DuebelListe = duebelListe;
+
             mvm.LadevorgangAktiv = false;
 
             new VerankerungstiefeAction().Execute(null);
