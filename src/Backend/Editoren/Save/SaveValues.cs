@@ -452,11 +452,11 @@ namespace AnchorDesign.Backend.Editoren.Save
                 lf.Duebellast = new ObservableCollection<EinwirkungDuebel>();
                 for (int j = 0; j < mvm.DuebelListe.Count(); j++)
                 {
-                    EinwirkungDuebel el = new EinwirkungDuebel();
-                    el.Nzd = mvm.DuebelListe[j].GetEinwirkungDuebelByID(ivm.EinwirkungenListe[i].Id).Nzd;
-                    el.Vxd = mvm.DuebelListe[j].GetEinwirkungDuebelByID(ivm.EinwirkungenListe[i].Id).Vxd;
-                    el.Vyd = mvm.DuebelListe[j].GetEinwirkungDuebelByID(ivm.EinwirkungenListe[i].Id).Vyd;
-                    el.Vresd = mvm.DuebelListe[j].GetEinwirkungDuebelByID(ivm.EinwirkungenListe[i].Id).Vresd;
+                    // the constructor, not the Nzd setter, which would clear the resultants of the selected case
+                    EinwirkungDuebel el = new EinwirkungDuebel(0, mvm.DuebelListe[j].GetEinwirkungDuebelByID(ivm.EinwirkungenListe[i].Id).Nzd,
+                        mvm.DuebelListe[j].GetEinwirkungDuebelByID(ivm.EinwirkungenListe[i].Id).Vxd,
+                        mvm.DuebelListe[j].GetEinwirkungDuebelByID(ivm.EinwirkungenListe[i].Id).Vyd,
+                        mvm.DuebelListe[j].GetEinwirkungDuebelByID(ivm.EinwirkungenListe[i].Id).Vresd, 0, 0, 0, 0, 0);
                     lf.Duebellast.Add(el);
                 }
                 einwirkungsListe.Add(lf);
