@@ -283,7 +283,7 @@ namespace AnchorDesign.View.Views
                 }
                 foreach (var anker in duebelGr)
                 {
-                    Polygon polygon = getPolygon(createHole(anker.Loch.LangLoch.Breite * anker.Loch.ApLoch.Breite, anker.Loch.LangLoch.Hoehe * anker.Loch.ApLoch.Hoehe, 36), Colors.Black, Colors.Black, distance + anker.Loch.X, distance2 + anker.Loch.Y, linethickness, factor, 1);
+                    Polygon polygon = getPolygon(createHole(anker.Loch.ApLoch.Breite, anker.Loch.ApLoch.Hoehe, 36), Colors.Black, Colors.Black, distance + anker.Loch.X, distance2 + anker.Loch.Y, linethickness, factor, 1);
 
                     canvas.Children.Add(polygon);
 
