@@ -486,6 +486,7 @@ namespace AnchorDesign.Backend.Editoren.Save
 
             //Bemessungsverfahren
             ivm.SelectedBemessungsverfahren = AppStatics.BemessungsverfahrenDataList.ElementAt(selectedBemessungsverfahrenID);
+            new CalcMethodAction().Execute(null);
 
             //Anker
             ivm.ChemieAnkerListe = chemisch;

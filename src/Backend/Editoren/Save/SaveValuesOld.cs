@@ -153,6 +153,7 @@ namespace AnchorDesign.Backend.Editoren.Save
                 return;
             }
             ivm.SelectedBemessungsverfahren = AppStatics.BemessungsverfahrenDataList.ElementAt(selectedBemessungsverfahrenID_165);
+            new CalcMethodAction().Execute(null);
             new AlleAnkerListeAction().Execute(null);
             if (hefOptimiertChecked_35)
             {
