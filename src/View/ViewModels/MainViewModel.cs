@@ -558,8 +558,6 @@ namespace AnchorDesign.View.ViewModels
         public bool ZurueckButtonEnabled { get => zurueckButtonEnabled; set { zurueckButtonEnabled = value; OnPropertyChanged(); } }
         private bool zwischenwerteChecked;
         public bool ZwischenwerteChecked { get => zwischenwerteChecked; set { zwischenwerteChecked = value; OnPropertyChanged(); } }
-        private string abstandETextTT = "";
-        public string AbstandETextTT { get => abstandETextTT; set { abstandETextTT = value; OnPropertyChanged(); } }
 
         #endregion
 
