@@ -1,8 +1,10 @@
 using AnchorDesign.Backend.Editoren.Save;
 using AnchorDesign.Backend.Save;
 using AnchorDesign.Statics;
+using AnchorDesign.View.Views.CustomMessageBox;
 using System;
 using System.IO;
+using System.Windows;
 using System.Xml.Serialization;
 
 namespace AnchorDesign.Backend
@@ -57,19 +59,33 @@ namespace AnchorDesign.Backend
         }
 
         /// <summary>
-        /// Öffnet eine gespeicherte Bemessung und setzt ihre Werte in die ViewModels
+        /// Öffnet eine gespeicherte Bemessung und setzt ihre Werte in die ViewModels; ihre Rückgängig-Liste beginnt neu
+        /// (den Dateinamen setzt DateiOeffnenAction danach)
         /// </summary>
         public static void Load_SaveFile(string dateiName)
         {
             laden<SaveValues>(dateiName).ladeMVM();
+            MainWindow.mainViewModel.OldViewModel.newOldValues();
         }
 
         /// <summary>
-        /// Importiert eine Datei im alten Format; die Felder von SaveValuesOld heißen wie in diesen Dateien
+        /// Importiert eine Datei im alten Format; die Felder von SaveValuesOld heißen wie in diesen Dateien.
+        /// Eine Datei anderer Form meldet, dass sie nicht kompatibel ist; eine importierte Bemessung beginnt ihre Rückgängig-Liste neu
         /// </summary>
         public static void Load_oldFileFormat(string dateiName)
         {
-            laden<SaveValuesOld>(dateiName).ladeMVM();
+            SaveValuesOld werte;
+            try
+            {
+                werte = laden<SaveValuesOld>(dateiName);
+            }
+            catch (InvalidOperationException)
+            {
+                CustomMessageBox.Show("Die Datei ist nicht kompatibel.", "Fehler", MessageBoxButton.OK);
+                return;
+            }
+            werte.ladeMVM();
+            MainWindow.mainViewModel.OldViewModel.newOldValues();
         }
 
         private static void speichern<T>(string dateiName, T daten)

@@ -23,6 +23,8 @@ namespace AnchorDesign.View.Models
                 Configuration.localPath_SELRANEXOrdner_neuAnchorExeStable;
 
             Process.Start(setup, string.Join(" ", CommandStringArray.Select(s => "\"" + s + "\"")));
+            // the install has started: closing the main window must not start another Updater (install on exit)
+            MainWindow.mainViewModel.OnceUpdateClose = false;
             Application.Current.Shutdown();
         }
     }
