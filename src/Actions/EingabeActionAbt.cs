@@ -1078,13 +1078,15 @@ namespace AnchorDesign.Actions
                 ankerliste.Add(new Duebel(i));
                 ankerliste.Last().Loch = ivm.SelectedAnkerGruppe.Loecher[i];
                 // The anchor with the same number in the list being replaced hands over its loads
-                // of every load case, so loads entered per anchor are kept.
+                // the user entered (Nzd, Vxd, Vyd) of every load case; computed ones start at 0. The
+                // constructor, not the Nzd setter, which would clear the resultants of the case.
                 Duebel alterDuebel = mvm.DuebelListe.FirstOrDefault(d => d.DuebelNummer == ankerliste.Last().DuebelNummer);
                 if (alterDuebel != null)
                 {
                     foreach (Einwirkungen e in ivm.EinwirkungenListe)
                     {
-                        ankerliste.Last().EinwirkungenDuebel[e.Id] = alterDuebel.GetEinwirkungDuebelByID(e.Id);
+                        EinwirkungDuebel alteLast = alterDuebel.GetEinwirkungDuebelByID(e.Id);
+                        ankerliste.Last().EinwirkungenDuebel[e.Id] = new EinwirkungDuebel(e.Id, alteLast.Nzd, alteLast.Vxd, alteLast.Vyd, 0, 0, 0, 0, 0, 0);
                     }
                 }
             }

@@ -1341,7 +1341,7 @@ namespace AnchorDesign.Backend
             set
             {
                 isFatigue = value;
-                OnPropertyChanged("Visibility");
+                OnPropertyChanged("IsFatigue");
             }
         }
 
@@ -1354,7 +1354,7 @@ namespace AnchorDesign.Backend
             set
             {
                 isNotFatigue = value;
-                OnPropertyChanged("Visibility");
+                OnPropertyChanged("IsNotFatigue");
             }
         }
 
