@@ -219,8 +219,10 @@ namespace AnchorDesign.Actions
 
             // Exact double comparison, so any change of the X total, including one caused by the
             // zero replacement above, runs AnkerPosAction for axis "x". Only the total is
-            // compared, so reordering spacings with the same sum does not trigger it.
-            if (!mvm.SummeAchsX.Equals(tempSummeAchsX))
+            // compared, so reordering spacings with the same sum does not trigger it. It runs as
+            // well when plate size, spacings and the two edge distances no longer add up (a new
+            // plate size, or an edge distance the user typed), so the distances follow first.
+            if (!mvm.SummeAchsX.Equals(tempSummeAchsX) || Round(ivm.DimxText - mvm.SummeAchsX - ivm.Rand_lxNegText - ivm.Rand_lxPosText, 3) != 0)
             {
                 // A new AnkerPosAction is created for each call. It runs before
                 // BerechneDuebelPosition reads Rand_lxNegText and the spacing lists.
@@ -228,8 +230,9 @@ namespace AnchorDesign.Actions
                 ank.Execute("x");
             }
 
-            // Same change test for the Y total, running AnkerPosAction for axis "y".
-            if (!mvm.SummeAchsY.Equals(tempSummeAchsY))
+            // Same change test for the Y total, running AnkerPosAction for axis "y"; a ring plate
+            // takes its outer diameter DimxText, as AnkerPosAction does.
+            if (!mvm.SummeAchsY.Equals(tempSummeAchsY) || Round((ivm.SelectedAnkerPlatte.Id == 60000 ? ivm.DimxText : ivm.DimyText) - mvm.SummeAchsY - ivm.Rand_lyPosText - ivm.Rand_lyNegText, 3) != 0)
             {
                 AnkerPosAction ank = new AnkerPosAction();
                 ank.Execute("y");

@@ -4,15 +4,25 @@
  * of a round plate.
  */
 using System.Collections.Generic;
+using System.ComponentModel;
 
 namespace AnchorDesign.Backend
 {
-	public class AnkerPlatte
+	public class AnkerPlatte : INotifyPropertyChanged
 	{
 		public int Id { get; set; }
 		public List<Point2D> PlattenEckpunkte { get; set; }
 		public List<Point2D> LayerEckpunkte { get; set; }
-		public double PlattenRadius { get; set; }
+
+		// the "r" boxes of the ribbon bind to it, so a radius set in code (opening a file) shows there
+		private double plattenRadius;
+		public double PlattenRadius
+		{
+			get { return plattenRadius; }
+			set { plattenRadius = value; PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(PlattenRadius))); }
+		}
+
+		public event PropertyChangedEventHandler PropertyChanged;
 
 		public AnkerPlatte()
 		{

@@ -204,6 +204,13 @@ namespace AnchorDesign.View
             if (self.eingabeVerlassen)
             {
                 self.eingabeVerlassen = false;
+                // A diameter typed for a round or ring plate becomes its radius, from which the
+                // calculation takes the plate size (the y chain of a round plate shows DimyText).
+                if ((MainWindow.mainViewModel.DimRundTbVisible == Visibility.Visible && (self.Name == "DimxText" || self.Name == "DimyText"))
+                    || (MainWindow.mainViewModel.DimRingTbVisible == Visibility.Visible && self.Name == "DimxText"))
+                {
+                    MainWindow.mainViewModel.InputViewModel.SelectedAnkerPlatte.PlattenRadius = (double)e.NewValue / 2;
+                }
                 new VerankerungstiefeAction().Execute(null);
             }
         }

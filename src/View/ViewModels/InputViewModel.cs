@@ -4,7 +4,8 @@
  * the ribbon text boxes of MainWindow bind to it TwoWay, and the actions and the calculation read
  * it. Every setter raises PropertyChanged: the view follows values that actions write, and the undo
  * code of MainWindow reads the name of the bound property and writes it back by that name. No setter
- * starts a job; the handlers write the values first and then run the actions themselves.
+ * starts a job; the handlers write the values first and then run the actions themselves. The four
+ * plate edge distances also note which side the user set (randabstandGeschrieben).
  * ToString is not overridden, as the undo code looks for "InputViewModel" in the binding source.
  */
 using AnchorDesign.Backend;
@@ -803,6 +804,7 @@ namespace AnchorDesign.View.ViewModels
             set
             {
                 rand_lxNegText = value;
+                randabstandGeschrieben(true, true);
                 OnPropertyChanged();
             }
         }
@@ -814,6 +816,7 @@ namespace AnchorDesign.View.ViewModels
             set
             {
                 rand_lxPosText = value;
+                randabstandGeschrieben(true, false);
                 OnPropertyChanged();
             }
         }
@@ -825,6 +828,7 @@ namespace AnchorDesign.View.ViewModels
             set
             {
                 rand_lyNegText = value;
+                randabstandGeschrieben(false, true);
                 OnPropertyChanged();
             }
         }
@@ -836,8 +840,39 @@ namespace AnchorDesign.View.ViewModels
             set
             {
                 rand_lyPosText = value;
+                randabstandGeschrieben(false, false);
                 OnPropertyChanged();
             }
+        }
+
+        /// <summary>
+        /// AnkerPosAction sets Randlx_auto/Randly_auto before each of its own writes of a plate
+        /// edge distance; any other write is the user's (ribbon box, dimension chain, 2D editor,
+        /// file): its side becomes the fixed one of the axis, the opposite one follows in
+        /// AnkerPosAction, and the arrangement becomes user-defined (2). Every write takes the flag
+        /// back.
+        /// </summary>
+        private void randabstandGeschrieben(bool x, bool neg)
+        {
+            MainViewModel mvm = MainWindow.mainViewModel;
+            if (!(x ? mvm.Randlx_auto : mvm.Randly_auto))
+            {
+                if (x)
+                {
+                    mvm.Rand_lxNegFixed = neg;
+                    mvm.Rand_lxPosFixed = !neg;
+                }
+                else
+                {
+                    mvm.Rand_lyNegFixed = neg;
+                    mvm.Rand_lyPosFixed = !neg;
+                }
+                SelectedAnkeranordnung = 2;
+            }
+            if (x)
+                mvm.Randlx_auto = false;
+            else
+                mvm.Randly_auto = false;
         }
 
         private bool randAlleChecked;

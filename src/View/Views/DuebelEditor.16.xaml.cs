@@ -328,6 +328,11 @@ namespace AnchorDesign.View.Views
         }
         private void Button_Cancel(object sender, RoutedEventArgs e)
         {
+            // A size typed here has moved the selected plate's corners and waits in DimX2D/DimY2D
+            // for Übernehmen: both are undone, so the design stays as it was.
+            MainWindow.mainViewModel.InputViewModel.SelectedAnkerPlatte.PlattenEckpunkte = eckPunkteBeimOeffnen;
+            viewModel.DimX2D = 0;
+            viewModel.DimY2D = 0;
             this.Close();
         }
         private void Grid_MouseRightDown(object sender, MouseButtonEventArgs e)

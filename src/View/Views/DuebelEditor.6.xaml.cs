@@ -746,6 +746,12 @@ namespace AnchorDesign.View.Views
         /// </summary>
         private void HintergrundRaster_MouseMove(object sender, MouseEventArgs e)
         {
+            // The release may not have reached HintergrundRaster_MouseUp (over an anchor, whose
+            // handler marks it handled, or outside the canvas): the pan ends once the button is up.
+            if (e.LeftButton == MouseButtonState.Released)
+            {
+                leftpressedBGMove = false;
+            }
             if (leftpressedBGMove)
             {
                 CanvasScroll.ScrollToHorizontalOffset(HorizontalOff + (scrollMousePoint.X - e.GetPosition(CanvasScroll).X));

@@ -116,6 +116,8 @@ namespace AnchorDesign.View.Views
         public PointCollection AnkerplattenpunktX = new PointCollection();
         public PointCollection AnkerplattenpunktY = new PointCollection();
         public List<Point2D> eckPoints = new List<Point2D>(MainWindow.mainViewModel.InputViewModel.SelectedAnkerPlatte.PlattenEckpunkte);
+        // the plate's corners as the editor opened (a typed size moves the shared ones), for Abbrechen
+        private List<Point2D> eckPunkteBeimOeffnen = MainWindow.mainViewModel.InputViewModel.SelectedAnkerPlatte.PlattenEckpunkte.Select(p => new Point2D(p.X, p.Y)).ToList();
         public PointCollection SortedSchnittpunkteXErweitert_Achse = new PointCollection();
         public PointCollection SortedSchnittpunkteYErweitert_Achse = new PointCollection();
 
