@@ -36,6 +36,9 @@ namespace AnchorDesign.Actions
             }
             else if (((string)parameter).Equals("SelectionChanged"))
             {
+                // the gallery runs this when InitializeComponent gives it SelectedLayout, before the docking manager exists
+                if (MainWindow.mainViewModel.GetMainWindow()?._dockingManager == null)
+                    return;
                 string path = Path.Combine(AppStatics.dateispeichernpfad, MainWindow.mainViewModel.SelectedLayout.Dateiname);
                 string inhalt = File.ReadAllText(path);
                 int start = inhalt.IndexOf("<AdditionalSettings>");

@@ -193,9 +193,10 @@ namespace AnchorDesign.Calculation
             setHintMindestabstaende();
             if (boolKraefteRechnen)
             {
-                MainWindow.mainViewModel.ErgebnisseVisible = Visibility.Visible;
-                MainWindow.mainViewModel.ErgebnisseNotVisible = Visibility.Collapsed;
                 new EingabeActionLast().Execute("Kontrolle");
+                // the rows only for a designed case (EingabeActionLast clears StatusBerechnung of a case it could not design)
+                MainWindow.mainViewModel.ErgebnisseVisible = ivm.SelectedEinwirkungen.StatusBerechnung ? Visibility.Visible : Visibility.Collapsed;
+                MainWindow.mainViewModel.ErgebnisseNotVisible = ivm.SelectedEinwirkungen.StatusBerechnung ? Visibility.Collapsed : Visibility.Visible;
             }
             else
             {

@@ -63,7 +63,8 @@ namespace AnchorDesign.View.ViewModels
             TxtLetztesUpdate = werte.lastUpdateDate;
             TxtletzteConnection = werte.lastConnectionDate;
             SelectedSprache = AppStatics.verfuegbareSprachen.FirstOrDefault(s => s.SprachenKuerzel == werte.sprache) ?? AppStatics.verfuegbareSprachen[0];
-            SelectedSpracheAusdruck = AppStatics.verfuegbareSprachen.FirstOrDefault(s => s.SprachenKuerzel == werte.spracheAusdruck) ?? SelectedSprache;
+            // the field, not the property: its setter resets DruckEditor's statics, whose initialiser reads MainWindow.mainViewModel
+            selectedSpracheAusdruck = AppStatics.verfuegbareSprachen.FirstOrDefault(s => s.SprachenKuerzel == werte.spracheAusdruck) ?? SelectedSprache;
             SelectedPapierFormat = AppStatics.PapierFormatDataList.FirstOrDefault(a => a.Id == werte.papierformat) ?? AppStatics.PapierFormatDataList[0];
             SelectedUpdatesuche = AppStatics.UpdateSucheDataList.FirstOrDefault(a => a.Id == werte.selectedUpdateSuche) ?? AppStatics.UpdateSucheDataList[0];
             foreach (var (liste, gespeichert) in new[] { (RecentFiles, werte.recentFiles), (RecentFolder, werte.recentFolder), (RecentLayouts, werte.recentLayouts) })
@@ -170,13 +171,13 @@ namespace AnchorDesign.View.ViewModels
         public Visibility AnkergruppeVisible { get => ankergruppeVisible; set { ankergruppeVisible = value; OnPropertyChanged(); } }
         private ObservableCollection<AnkerLaengen> ankerlaengen;
         public ObservableCollection<AnkerLaengen> Ankerlaengen { get => ankerlaengen; set { ankerlaengen = value; OnPropertyChanged(); } }
-        private bool ansAnkerplatteChecked = true;
+        private bool ansAnkerplatteChecked;
         public bool AnsAnkerplatteChecked { get => ansAnkerplatteChecked; set { ansAnkerplatteChecked = value; OnPropertyChanged(); } }
         private bool ansEinwirkungenAnkerChecked;
         public bool AnsEinwirkungenAnkerChecked { get => ansEinwirkungenAnkerChecked; set { ansEinwirkungenAnkerChecked = value; OnPropertyChanged(); } }
-        private bool ansLastenChecked = true;
+        private bool ansLastenChecked;
         public bool AnsLastenChecked { get => ansLastenChecked; set { ansLastenChecked = value; OnPropertyChanged(); } }
-        private bool ansUntergrundChecked = true;
+        private bool ansUntergrundChecked;
         public bool AnsUntergrundChecked { get => ansUntergrundChecked; set { ansUntergrundChecked = value; OnPropertyChanged(); } }
         private int anzahl_Ladevorgang;
         public int Anzahl_Ladevorgang { get => anzahl_Ladevorgang; set { anzahl_Ladevorgang = value; OnPropertyChanged(); } }
@@ -346,7 +347,8 @@ namespace AnchorDesign.View.ViewModels
         public double MzdMinText { get => mzdMinText; set { mzdMinText = value; OnPropertyChanged(); } }
         private double mzdText;
         public double MzdText { get => mzdText; set { mzdText = value; OnPropertyChanged(); } }
-        private bool neuZeichnen;
+        // starts as the 3D parts' own default (true), so InitializeComponent binding them runs no drawing before the first design exists
+        private bool neuZeichnen = true;
         public bool NeuZeichnen { get => neuZeichnen; set { neuZeichnen = value; OnPropertyChanged(); } }
         private Visibility nichtmetallAbstandsmontageVisible;
         public Visibility NichtmetallAbstandsmontageVisible { get => nichtmetallAbstandsmontageVisible; set { nichtmetallAbstandsmontageVisible = value; OnPropertyChanged(); } }
@@ -576,6 +578,8 @@ namespace AnchorDesign.View.ViewModels
         /// </summary>
         public void startBerechnungen()
         {
+            // the view switches start on here, not in their fields: Massketten, built by InitializeComponent, draws with them before any anchor is placed
+            AnsUntergrundChecked = AnsAnkerplatteChecked = AnsLastenChecked = true;
             new VerankerungstiefeAction().Execute(null);
         }
 
