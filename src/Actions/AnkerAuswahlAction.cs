@@ -175,11 +175,11 @@ namespace AnchorDesign.Actions
 
                     if (alteBezeichnung != null)
                     {
-                        getAnkerName(alteBezeichnung);
+                        MainWindow.mainViewModel.InputViewModel.SelectedAnchorDimension = getAnkerName(alteBezeichnung);
                     }
                     else
                     {
-                        getAnkerdimension(0);
+                        MainWindow.mainViewModel.InputViewModel.SelectedAnchorDimension = getAnkerdimension(0);
                     }
 
                     MainWindow.mainViewModel.ParameterAnkerAuswahlAction = true;
