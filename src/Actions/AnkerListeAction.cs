@@ -173,7 +173,7 @@ namespace AnchorDesign.Actions
                     
                     foreach (var item in MainWindow.mainViewModel.InputViewModel.SelectedAnchorType.StahlSorten)
                     {
-                        if (alteStahlsorte == 0)
+                        if (alteStahlsorte <= 0)
                         {
                             alteStahlsorte = item.AnkermaterialID;
                         }
