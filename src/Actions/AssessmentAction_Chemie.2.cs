@@ -26,8 +26,8 @@ namespace AnchorDesign.Actions
 
             MainWindow mv = System.Windows.Application.Current.MainWindow as MainWindow;
                        
-            Microsoft.Office.Interop.Excel.Application xlApp;
-            Workbook workbook;
+            Microsoft.Office.Interop.Excel.Application xlApp = null;
+            Workbook workbook = null;
             Worksheet xlWorkSheet;
             Worksheet xlWorkSheetTemp;
             string strPath = "";
@@ -59,6 +59,7 @@ namespace AnchorDesign.Actions
 
                         string messageBoxText = "Fehler";
                         CustomMessageBox.Show("Der Dateipfad existiert nicht und konnte auch nicht angelegt werden.", messageBoxText, MessageBoxButton.OK, MessageBoxImage.Hand);
+                        return;
                     }
                 }
             }
@@ -1065,6 +1066,14 @@ namespace AnchorDesign.Actions
             }
             catch (Exception e)
             {
+                if (workbook != null)
+                {
+                    try { workbook.Close(false); } catch (Exception) { }
+                }
+                if (xlApp != null)
+                {
+                    try { xlApp.Quit(); } catch (Exception) { }
+                }
                 string messageBoxText = "Fehler";
                 CustomMessageBox.Show("Uuups. Das hat nicht geklappt: " + e.ToString(), messageBoxText, MessageBoxButton.OK, MessageBoxImage.Hand);
             }
