@@ -74,7 +74,7 @@ namespace AnchorDesign.Actions
             for (int i = 0; i < mvm.RecentFolder.Count(); i++)
             {
 
-                if (mvm.RecentFolder[i].Pfadname.Contains(zertausend))
+                if (string.Equals(mvm.RecentFolder[i].Pfadname, zertausend, StringComparison.OrdinalIgnoreCase))
                 {
                     mvm.RecentFolder.RemoveAt(i);
                     break;
