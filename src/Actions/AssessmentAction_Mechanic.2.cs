@@ -75,7 +75,7 @@ namespace AnchorDesign.Actions
             }
             for (int i = 0; i < mvm.RecentFolder.Count(); i++)
             {
-                if (mvm.RecentFolder[i].Pfadname.Contains(pfadName))
+                if (mvm.RecentFolder[i].Pfadname == pfadName)
                 {
                     mvm.RecentFolder.RemoveAt(i);
                     break;
