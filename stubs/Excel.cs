@@ -152,6 +152,7 @@ namespace Microsoft.Office.Interop.Excel
         public string Name { get; set; }
         public Range Cells { get; }
         public Range Columns { get; }
+        public Range Rows { get; }
 
         internal Worksheet(Workbook mappe, string name)
         {
@@ -159,25 +160,45 @@ namespace Microsoft.Office.Interop.Excel
             Name = name;
             Cells = new Range(this, false);
             Columns = new Range(this, true);
+            Rows = new Range(this, false, true);
         }
 
         public void Select()
         {
             mappe.ActiveSheet = this;
         }
+
+        // Takes the sheet out of its workbook; if it was active, the sheet after it (or else the one before) becomes active.
+        public void Delete()
+        {
+            List<Worksheet> blaetter = mappe.Sheets.blaetter;
+            int index = blaetter.IndexOf(this);
+            blaetter.RemoveAt(index);
+            if (mappe.ActiveSheet == this) mappe.ActiveSheet = blaetter[Math.Min(index, blaetter.Count - 1)];
+        }
     }
 
-    // A sheet's Cells or Columns (indexed by [row, column] or [column]), or one cell or one column.
+    // A sheet's Cells, Columns or Rows (indexed by [row, column], [column] or [row]), or one cell, column or row.
     public class Range
     {
         private readonly Worksheet blatt;
         private readonly bool spaltenweise;
+        private readonly bool zeilenweise;
+        private readonly int zeile;
         internal int einzug;
 
-        internal Range(Worksheet blatt, bool spaltenweise)
+        internal Range(Worksheet blatt, bool spaltenweise, bool zeilenweise = false)
         {
             this.blatt = blatt;
             this.spaltenweise = spaltenweise;
+            this.zeilenweise = zeilenweise;
+        }
+
+        // One row of a sheet, as Rows[row] gives it.
+        private Range(Worksheet blatt, int zeile)
+        {
+            this.blatt = blatt;
+            this.zeile = zeile;
         }
 
         internal Range()
@@ -188,6 +209,7 @@ namespace Microsoft.Office.Interop.Excel
         {
             get
             {
+                if (zeilenweise) return new Range(blatt, Convert.ToInt32(RowIndex));
                 Range r;
                 if (spaltenweise)
                 {
@@ -212,6 +234,18 @@ namespace Microsoft.Office.Interop.Excel
         public void InsertIndent(int InsertAmount)
         {
             einzug += InsertAmount;
+        }
+
+        // Deletes this row: its cells go, and the rows below move up by one.
+        public void Delete()
+        {
+            List<KeyValuePair<(int, int), Range>> verschoben = new List<KeyValuePair<(int, int), Range>>();
+            foreach (KeyValuePair<(int, int), Range> zelle in blatt.zellen)
+                if (zelle.Key.Item1 >= zeile) verschoben.Add(zelle);
+            foreach (KeyValuePair<(int, int), Range> zelle in verschoben)
+                blatt.zellen.Remove(zelle.Key);
+            foreach (KeyValuePair<(int, int), Range> zelle in verschoben)
+                if (zelle.Key.Item1 > zeile) blatt.zellen[(zelle.Key.Item1 - 1, zelle.Key.Item2)] = zelle.Value;
         }
     }
 

@@ -75,6 +75,7 @@ namespace AnchorDesign.Actions
                     {
                         string messageBoxText = "Fehler";
                         CustomMessageBox.Show("Der Dateipfad existiert nicht und konnte auch nicht angelegt werden.", messageBoxText, MessageBoxButton.OK, MessageBoxImage.Hand);
+                        return;
                     }
                 }
             }
@@ -100,6 +101,9 @@ namespace AnchorDesign.Actions
                     fullFileName += ".xlsx";
                 }
             }
+            var savedDickeh = MainWindow.mainViewModel.InputViewModel.DickehText;
+            var savedBetonZustand = MainWindow.mainViewModel.InputViewModel.SelectedBetonZustand;
+            var savedFck = MainWindow.mainViewModel.InputViewModel.Fck;
             MainWindow.mainViewModel.LadevorgangAktiv = true;
             try
             {
@@ -178,7 +182,7 @@ namespace AnchorDesign.Actions
                         }
                         if (blCount == false)
                         {
-                            anzahlProdukte -= 1; 
+                            if (ii == numOfKinds - 1 && blSheetUsed == false) { anzahlProdukte -= 1; }
                         }
                         else
                         {
@@ -603,7 +607,8 @@ namespace AnchorDesign.Actions
                                     icellm += 1;
                                     icellm += 1;
                                    
-                                    if (withReducedHmin && Av_F0Rk_C16 > 0) { xlWorkSheet.Cells[icellm, iMat + 3] = Av_F0Rk_C16; icellm += 1; }
+                                    if (Av_F0Rk_C16 > 0) { xlWorkSheet.Cells[icellm, iMat + 3] = Av_F0Rk_C16; }
+                                    icellm += 1;
                                     
                                     xlWorkSheet.Cells[icellm, iMat + 3] = mvm.SelectedAnchor.Av_F0Rk;
                                     icellm += 1;
@@ -623,6 +628,7 @@ namespace AnchorDesign.Actions
                             xlWorkSheet.Cells[icell, 1] = "Dübelgröße";
                             xlWorkSheet.Cells[icell, 1].Font.Bold = boldFont;
                             icell += 1;
+                            if (!withReducedHmin) { xlWorkSheet.Rows[icell + 1].Delete(); }
                             xlWorkSheet.Cells[icell, 1] = "Alle Lastrichtungen";
                             xlWorkSheet.Cells[icell, 1].Font.Bold = boldFont;
                             icell += 1;
@@ -793,6 +799,7 @@ namespace AnchorDesign.Actions
                             iProdKurz += 1;
                         }
                 }
+                if (iProdKurz > 0) { xlWorkBook.Sheets[xlWorkBook.Sheets.Count].Delete(); }
                 xlWorkBook.Sheets.Add(Before: xlWorkBook.Sheets[1]);
                 
                 Excel.Worksheet xlWorkSheetI = xlWorkBook.ActiveSheet;
@@ -840,6 +847,9 @@ namespace AnchorDesign.Actions
             }
 
 
+            MainWindow.mainViewModel.InputViewModel.SelectedBetonZustand = savedBetonZustand;
+            MainWindow.mainViewModel.InputViewModel.DickehText = savedDickeh;
+            MainWindow.mainViewModel.InputViewModel.Fck = savedFck;
             MainWindow.mainViewModel.LadevorgangAktiv = false;
             mw.setProgessbar(0,4);
         }
