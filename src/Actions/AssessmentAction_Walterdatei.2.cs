@@ -45,8 +45,8 @@ namespace AnchorDesign.Actions
             // Declared dynamic so the COM objects are used late-bound: members such as Workbooks,
             // Sheets, Cells and SaveAs are resolved at runtime, and an error in a member call only
             // shows up when that line executes, where the catch below reports it.
-            dynamic xlApp;
-            dynamic xlWorkBook;
+            dynamic xlApp = null;
+            dynamic xlWorkBook = null;
             dynamic xlWorkSheet;
             // Missing.Value is passed for optional COM arguments so they keep their defaults; it
             // is used by the SaveAs and Close calls at the end.
@@ -95,6 +95,7 @@ namespace AnchorDesign.Actions
                         // rights, is reported only through this error message box.
                         string title = "Fehler";
                         global::AnchorDesign.View.Views.CustomMessageBox.CustomMessageBox.Show("Der Dateipfad existiert nicht und konnte auch nicht angelegt werden.", title, MessageBoxButton.OK, MessageBoxImage.Error);
+                        return;
                     }
                 }
             }
@@ -2718,8 +2719,8 @@ namespace AnchorDesign.Actions
 
 
 
-                // Closes the workbook and quits the COM application; both happen only when the try
-                // block reaches its end.
+                // Closes the workbook and quits the COM application; on an error the catch below
+                // closes and quits them instead.
                 xlWorkBook.Close(misValue, misValue, misValue);
                 xlApp.Quit();
             }
@@ -2729,6 +2730,14 @@ namespace AnchorDesign.Actions
                 // empty size lists, is shown with its full ToString text, stack trace included.
                 string title = "Fehler";
                 global::AnchorDesign.View.Views.CustomMessageBox.CustomMessageBox.Show("Uuups. Das hat nicht geklappt: " + exept.ToString(), title, MessageBoxButton.OK, MessageBoxImage.Error);
+                if (xlWorkBook != null)
+                {
+                    try { xlWorkBook.Close(false, misValue, misValue); } catch (Exception) { }
+                }
+                if (xlApp != null)
+                {
+                    try { xlApp.Quit(); } catch (Exception) { }
+                }
             }
             // These lines follow the try/catch, so they run after success and after a handled
             // error alike. Settings changed during the export, such as concrete state, borehole
