@@ -121,7 +121,7 @@ namespace AnchorDesign.Actions
             }
             for (int i = 0; i < MainWindow.mainViewModel.RecentFolder.Count(); i++)
             {
-                if (MainWindow.mainViewModel.RecentFolder[i].Pfadname.Contains(pathname))
+                if (String.Equals(MainWindow.mainViewModel.RecentFolder[i].Pfadname, pathname, StringComparison.OrdinalIgnoreCase))
                 {
                     MainWindow.mainViewModel.RecentFolder.RemoveAt(i);
                     break;
