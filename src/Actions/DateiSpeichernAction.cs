@@ -51,14 +51,16 @@ namespace AnchorDesign.Actions
                         this.fullFileName = dateiDialog.FileName;
                     }
 
+                    bool gespeichert = false;
                     try
                     {
                         Backend.SaveLoad.Save_SaveValues(this.fullFileName);
+                        gespeichert = true;
                         setRecentData(fullFileName, true);
                     }
                     catch (Exception e)
                     {
-                        String msg = Application.Current.FindResource("Die_Datei_wird_gerade_benutzt_und_kann_nicht_gespeichert_werden!").ToString();
+                        String msg = (gespeichert || !(e is IOException)) ? e.Message : Application.Current.FindResource("Die_Datei_wird_gerade_benutzt_und_kann_nicht_gespeichert_werden!").ToString();
                         String caption = Application.Current.FindResource("Achtung!").ToString();
                         CustomMessageBox.Show(msg, caption, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                     }
@@ -84,7 +86,7 @@ namespace AnchorDesign.Actions
                         }
                         catch (Exception e)
                         {
-                            String msg = Application.Current.FindResource("Die_Datei_wird_gerade_benutzt_und_kann_nicht_gespeichert_werden!").ToString();
+                            String msg = !(e is IOException) ? e.Message : Application.Current.FindResource("Die_Datei_wird_gerade_benutzt_und_kann_nicht_gespeichert_werden!").ToString();
                             String caption = Application.Current.FindResource("Achtung!").ToString();
                             CustomMessageBox.Show(msg, caption, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                         }
@@ -93,14 +95,14 @@ namespace AnchorDesign.Actions
                     {
                         if (pathName != "---")
                         {
-                            if (!Directory.Exists(Path.GetDirectoryName(pathName)))
+                            if (!Directory.Exists(pathName))
                             {
                                 pathName = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                                 String msg = Application.Current.FindResource("Die_Ordner_existiert_nicht_mehr!").ToString();
                                 String caption = Application.Current.FindResource("Achtung!").ToString();
                                 CustomMessageBox.Show(msg, caption, MessageBoxButton.OK, MessageBoxImage.Exclamation);
 
-                                setRecentData((string)parameter, false);
+                                setRecentData(((string)parameter).TrimEnd('\\') + "\\", false);
                             }
                             if (!pathName.EndsWith("\\"))
                             {
@@ -134,14 +136,16 @@ namespace AnchorDesign.Actions
                                     this.fullFileName = dateiDialog.FileName;
                                 }
 
+                                bool gespeichert = false;
                                 try
                                 {
                                     Backend.SaveLoad.Save_SaveValues(this.fullFileName);
+                                    gespeichert = true;
                                     setRecentData(fullFileName, true);
                                 }
                                 catch (Exception e)
                                 {
-                                    String msg = Application.Current.FindResource("Die_Datei_wird_gerade_benutzt_und_kann_nicht_gespeichert_werden!").ToString();
+                                    String msg = (gespeichert || !(e is IOException)) ? e.Message : Application.Current.FindResource("Die_Datei_wird_gerade_benutzt_und_kann_nicht_gespeichert_werden!").ToString();
                                     String caption = Application.Current.FindResource("Achtung!").ToString();
                                     CustomMessageBox.Show(msg, caption, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                                 }
@@ -163,11 +167,11 @@ namespace AnchorDesign.Actions
 
             MainWindow.mainViewModel.AppTitle = MainWindow.mainViewModel.AppTitleFirma;
 
-            if (MainWindow.mainViewModel.RecentFiles[0].Dateiname.Contains("---"))
+            if (MainWindow.mainViewModel.RecentFiles.Count() > 0 && MainWindow.mainViewModel.RecentFiles[0].Dateiname.Contains("---"))
             {
                 MainWindow.mainViewModel.RecentFiles.RemoveAt(0);
             }
-            if (MainWindow.mainViewModel.RecentFolder[0].Pfadname.Contains("---"))
+            if (MainWindow.mainViewModel.RecentFolder.Count() > 0 && MainWindow.mainViewModel.RecentFolder[0].Pfadname.Contains("---"))
             {
                 MainWindow.mainViewModel.RecentFolder.RemoveAt(0);
             }
@@ -182,7 +186,7 @@ namespace AnchorDesign.Actions
             }
             for (int i = 0; i < MainWindow.mainViewModel.RecentFolder.Count(); i++)
             {
-                if (MainWindow.mainViewModel.RecentFolder[i].Pfadname.Contains(pathname))
+                if (string.Equals(MainWindow.mainViewModel.RecentFolder[i].Pfadname, pathname, StringComparison.OrdinalIgnoreCase))
                 {
                     MainWindow.mainViewModel.RecentFolder.RemoveAt(i);
                     break;
