@@ -442,8 +442,8 @@ namespace AnchorDesign.Actions
                         ivm.EinwirkungenListe[i2].MxdMaxSP = Max(ivm.EinwirkungenListe[i2].MxdMax + (ivm.ExzentricYText - mvm.VerschiebungDly) / 1000 * ivm.EinwirkungenListe[i2].NzdMin, ivm.EinwirkungenListe[i2].MxdMax + (ivm.ExzentricYText - mvm.VerschiebungDly) / 1000 * ivm.EinwirkungenListe[i2].NzdMax);
                         // The moment about Y uses the X eccentricity minus VerschiebungDlx,
                         // combined with NzdMin and NzdMax in the same min/max pattern.
-                        ivm.EinwirkungenListe[i2].MydMinSP = Min(ivm.EinwirkungenListe[i2].MydMin + (ivm.ExzentricXText - mvm.VerschiebungDlx) / 1000 * ivm.EinwirkungenListe[i2].NzdMin, ivm.EinwirkungenListe[i2].MydMin + (ivm.ExzentricXText - mvm.VerschiebungDlx) / 1000 * ivm.EinwirkungenListe[i2].NzdMax);
-                        ivm.EinwirkungenListe[i2].MydMaxSP = Max(ivm.EinwirkungenListe[i2].MydMax + (ivm.ExzentricXText - mvm.VerschiebungDlx) / 1000 * ivm.EinwirkungenListe[i2].NzdMin, ivm.EinwirkungenListe[i2].MydMax + (ivm.ExzentricXText - mvm.VerschiebungDlx) / 1000 * ivm.EinwirkungenListe[i2].NzdMax);
+                        ivm.EinwirkungenListe[i2].MydMinSP = Min(ivm.EinwirkungenListe[i2].MydMin - (ivm.ExzentricXText - mvm.VerschiebungDlx) / 1000 * ivm.EinwirkungenListe[i2].NzdMin, ivm.EinwirkungenListe[i2].MydMin - (ivm.ExzentricXText - mvm.VerschiebungDlx) / 1000 * ivm.EinwirkungenListe[i2].NzdMax);
+                        ivm.EinwirkungenListe[i2].MydMaxSP = Max(ivm.EinwirkungenListe[i2].MydMax - (ivm.ExzentricXText - mvm.VerschiebungDlx) / 1000 * ivm.EinwirkungenListe[i2].NzdMin, ivm.EinwirkungenListe[i2].MydMax - (ivm.ExzentricXText - mvm.VerschiebungDlx) / 1000 * ivm.EinwirkungenListe[i2].NzdMax);
 
                         // The torsion at the centroid is Mzd + arm_x·Vyd − arm_y·Vxd, evaluated
                         // for all eight corner combinations of Mzd, Vyd and Vxd minima and maxima.
