@@ -17,6 +17,7 @@ namespace AnchorDesign.Actions {
         private static View.ViewModels.MainViewModel mvm;
         private static View.ViewModels.InputViewModel ivm;
         private static bool ankerkraefteOkay = true;
+        private static System.Windows.Controls.SelectionChangedEventHandler registrierterHandler;
 
         public event EventHandler CanExecuteChanged;
 
@@ -46,7 +47,9 @@ namespace AnchorDesign.Actions {
                 if (ivm.SelectedEinwirkungen.SelectedEinwirkungAnker.Id == 2) {
                     MainWindow.mainViewModel.AnsEinwirkungenAnkerChecked = true;
                     MainWindow.mainViewModel.GetMainWindow().LA_EinwirkungenDuebel.IsVisible = true;
-                    MainWindow.mainViewModel.GetMainWindow().EinwirkungenListView.SelectionChanged += this.AvalonDock_ChangeVisibility;
+                    MainWindow.mainViewModel.GetMainWindow().EinwirkungenListView.SelectionChanged -= registrierterHandler;
+                    registrierterHandler = this.AvalonDock_ChangeVisibility;
+                    MainWindow.mainViewModel.GetMainWindow().EinwirkungenListView.SelectionChanged += registrierterHandler;
                     AvalonDock_ChangeVisibility("irgendwas", null);
                 } else {
                     if (MainWindow.mainViewModel.AnsEinwirkungenAnkerChecked) {
@@ -88,6 +91,7 @@ namespace AnchorDesign.Actions {
                 ivm.SelectedEinwirkungen.StatusBerechnung = SelectedEinwirkungen.StatusBerechnung;
                 if (Kontrolle.checkLoad(ref evm, EinwirkungenCount)) {
                     if (ivm.SelectedEinwirkungen.SelectedEinwirkung.Id == 3) {//dyn. Einwirkung?
+                        ankerkraefteOkay = true;
                         getZuglastDynamic(ref evm);
                         getQuerlastDynamic(ref evm);
                     } else {
@@ -357,6 +361,9 @@ namespace AnchorDesign.Actions {
                     for (int my = 0; my < anzahlWerte[2]; my++) {
                         evm.lfEinwirkungen.Add(new Einwirkungen(lastWerte[0][nz], 0d, 0d, lastWerte[1][mx], lastWerte[2][my], 0d, 0.5, 0, false, 0));
                         getZuglast(ref evm);
+                        if (!ankerkraefteOkay) {
+                            return;
+                        }
                         for (int d = 0; d < mvm.DuebelListe.Count(); d++) {
                             double nzd = evm.lfEinwirkungen.Last().lf_EinwirkungDuebel[d].Nzd;
                             if (kombinationen == 0) {
