@@ -21,6 +21,7 @@ namespace AnchorDesign.Actions
         private static bool ankerkraefteOkay = true;
         private static MainViewModel mvm;
         private static InputViewModel ivm;
+        private static SelectionChangedEventHandler changeVisibilityHandler;
         // Declare the CanExecuteChanged event handler.
         public event EventHandler CanExecuteChanged;
         #endregion
@@ -59,7 +60,10 @@ namespace AnchorDesign.Actions
                 {
                     MainWindow.mainViewModel.AnsEinwirkungenAnkerChecked = true;
                     MainWindow.mainViewModel.GetMainWindow().LA_EinwirkungenDuebel.IsVisible = true;
-                    MainWindow.mainViewModel.GetMainWindow().EinwirkungenListView.SelectionChanged += AvalonDock_ChangeVisibility;
+                    if (changeVisibilityHandler != null)
+                        MainWindow.mainViewModel.GetMainWindow().EinwirkungenListView.SelectionChanged -= changeVisibilityHandler;
+                    changeVisibilityHandler = AvalonDock_ChangeVisibility;
+                    MainWindow.mainViewModel.GetMainWindow().EinwirkungenListView.SelectionChanged += changeVisibilityHandler;
                     AvalonDock_ChangeVisibility("irgendwas", null);
                 }
                 else
@@ -424,7 +428,7 @@ namespace AnchorDesign.Actions
 
             if (!Status)
             {
-                ivm.EinwirkungenListe[lf].StatusBerechnung = Status;
+                ivm.SelectedEinwirkungen.StatusBerechnung = Status;
             }
         }
         private static void checkLastEingabe(ref ErgebnisViewModel evm, int lf)
@@ -1209,6 +1213,10 @@ namespace AnchorDesign.Actions
                 try
                 {
                     calculated = myShear.GetShear();
+                    if (!calculated)
+                    {
+                        count++;
+                    }
                 }
                 catch (Exception)
                 {
