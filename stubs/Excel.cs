@@ -28,6 +28,7 @@ namespace Microsoft.Office.Interop.Excel
         public Workbooks Workbooks { get; } = new Workbooks();
         public bool Visible { get; set; }
         public bool UserControl { get; set; }
+        public bool DisplayAlerts { get; set; } = true;
 
         // Nothing runs outside this process, so quitting has nothing to end.
         public void Quit()

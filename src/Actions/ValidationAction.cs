@@ -32,7 +32,7 @@ namespace AnchorDesign.Actions
         {
             if (parameter == null || ((string)parameter) == "") return;
 
-            Microsoft.Office.Interop.Excel.Application excel;
+            Microsoft.Office.Interop.Excel.Application excel = null;
             Microsoft.Office.Interop.Excel.Workbook excelworkBook;
             Microsoft.Office.Interop.Excel.Worksheet excelworkSheet;
             Microsoft.Office.Interop.Excel.Worksheet excelouSheet;
@@ -63,6 +63,7 @@ namespace AnchorDesign.Actions
                     {
                         string captionString = "Fehler";
                         CustomMessageBox.Show("Der Dateipfad existiert nicht und konnte auch nicht angelegt werden.", captionString, MessageBoxButton.OK, MessageBoxImage.Error);
+                        return;
                     }
                 }
             }
@@ -606,7 +607,7 @@ namespace AnchorDesign.Actions
                         i++;
                         if (ivm.SelectedEinwirkungen.Ergebnis.MassgSpalten2_hef != null && ivm.SelectedEinwirkungen.Ergebnis.MassgSpalten2_hef.StatusFd > 0)
                         {
-                            if (!ivm.SelectedEinwirkungen.Ergebnis.MassgSpalten2_hef.StatusFd.Equals(ivm.SelectedEinwirkungen.Ergebnis.MassgSpalten1_hef.StatusFd))
+                            if (ivm.SelectedEinwirkungen.Ergebnis.MassgSpalten1_hef == null || !ivm.SelectedEinwirkungen.Ergebnis.MassgSpalten2_hef.StatusFd.Equals(ivm.SelectedEinwirkungen.Ergebnis.MassgSpalten1_hef.StatusFd))
                             {
                                 excelouSheet.Cells[i, 1] = "NgEd";
                                 excelouSheet.Cells[i, 2] = ivm.SelectedEinwirkungen.Ergebnis.MassgSpalten2_hef.FgEd;
@@ -857,6 +858,7 @@ namespace AnchorDesign.Actions
                     Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                 excelworkBook.Close(Type.Missing, Type.Missing, Type.Missing);
                 excel.Quit();
+                excel = null;
 
                 SaveFileDialog dialog = new SaveFileDialog();
                 dialog.InitialDirectory = System.IO.Path.GetDirectoryName(dateiFolder);
@@ -867,6 +869,10 @@ namespace AnchorDesign.Actions
             catch (Exception ex)
             {
                 string captionString = "Fehler";
+                if (excel != null)
+                {
+                    try { excel.DisplayAlerts = false; excel.Quit(); } catch (Exception) { }
+                }
                 CustomMessageBox.Show("Uuups. Das hat nicht geklappt: " + ex, captionString, MessageBoxButton.OK, MessageBoxImage.Error);
             }
 
