@@ -48,6 +48,7 @@ namespace AnchorDesign.Backend.Editoren.Editor2D
             textbox = new TextBox();
             Foreground = Brushes.Black;
             textbox.Background = Brushes.Transparent;
+            color = Colors.Black;
             Brush foreground = new SolidColorBrush(color);
             textbox.Foreground = foreground;
             textbox.BorderThickness = new Thickness(0);
@@ -109,6 +110,10 @@ namespace AnchorDesign.Backend.Editoren.Editor2D
             this.ZommState = copy.zommState;
             this.TextDegreeDirection = copy.textDegreeDirection;
             this.TextBoxId = copy.textBoxId;
+            this.TextboxInhalt = copy.TextboxInhalt;
+            this.TextBoxstart = copy.TextBoxstart;
+            this.TextBoxend = copy.TextBoxend;
+            this.textbox = copy.textbox;
         }
 
         public Textfeld2D()
