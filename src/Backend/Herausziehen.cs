@@ -629,8 +629,8 @@ namespace AnchorDesign.Backend
             st += "\n";
             st += "psi_A: " + psi_A + "\n";
             st += "tau_rkc: " + tau_rkc + " \n";
-            st += "psi_0gN: " + psi_0gN + " kN\n";
-            st += "psi_gN: " + psi_gN + " kN\n";
+            st += "psi_0gN: " + psi_0gN + "\n";
+            st += "psi_gN: " + psi_gN + "\n";
             st += "psi_s: " + psi_s + "\n";
             st += "psi_re: " + psi_re + "\n";
             st += "dist_ex: " + dist_ex + "\n";
