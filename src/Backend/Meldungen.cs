@@ -791,7 +791,7 @@ namespace AnchorDesign.Backend
                         text = key;
                         int start = text.IndexOf("::", 0);
                         text = text.Substring(start + 2);
-                        buttonText = buttonText.Substring(0, start);
+                        key = key.Substring(0, start);
                     }
 
                     else
@@ -799,7 +799,7 @@ namespace AnchorDesign.Backend
                         text = "";
                     }
 
-                    res = Application.Current.FindResource(buttonText).ToString();
+                    res = Application.Current.FindResource(key).ToString();
 
                     if (text != "")
                     {
@@ -927,7 +927,7 @@ namespace AnchorDesign.Backend
                         text = key;
                         int start = text.IndexOf("::", 0);
                         text = text.Substring(start + 2);
-                        buttonHintTitel = buttonHintTitel.Substring(0, start);
+                        key = key.Substring(0, start);
                     }
 
                     else
@@ -935,7 +935,7 @@ namespace AnchorDesign.Backend
                         text = "";
                     }
 
-                    res = Application.Current.FindResource(buttonHintTitel).ToString();
+                    res = Application.Current.FindResource(key).ToString();
 
                     if (text != "")
                     {
@@ -991,7 +991,7 @@ namespace AnchorDesign.Backend
         private void languageChanged(object sender, EventArgs e)
         {
             OnPropertyChanged("UebersetzungText");
-            OnPropertyChanged("ButtonText");
+            OnPropertyChanged("Buttontext");
         }
 
         #region OnPropertyChanged
