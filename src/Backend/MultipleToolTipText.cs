@@ -59,6 +59,7 @@ namespace AnchorDesign.Backend
                 string erg = "";
                 string placeholder1 = "";
                 string placeholder2 = "";
+                string text = this.text;
                 try
                 {
                     // "::" takes precedence over "[1]". For "Key::5", stelle is 3, placeholder1
@@ -68,8 +69,8 @@ namespace AnchorDesign.Backend
                         placeholder1 = text;
                         int stelle = placeholder1.IndexOf("::", 0);
                         placeholder1 = placeholder1.Substring(stelle + 2);
-                        // The stripped key is written back into the field, not into a local
-                        // variable.
+                        // The stripped key is written into a local copy, not back into the
+                        // field.
                         text = text.Substring(0, stelle);
                     }
                     else if (text.Contains("[1]"))
