@@ -99,6 +99,7 @@ namespace AnchorDesign.Backend.Save
             this.telefon = tel;
             this.spracheAusdruck = spracheAusdruck;
             this.papierformat = papierformat;
+            this.sprache = sprache;
         }
 
 
@@ -115,7 +116,7 @@ namespace AnchorDesign.Backend.Save
                     this.ProxyServerAdresse = MainWindow.mainViewModel.ProxyServer;
                     this.ProxyServerPort = MainWindow.mainViewModel.ProxyPort;
                     this.ProxyAnmeldeName = MainWindow.mainViewModel.ProxyUserName;
-                    this.ProxyPasswort = MainWindow.mainViewModel.ProxyPassword;
+                    this.ProxyPasswort = AnchorDesign.Utils.Update.Helper.EncryptPassword(MainWindow.mainViewModel.ProxyPassword);
                 }
 
                 if (datenGruppe == 1 || datenGruppe == 3) // Programmeinstellungen
