@@ -1101,6 +1101,12 @@ namespace AnchorDesign.Backend
                 default:
                     break;
             }
+            if (MainWindow.mainViewModel.InputViewModel.SelectedBetonZustand.Id == 0) // Gerissen
+            {
+                av_N0RkSp1_min = 0;
+                av_N0RkSp2_min = 0;
+                av_ccrSp1_min = av_ccrSp2_min;
+            }
 
 
             // k8 Bündelung
