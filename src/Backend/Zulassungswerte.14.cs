@@ -321,6 +321,9 @@ namespace AnchorDesign.Backend
                     break;
 
                 case 70: //1.4401
+                    av_gammaMsN = 1.87;
+                    av_gammaMsV = 1.56;
+                    av_gammaMsM = 1.56;
                     switch (ankerDimensionId)
                     {
                         case 1: //M8
