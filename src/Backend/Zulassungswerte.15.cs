@@ -173,7 +173,7 @@ namespace AnchorDesign.Backend
                     break;
             }
 
-            if (av_hef < 0)                                                     // Wert kommt von außerhalb
+            if (av_hef <= 0)                                                    // Wert kommt von außerhalb
             {
                 av_hef = av_hefMin;                                             // -> Für Testzwecke. Zu Beginn kann keine Verankerungstiefe bekannt sein.
             }
@@ -594,7 +594,7 @@ namespace AnchorDesign.Backend
                     break;
             }
 
-            if (av_hef < 0) av_hef = av_hefMin;         // default
+            if (av_hef <= 0) av_hef = av_hefMin;         // default
 
 
 
