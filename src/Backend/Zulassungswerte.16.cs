@@ -1023,7 +1023,7 @@ namespace AnchorDesign.Backend
                         case 15:
                             av_NRks = 124;
                             av_V0Rks = 62;
-                            av_M0Rks = 643;
+                            av_M0Rks = 325;
                             break;
                     }
                     break;
