@@ -198,8 +198,8 @@ namespace AnchorDesign.Backend
             this.ankerFestigkeitId = ankerFestigkeitId;
             this.kopfformId = kopfformId;
             this.ankerDimensionId = ankerDimensionId;
-            // If av_hef is omitted it stays -1. Because -1 is below 40, the lookup will set
-            // property_Kap73.
+            // If av_hef is omitted it stays -1, which the lookup treats as not supplied and does
+            // not use to set property_Kap73.
             this.av_hef = av_hef;
 
             this.getZulassungswerte();
@@ -312,7 +312,7 @@ namespace AnchorDesign.Backend
             }
             // With av_hef 35 the flag becomes true, while with 40 it is left as it was. The flag
             // is never reset to false here, so repeated calls can only raise it.
-            if(av_hef < 40)
+            if(!Equals(av_hef, -1.0) && av_hef < 40)
             {
                 property_Kap73 = true;
             }
