@@ -781,10 +781,10 @@ namespace AnchorDesign.Calculation
                 {
                     if (segment is PolyLineSegment poly)
                     {
-                        for (int i = 0; i < poly.Points.Count(); i++)
+                        for (int i = -1; i < poly.Points.Count(); i++)
                         {
-                            Point startpoint = new Point(Math.Round(poly.Points[i].X, 3), Math.Round(poly.Points[i].Y, 3));
-                            Point endpoint = new Point(Math.Round(poly.Points[0].X, 3), Math.Round(poly.Points[0].Y, 3));
+                            Point startpoint = i < 0 ? new Point(Math.Round(figure.StartPoint.X, 3), Math.Round(figure.StartPoint.Y, 3)) : new Point(Math.Round(poly.Points[i].X, 3), Math.Round(poly.Points[i].Y, 3));
+                            Point endpoint = new Point(Math.Round(figure.StartPoint.X, 3), Math.Round(figure.StartPoint.Y, 3));
                             // erstelle Gerade startpoint-Endpoint
                             if (i < poly.Points.Count() - 1)
                             {
