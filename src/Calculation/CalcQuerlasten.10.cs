@@ -118,7 +118,7 @@ namespace AnchorDesign.Calculation
                                 caseList[i][k].Add(new Duebel(everyDueb.ElementAt(j).ElementAt(l)));
                                 if (!everyDueb.ElementAt(j).ElementAt(l).Id.Equals(result.First().ElementAt(i).Id))
                                 {
-                                    if (!everyDueb.ElementAt(j).ElementAt(l).Id.Equals(result.First().ElementAt(i + 1).Id))
+                                    if (result.First().Count() < 2 || !everyDueb.ElementAt(j).ElementAt(l).Id.Equals(result.First().ElementAt(i + 1).Id))
                                     {
                                         caseList[i][k].Last().Loch.LangLoch.Rund = false;
                                         if (rand == "links" || rand == "rechts")
