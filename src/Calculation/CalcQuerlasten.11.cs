@@ -35,6 +35,7 @@ namespace AnchorDesign.Calculation
                     break;
             }
             var duebelListe = new List<List<List<Duebel>>>();
+            if (!orderedList.Any()) { orderedList = orderedList2; }
             var countFaelle = orderedList.First().Count() - 1;
             duebelListe.Add(new List<List<Duebel>>());
             if (countFaelle > 0)
@@ -82,7 +83,7 @@ namespace AnchorDesign.Calculation
                                 duebelListe[fall][countKante].Add(new Duebel(orderedList2.ElementAt(x).ElementAt(xx)));
                                 if (!orderedList2.ElementAt(x).ElementAt(xx).Id.Equals(orderedList.ElementAt(0).ElementAt(fall).Id))
                                 {
-                                    if (!orderedList2.ElementAt(x).ElementAt(xx).Id.Equals(orderedList.ElementAt(0).ElementAt(fall + 1).Id))
+                                    if (orderedList.ElementAt(0).Count() <= 1 || !orderedList2.ElementAt(x).ElementAt(xx).Id.Equals(orderedList.ElementAt(0).ElementAt(fall + 1).Id))
                                     {
                                         duebelListe[fall][countKante].Last().Loch.LangLoch.Rund = false;
                                         if (rand == "links" || rand == "rechts") { duebelListe[fall][countKante].Last().Loch.LangLoch.Breite = 2.5; }
