@@ -261,14 +261,14 @@ namespace AnchorDesign.Calculation
 
                             //letztes Element "verschleppen" (Falls bei mehr als zwei länglichen, ungerunedeten Löchern pro Randabstand
                             //das letzte dieser i-ten länglichen Löcher in der länglichen Liste hier im i-ten Fall "verschleppt" werden soll
-                            if (dGroup3.ElementAt(i).Count() > 1)
+                            if (dGroup3.First().Count() > 1)
                             {
-                                _sortierteBetonkantenFaelle[k][j].Add(new Duebel(dGroup3.ElementAt(i).ElementAt(k + 1)));
+                                _sortierteBetonkantenFaelle[k][j].Add(new Duebel(dGroup3.First().ElementAt(k + 1)));
                             }
 
                             j++;
 
-                            if (dGroup3.ElementAt(i).Count() > 2)
+                            if (dGroup3.First().Count() > 2)
                             {
                                 //neue Liste anlegen
                                 _sortierteBetonkantenFaelle[k].Add(new List<Duebel>());
@@ -282,13 +282,13 @@ namespace AnchorDesign.Calculation
                                 }
 
                                 //anhängen der kleinen, länglichen Löcher an Liste
-                                for (int c = 0; c < dGroup3.ElementAt(i).Count(); c++)
+                                for (int c = 0; c < dGroup3.First().Count(); c++)
                                 {
-                                    int id = dGroup3.ElementAt(i).ElementAt(c).Id;
+                                    int id = dGroup3.First().ElementAt(c).Id;
 
                                     if (!_sortierteBetonkantenFaelle[k][j].Any(x => x.Id == (id)))
                                     {
-                                        _sortierteBetonkantenFaelle[k][j].Add(new Duebel(dGroup3.ElementAt(i).ElementAt(c)));
+                                        _sortierteBetonkantenFaelle[k][j].Add(new Duebel(dGroup3.First().ElementAt(c)));
 
                                         if (rand == "links" || rand == "rechts")
                                         {
@@ -344,20 +344,20 @@ namespace AnchorDesign.Calculation
                         if (rGroup.ElementAt(i).Key.Equals(dGroup2.First().Key))
                         {
 
-                            for (int c = 0; c < dGroup2.ElementAt(i).Count(); c++)
+                            for (int c = 0; c < dGroup2.First().Count(); c++)
                             {
-                                _sortierteBetonkantenFaelle[k][j].Add(new Duebel(dGroup2.ElementAt(i).ElementAt(c)));
+                                _sortierteBetonkantenFaelle[k][j].Add(new Duebel(dGroup2.First().ElementAt(c)));
                             }
 
                             if (rGroup.ElementAt(i).Key.Equals(dGroup3.First().Key))
                             {
-                                if (_sortierteBetonkantenFaelle[k][j].Count() < 2 && dGroup3.ElementAt(i) != null)
+                                if (_sortierteBetonkantenFaelle[k][j].Count() < 2 && dGroup3.First() != null)
                                 {
-                                    _sortierteBetonkantenFaelle[k][j].Add(new Duebel(dGroup3.ElementAt(i).ElementAt(k)));
+                                    _sortierteBetonkantenFaelle[k][j].Add(new Duebel(dGroup3.First().ElementAt(k)));
                                 }
-                                else if (k > 0 && dGroup3.ElementAt(i) != null)
+                                else if (k > 0 && dGroup3.First() != null)
                                 {
-                                    _sortierteBetonkantenFaelle[k][j].Add(new Duebel(dGroup3.ElementAt(i).ElementAt(k - 1)));
+                                    _sortierteBetonkantenFaelle[k][j].Add(new Duebel(dGroup3.First().ElementAt(k - 1)));
 
                                 }
 
@@ -365,7 +365,7 @@ namespace AnchorDesign.Calculation
 
                             j++;
 
-                            if (rGroup.ElementAt(i).Count() > dGroup2.ElementAt(i).Count() && rGroup.ElementAt(i).Count() > 2)
+                            if (rGroup.ElementAt(i).Count() > dGroup2.First().Count() && rGroup.ElementAt(i).Count() > 2)
                             {
                                 _sortierteBetonkantenFaelle[k].Add(new List<Duebel>());
 
@@ -377,14 +377,14 @@ namespace AnchorDesign.Calculation
                                     }
                                 }
 
-                                for (int c = 0; c < dGroup3.ElementAt(i).Count(); c++)
+                                for (int c = 0; c < dGroup3.First().Count(); c++)
                                 {
 
-                                    int id = dGroup3.ElementAt(i).ElementAt(c).Id;
+                                    int id = dGroup3.First().ElementAt(c).Id;
 
                                     if (!_sortierteBetonkantenFaelle[k][j].Any(x => x.Id == (id)))
                                     {
-                                        _sortierteBetonkantenFaelle[k][j].Add(new Duebel(dGroup3.ElementAt(i).ElementAt(c)));
+                                        _sortierteBetonkantenFaelle[k][j].Add(new Duebel(dGroup3.First().ElementAt(c)));
 
                                         if (rand == "links" || rand == "rechts")
                                         {
