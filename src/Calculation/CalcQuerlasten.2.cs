@@ -27,6 +27,7 @@ namespace AnchorDesign.Calculation
             bool einzeldüb = false; // TRUE, wenn ein einzelner Anker vorhanden ist
 
             List<List<Duebel>> duebelGruppenNeuBauen = new List<List<Duebel>>(); // Ankergruppen für die die Formel über den Rand weniger eng ist
+            List<bool> einzelduebGruppen = new List<bool>(); // TRUE je Gruppe, wenn ein einzelner Anker vorhanden ist
 
             // Gruppieren nach Betonkörpern
             foreach (List<Duebel> betonGruppe in getBetongruppen(evm.ScrNp))
@@ -54,8 +55,8 @@ namespace AnchorDesign.Calculation
                                     where s.SelectedEinwirkungDuebel.Vxd != 0d || s.SelectedEinwirkungDuebel.Vyd != 0d
                                     orderby s.SelectedEinwirkungDuebel.Vxd ascending
                                     select s).ToList<Duebel>();
-                VxDuebel_max = vxsortedList.First().SelectedEinwirkungDuebel.Vxd;
-                VxDuebel_min = vxsortedList.Last().SelectedEinwirkungDuebel.Vxd;
+                VxDuebel_max = vxsortedList.Count > 0 ? vxsortedList.First().SelectedEinwirkungDuebel.Vxd : 0d;
+                VxDuebel_min = vxsortedList.Count > 0 ? vxsortedList.Last().SelectedEinwirkungDuebel.Vxd : 0d;
 
                 // max und min Querlast in Y-Richtung
                 VyDuebel_min = 0d;
@@ -64,8 +65,8 @@ namespace AnchorDesign.Calculation
                                     where s.SelectedEinwirkungDuebel.Vxd != 0d || s.SelectedEinwirkungDuebel.Vyd != 0d
                                     orderby s.SelectedEinwirkungDuebel.Vyd ascending
                                     select s).ToList<Duebel>();
-                VyDuebel_max = vysortedList.First().SelectedEinwirkungDuebel.Vyd;
-                VyDuebel_min = vysortedList.Last().SelectedEinwirkungDuebel.Vyd;
+                VyDuebel_max = vysortedList.Count > 0 ? vysortedList.First().SelectedEinwirkungDuebel.Vyd : 0d;
+                VyDuebel_min = vysortedList.Count > 0 ? vysortedList.Last().SelectedEinwirkungDuebel.Vyd : 0d;
 
                 // Prüfen ob der Schnittpunkt der Anker in den positiven oder in den negativen Bereich fählt
                 int prüfe = 0;
@@ -104,10 +105,12 @@ namespace AnchorDesign.Calculation
                     }
 
                     duebelGruppenNeuBauen.AddRange(tempBetonGruppe);
+                    einzelduebGruppen.AddRange(Enumerable.Repeat(true, tempBetonGruppe.Count));
                 }
                 else
                 {
                     duebelGruppenNeuBauen.Add(betonGruppe);
+                    einzelduebGruppen.Add(false);
                 }
             }
 
@@ -120,6 +123,7 @@ namespace AnchorDesign.Calculation
             {
                 Herausziehen hzt = new Herausziehen();
                 hzt.DuebelGruppe = duebelGruppenNeuBauen[i];
+                einzeldüb = einzelduebGruppen[i];
 
                 double VxDuebel = 0;
                 double VyDuebel = 0;
@@ -565,7 +569,7 @@ namespace AnchorDesign.Calculation
                     bau.DRadius = Math.Sqrt(0.5) * bau.DFRdc0n / Math.Sin(bau.DBeta);
                     bau.XNull = bau.DRadius * Math.Sin(bau.DDelta);
 
-                    if (bau.LoadType == "alternating") { bau.DFRdcEn = Math.Sqrt(Math.Pow(evm.DRadius, 2) - Math.Pow((bau.FgElod - evm.XNull), 2)) - evm.XNull - bau.FgElod; }
+                    if (bau.LoadType == "alternating") { bau.DFRdcEn = Math.Sqrt(Math.Pow(bau.DRadius, 2) - Math.Pow((bau.FgElod - bau.XNull), 2)) - bau.XNull - bau.FgElod; }
                     else { bau.DFRdcEn = bau.DFRdc0n * (1 - (bau.FgElod / bau.FRd)); }
 
                     // Statusangabe für zyklische Bemessung: Nd / NRdc,0n
