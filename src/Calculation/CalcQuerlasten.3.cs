@@ -28,6 +28,7 @@ namespace AnchorDesign.Calculation
             scr = 2 * ccr;
             List<List<Duebel>> betongruppen = getBetongruppen(scr);
             List<List<Duebel>> Bruchkoerperflächen = new List<List<Duebel>>();
+            List<bool> BruchkoerperEinzeln = new List<bool>();
 
             foreach (List<Duebel> item in betongruppen)
             {
@@ -42,12 +43,12 @@ namespace AnchorDesign.Calculation
 
                 double vxdSmallest = 0;
                 double vxdBiggest = 0;
-                vxdSmallest = item.Where(s => !s.SelectedEinwirkungDuebel.Vxd.Equals(0) || !s.SelectedEinwirkungDuebel.Vyd.Equals(0)).OrderBy(s => s.SelectedEinwirkungDuebel.Vxd).First().SelectedEinwirkungDuebel.Vxd;
-                vxdBiggest = item.Where(s => !s.SelectedEinwirkungDuebel.Vxd.Equals(0) || !s.SelectedEinwirkungDuebel.Vyd.Equals(0)).OrderBy(s => s.SelectedEinwirkungDuebel.Vxd).Last().SelectedEinwirkungDuebel.Vxd;
+                vxdSmallest = item.Where(s => !s.SelectedEinwirkungDuebel.Vxd.Equals(0) || !s.SelectedEinwirkungDuebel.Vyd.Equals(0)).OrderBy(s => s.SelectedEinwirkungDuebel.Vxd).Select(s => s.SelectedEinwirkungDuebel.Vxd).FirstOrDefault();
+                vxdBiggest = item.Where(s => !s.SelectedEinwirkungDuebel.Vxd.Equals(0) || !s.SelectedEinwirkungDuebel.Vyd.Equals(0)).OrderBy(s => s.SelectedEinwirkungDuebel.Vxd).Select(s => s.SelectedEinwirkungDuebel.Vxd).LastOrDefault();
                 double vydSmallest = 0;
                 double vydBiggest = 0;
-                vydSmallest = item.Where(s => !s.SelectedEinwirkungDuebel.Vxd.Equals(0) || !s.SelectedEinwirkungDuebel.Vyd.Equals(0)).OrderBy(s => s.SelectedEinwirkungDuebel.Vyd).First().SelectedEinwirkungDuebel.Vyd;
-                vydBiggest = item.Where(s => !s.SelectedEinwirkungDuebel.Vxd.Equals(0) || !s.SelectedEinwirkungDuebel.Vyd.Equals(0)).OrderBy(s => s.SelectedEinwirkungDuebel.Vyd).Last().SelectedEinwirkungDuebel.Vyd;
+                vydSmallest = item.Where(s => !s.SelectedEinwirkungDuebel.Vxd.Equals(0) || !s.SelectedEinwirkungDuebel.Vyd.Equals(0)).OrderBy(s => s.SelectedEinwirkungDuebel.Vyd).Select(s => s.SelectedEinwirkungDuebel.Vyd).FirstOrDefault();
+                vydBiggest = item.Where(s => !s.SelectedEinwirkungDuebel.Vxd.Equals(0) || !s.SelectedEinwirkungDuebel.Vyd.Equals(0)).OrderBy(s => s.SelectedEinwirkungDuebel.Vyd).Select(s => s.SelectedEinwirkungDuebel.Vyd).LastOrDefault();
 
                 int doIt = 0;
                 if (((vxdBiggest < 0 && vxdSmallest < 0) || (vxdBiggest > 0 && vxdSmallest > 0) || (vxdBiggest.Equals(0) && vxdSmallest.Equals(0))) &&
@@ -66,11 +67,13 @@ namespace AnchorDesign.Calculation
                     {
                         Bruchkoerperflächen.Add(new List<Duebel>());
                         Bruchkoerperflächen.Last().Add(new Duebel(item2));
+                        BruchkoerperEinzeln.Add(true);
                     }
                 }
                 else
                 {
                     Bruchkoerperflächen.Add(item);
+                    BruchkoerperEinzeln.Add(false);
                 }
             }
             if (factored)
@@ -84,6 +87,7 @@ namespace AnchorDesign.Calculation
             for (int i = 0; i < Bruchkoerperflächen.Count(); i++)
             {
                 Betonausbruch betonausbruch = new Betonausbruch();
+                AufSeitensicherheit = BruchkoerperEinzeln[i];
                 betonausbruch.DuebelGruppe = Bruchkoerperflächen[i];
                 double Vyd = 0;
                 double Vxd = 0;
