@@ -626,6 +626,7 @@ namespace AnchorDesign.Calculation
                     case "links":
                         for (var k = 0; k < evm.FaelleBetonkantenbruchLinks.Count(); k++)
                         {
+                            imaxFall = 0;
                             for (var i = 0; i < evm.FaelleBetonkantenbruchLinks[k].Betonkantenbrueche.Count(); i++)
                             {
                                 if (evm.FaelleBetonkantenbruchLinks[k].Betonkantenbrueche[i].StatusFd >
@@ -681,6 +682,7 @@ namespace AnchorDesign.Calculation
                     case "rechts":
                         for (var k = 0; k < evm.FaelleBetonkantenbruchRechts.Count(); k++)
                         {
+                            imaxFall = 0;
                             for (var i = 0; i < evm.FaelleBetonkantenbruchRechts[k].Betonkantenbrueche.Count(); i++)
                             {
                                 if (evm.FaelleBetonkantenbruchRechts[k].Betonkantenbrueche[i].StatusFd >
@@ -737,6 +739,7 @@ namespace AnchorDesign.Calculation
                     case "unten":
                         for (var k = 0; k < evm.FaelleBetonkantenbruchUnten.Count(); k++)
                         {
+                            imaxFall = 0;
                             for (var i = 0; i < evm.FaelleBetonkantenbruchUnten[k].Betonkantenbrueche.Count(); i++)
                             {
                                 if (evm.FaelleBetonkantenbruchUnten[k].Betonkantenbrueche[i].StatusFd >
@@ -793,6 +796,7 @@ namespace AnchorDesign.Calculation
                     case "oben":
                         for (var k = 0; k < evm.FaelleBetonkantenbruchOben.Count(); k++)
                         {
+                            imaxFall = 0;
                             for (var i = 0; i < evm.FaelleBetonkantenbruchOben[k].Betonkantenbrueche.Count(); i++)
                             {
                                 if (evm.FaelleBetonkantenbruchOben[k].Betonkantenbrueche[i].StatusFd >
