@@ -123,7 +123,7 @@ namespace AnchorDesign.Calculation
                             requestPsiFactor.Add(fRdCp1);
                             lcr1 = MainWindow.mainViewModel.DuebelListe[filterKritDuebelIndex].RandRechts;
 
-                            if ((vRkTorsion / fRdCp1) > 0.7)
+                            if (fRdCp1 > 0 && (vRkTorsion / fRdCp1) > 0.7)
                                 vrkTorsionX = 1.5 * mvm.SelectedAnchor.Av_hef + 1.5 * lcr1;
 
                             requestPsiFactor.Add(vrkTorsionX);
@@ -204,7 +204,7 @@ namespace AnchorDesign.Calculation
                             requestPsiFactor.Add(fRdCp1);
                             lcr1 = MainWindow.mainViewModel.DuebelListe[filterKritDuebelIndex].RandLinks;
 
-                            if ((vRkTorsion / fRdCp1) > 0.7)
+                            if (fRdCp1 > 0 && (vRkTorsion / fRdCp1) > 0.7)
                                 vrkTorsionX = 1.5 * mvm.SelectedAnchor.Av_hef + 1.5 * lcr1;
 
                             requestPsiFactor.Add(vrkTorsionX);
@@ -285,7 +285,7 @@ namespace AnchorDesign.Calculation
                             requestPsiFactor.Add(fRdCp1);
                             lcr1 = MainWindow.mainViewModel.DuebelListe[filterKritDuebelIndex].RandOben;
 
-                            if ((vRkTorsion / fRdCp1) > 0.7)
+                            if (fRdCp1 > 0 && (vRkTorsion / fRdCp1) > 0.7)
                                 vrkTorsionX = 1.5 * mvm.SelectedAnchor.Av_hef + 1.5 * lcr1;
 
                             requestPsiFactor.Add(vrkTorsionX);
@@ -365,7 +365,7 @@ namespace AnchorDesign.Calculation
                             requestPsiFactor.Add(fRdCp1);
                             lcr1 = MainWindow.mainViewModel.DuebelListe[filterKritDuebelIndex].RandUnten;
 
-                            if ((vRkTorsion / fRdCp1) > 0.7)
+                            if (fRdCp1 > 0 && (vRkTorsion / fRdCp1) > 0.7)
                                 vrkTorsionX = 1.5 * mvm.SelectedAnchor.Av_hef + 1.5 * lcr1;
 
                             requestPsiFactor.Add(vrkTorsionX);
