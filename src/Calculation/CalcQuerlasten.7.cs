@@ -72,7 +72,7 @@ namespace AnchorDesign.Calculation
                         var oM1 = (o2 + o1) / 2;
                         if (oM1 < ungleicheZ1[i].MyPosition.Z)
                         {
-                            o2 = Math.Min(ungleicheZ1[i + 1].MyPosition.Z - ungleicheZ1[i + 1].RandOben, o2);
+                            o2 = ungleicheZ1[i + 1].RandOben > 0 ? Math.Max(ungleicheZ1[i + 1].MyPosition.Z - ungleicheZ1[i + 1].RandOben, o2) : o2;
                             p01 = new Point(o2, 0);
                             p11 = new Point(ungleicheZ1[i + 1].MyPosition.Z, Math.Min(ivm.DickehText, ungleicheZ1[i + 1].RandRechts * 1.5));
                         }
@@ -168,7 +168,7 @@ namespace AnchorDesign.Calculation
                             var oM1 = (o2 + o1) / 2;
                             if (oM1 < ungleicheZ2[i].MyPosition.Z)
                             {
-                                o2 = Math.Min(ungleicheZ2[i + 1].MyPosition.Z - ungleicheZ2[i + 1].RandOben, o2);
+                                o2 = ungleicheZ2[i + 1].RandOben > 0 ? Math.Max(ungleicheZ2[i + 1].MyPosition.Z - ungleicheZ2[i + 1].RandOben, o2) : o2;
                                 p02 = new Point(o2, 0);
                                 p12 = new Point(ungleicheZ2[i + 1].MyPosition.Z, Math.Min(ivm.DickehText, ungleicheZ2[i + 1].RandLinks * 1.5));
                             }
@@ -265,7 +265,7 @@ namespace AnchorDesign.Calculation
                             var oM1 = (o2 + o1) / 2;
                             if (oM1 < ungleicheZ3[i].MyPosition.X)
                             {
-                                o2 = Math.Min(ungleicheZ3[i + 1].MyPosition.X - ungleicheZ3[i + 1].RandLinks, o2);
+                                o2 = ungleicheZ3[i + 1].RandLinks > 0 ? Math.Max(ungleicheZ3[i + 1].MyPosition.X - ungleicheZ3[i + 1].RandLinks, o2) : o2;
                                 p03 = new Point(o2, 0);
                                 p13 = new Point(ungleicheZ3[i + 1].MyPosition.X, Math.Min(ivm.DickehText, ungleicheZ3[i + 1].RandUnten * 1.5));
                             }
@@ -361,7 +361,7 @@ namespace AnchorDesign.Calculation
                             var oM1 = (o2 + o1) / 2;
                             if (oM1 < ungleicheZ4[i].MyPosition.X)
                             {
-                                o2 = Math.Min(ungleicheZ4[i + 1].MyPosition.X - ungleicheZ4[i + 1].RandLinks, o2);
+                                o2 = ungleicheZ4[i + 1].RandLinks > 0 ? Math.Max(ungleicheZ4[i + 1].MyPosition.X - ungleicheZ4[i + 1].RandLinks, o2) : o2;
                                 p04 = new Point(o2, 0);
                                 p14 = new Point(ungleicheZ4[i + 1].MyPosition.X, Math.Min(ivm.DickehText, ungleicheZ4[i + 1].RandOben * 1.5));
                             }
