@@ -123,15 +123,26 @@ namespace AnchorDesign.Calculation
                         }
                         else
                         {
-                            // Variable to track if duebelliste[i] is contained in totalBetongruppen
+                            // Variable to track if myBetongruppen[j] overlaps a group in totalBetongruppen
                             bool found = false;
+                            int first = -1;
                             for (int k = 0; k < totalBetongruppen.Count(); k++)
                             {
-                                if (totalBetongruppen[k].Contains(duebelliste[i]))
+                                if (totalBetongruppen[k].Intersect(myBetongruppen[j]).Any())
                                 {
-                                    totalBetongruppen[k] = myUnion(totalBetongruppen[k], myBetongruppen[j].ToList());
-                                    found = true;
-                                    break; // Exit the inner loop if the element is found
+                                    if (first < 0)
+                                    {
+                                        totalBetongruppen[k] = myUnion(totalBetongruppen[k], myBetongruppen[j].ToList());
+                                        first = k;
+                                        found = true;
+                                    }
+                                    else
+                                    {
+                                        // merge further overlapping group into the first one
+                                        totalBetongruppen[first] = myUnion(totalBetongruppen[first], totalBetongruppen[k]);
+                                        totalBetongruppen.RemoveAt(k);
+                                        k--;
+                                    }
                                 }
                             }
 
