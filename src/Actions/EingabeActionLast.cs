@@ -152,12 +152,17 @@ namespace AnchorDesign.Actions {
                         checkLastEingabe(ref evm, EinwirkungenCount);
 
                         if (ivm.EinwirkungenListe[EinwirkungenCount].StatusBerechnung) {
-                            if (evm.CalcMethTyp == "B") {
-                                Bemessung.calcEC2_VerfahrenB(ref evm);
-                            } else if (ivm.EinwirkungenListe[EinwirkungenCount].SelectedEinwirkung.Id == 3) {
-                                Bemessung.calcEC2_TR061(ref evm);
-                            } else {
-                                Bemessung.calcEC2(ref evm);
+                            try {
+                                if (evm.CalcMethTyp == "B") {
+                                    Bemessung.calcEC2_VerfahrenB(ref evm);
+                                } else if (ivm.EinwirkungenListe[EinwirkungenCount].SelectedEinwirkung.Id == 3) {
+                                    Bemessung.calcEC2_TR061(ref evm);
+                                } else {
+                                    Bemessung.calcEC2(ref evm);
+                                }
+                            } catch (InvalidOperationException) { // keine Querlastverteilung für einen Betonkantenfall
+                                evm.MeldungenListe.Add(new Meldungen(30, "Fehler_bei_der_Ermittlung_der_Ankerkraefte.", "Berechnung_gestoppt.", "Bitte_wenden_Sie_sich_an_unsere_technische_Abteilung."));
+                                ivm.EinwirkungenListe[EinwirkungenCount].StatusBerechnung = false;
                             }
                         }
                     }

@@ -270,17 +270,25 @@ namespace AnchorDesign.Actions
 
                         if (El[lf].StatusBerechnung)       // prüfung ob zb A-Plus vor A aufgerufen wird
                         {
-                            if (ergebnisse.CalcMethTyp == "B")
+                            try
                             {
-                                Bemessung.calcEC2_VerfahrenB(ref ergebnisse);
+                                if (ergebnisse.CalcMethTyp == "B")
+                                {
+                                    Bemessung.calcEC2_VerfahrenB(ref ergebnisse);
+                                }
+                                else if (El[lf].SelectedEinwirkung.Id == 3)  //seismischer lastfall
+                                {
+                                    Bemessung.calcEC2_TR061(ref ergebnisse);
+                                }
+                                else
+                                {
+                                    Bemessung.calcEC2(ref ergebnisse);
+                                }
                             }
-                            else if (El[lf].SelectedEinwirkung.Id == 3)  //seismischer lastfall
+                            catch (InvalidOperationException)      // keine Querlastverteilung für einen Betonkantenfall
                             {
-                                Bemessung.calcEC2_TR061(ref ergebnisse);
-                            }
-                            else
-                            {
-                                Bemessung.calcEC2(ref ergebnisse);
+                                ergebnisse.MeldungenListe.Add(new Meldungen(30, "Fehler_bei_der_Ermittlung_der_Ankerkraefte.", "Berechnung_gestoppt.", "Bitte_wenden_Sie_sich_an_unsere_technische_Abteilung."));
+                                El[lf].StatusBerechnung = false;
                             }
                         }
                     }

@@ -450,20 +450,23 @@ namespace AnchorDesign.Calculation
             s.GetParameter(ptsBetonkantenbruch, langlochtemp, VxEd, VyEd, MzEd, vLotfußpkt, GapFilled, S0QW, reduceQTrue);
             bool exceptionHit = false;
             int counter = 0;
+            Exception letzterFehler = null;
             while (exceptionHit != true && counter < 10)
             {
                 try
                 {
                     exceptionHit = s.GetShear();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    letzterFehler = ex;
                     counter++;
                 }
             }
             if (exceptionHit == false && counter >= 10)
             {
                 Console.WriteLine(s.a2);
+                throw new InvalidOperationException("Shear load distribution could not be calculated.", letzterFehler);
             }
             else
             {
