@@ -1663,6 +1663,7 @@ namespace AnchorDesign.Calculation
                         {
                             string messageBoxText = "Fehler";
                             CustomMessageBox.Show("Der Dateipfad existiert nicht und konnte auch nicht angelegt werden.", messageBoxText, MessageBoxButton.OK, MessageBoxImage.Hand);
+                            return;
                         }
                     }
                 }
@@ -1673,7 +1674,7 @@ namespace AnchorDesign.Calculation
                     return;
                 }
 
-                string pfad2 = "";
+                string pfad2 = datei;
                 if (mvm.ValidationDateiName != "")
                 {
                     pfad2 = mvm.ValidationDateiName;
@@ -1783,6 +1784,8 @@ namespace AnchorDesign.Calculation
                             {
                                 betonGruppen[i] = myUnion(betonGruppen[i], betonGruppen[j]);
                                 betonGruppen.RemoveAt(j);
+                                i = -1;
+                                j = betonGruppen.Count();
                                 break;
                             }
 
