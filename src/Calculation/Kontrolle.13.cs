@@ -39,7 +39,7 @@ namespace AnchorDesign.Calculation
 
 						if (ivm.SelectedEinwirkungen.MydSP.Equals(0.0)) // um x
 						{
-							winkelMoment = 1;
+							winkelMoment = Math.PI / 2;
 						}
 						else if (ivm.SelectedEinwirkungen.MxdSP.Equals(0.0)) // um y
 						{
@@ -47,7 +47,7 @@ namespace AnchorDesign.Calculation
 						}
 						else
 						{
-							winkelMoment = Math.Tan(ivm.SelectedEinwirkungen.MxdSP / ivm.SelectedEinwirkungen.MydSP);
+							winkelMoment = Math.Atan(ivm.SelectedEinwirkungen.MxdSP / ivm.SelectedEinwirkungen.MydSP);
 						}
 
 						double startWinkel = 0.0;
@@ -66,7 +66,7 @@ namespace AnchorDesign.Calculation
 								double winkelDuebelPaar = 0.0;
 								if (deltaX.Equals(0.0))
 								{
-									winkelDuebelPaar = 1;
+									winkelDuebelPaar = Math.PI / 2;
 								}
 								else if (deltaZ.Equals(0.0))
 								{
@@ -74,7 +74,7 @@ namespace AnchorDesign.Calculation
 								}
 								else
 								{
-									winkelDuebelPaar = Math.Tan(deltaZ / deltaX);
+									winkelDuebelPaar = Math.Atan(deltaZ / deltaX);
 								}
 
 								if (d == 0 & e == 1)
