@@ -230,7 +230,7 @@ namespace AnchorDesign.Calculation
                     distanceHypLangKurz = Math.Round((((mvm.LaengeLangloch - mvm.DurchmesserRundloch) * 0.5) + Math.Abs(dueb.MyPosition.Z)) * Math.Tan(60 * (Math.PI / 180)), 3);
                 }
                 abstandLangseite = Math.Round(Math.Round(abstandLangseite / Math.Sin(30 * (Math.PI / 180)), 3) + (distanceHypLangKurz), 3); // default Abständer
-                if (dueb.Loch.LangLoch.Hoehe.Equals(2.5))
+                if (dueb.Loch.LangLoch.Breite.Equals(2.5))
                 {
                     abstandLangseite = Math.Round((((mvm.LaengeLangloch - mvm.DurchmesserRundloch) * 0.5) + abstandLangseite), 3); // default Abständer
                 }
