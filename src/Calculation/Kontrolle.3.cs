@@ -239,6 +239,7 @@ namespace AnchorDesign.Calculation
             {
                 double xOffset = 0;
                 double zOffset = 0;
+                radius = Math.Round(1.2 * mvm.DurchmesserRundloch, 3);
 
                 if (mvm.DuebelListe[i].Loch.LangLoch.Breite.Equals(2.5))
                 {
