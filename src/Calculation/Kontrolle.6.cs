@@ -635,7 +635,7 @@ namespace AnchorDesign.Calculation
                     }
                     else
                     {
-                        Meldung1 = 10;
+                        Meldung1 = Math.Max(Meldung1, 10);
                     }
                     MainWindow.mainViewModel.ListeRotMarkierteTextfelder.Add("Text_achs_sx" + i);
                 }
@@ -652,7 +652,7 @@ namespace AnchorDesign.Calculation
                     }
                     else
                     {
-                        Meldung2 = 10;
+                        Meldung2 = Math.Max(Meldung2, 10);
                     }
                     MainWindow.mainViewModel.ListeRotMarkierteTextfelder.Add("Text_achs_sy" + i);
                 }
