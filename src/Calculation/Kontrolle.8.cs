@@ -269,6 +269,8 @@ namespace AnchorDesign.Calculation
                                         strA_Links = "sx = " + sx.ToString("0.#");
                                         nameDuebelNummerLinks = nametemp;
                                     }
+
+                                    mvm.StatusRandabstand = 2;
                                 }
                             }
                             else
@@ -348,6 +350,8 @@ namespace AnchorDesign.Calculation
                                         strA_Rechts = "sx = " + sx.ToString("0.#");
                                         nameDuebelNummerRechts = nametemp;
                                     }
+
+                                    mvm.StatusRandabstand = 2;
                                 }
                             }
                             else
