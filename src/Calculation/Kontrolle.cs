@@ -170,7 +170,11 @@ namespace AnchorDesign.Calculation
                 }
             }
             catch (Exception e)
-            { Console.WriteLine(e); }
+            {
+                Console.WriteLine(e);
+                boolBool = false;
+                boolKraefteRechnen = false;
+            }
 
             if (!boolKraefteRechnen)
             {
@@ -302,7 +306,11 @@ namespace AnchorDesign.Calculation
                 }
             }
             catch (Exception e)
-            { Console.WriteLine(e); }
+            {
+                Console.WriteLine(e);
+                boolBool = false;
+                boolKraefteRechnen = false;
+            }
 
             if (!boolKraefteRechnen)
             {
