@@ -17,7 +17,7 @@ namespace AnchorDesign.Converter
                     string s = (string)value;
                     try
                     {
-                        temp = double.Parse(s);
+                        temp = double.Parse(s, culture);
                     }
                     catch (Exception)
                     {
