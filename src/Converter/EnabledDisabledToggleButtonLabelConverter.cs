@@ -23,7 +23,7 @@ namespace AnchorDesign.Converter
                     return value;
                 }
             }
-            Console.Write(value.ToString() + " " + targetType.ToString() + " ");
+            Console.Write(value + " " + targetType + " ");
             if (parameter != null)
             {
                 Console.WriteLine(parameter.ToString());
@@ -67,7 +67,7 @@ namespace AnchorDesign.Converter
                         return value;
                     }
 
-                    string es = value.ToString();
+                    string es = value?.ToString() ?? "";
                     if (es.EndsWith(ttt))
                     {
                         return value;
