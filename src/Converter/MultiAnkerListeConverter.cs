@@ -15,7 +15,7 @@ namespace AnchorDesign.Converter
                 System.Windows.Visibility isVisible = System.Windows.Visibility.Visible;
                 for (int i = 0; i < values.Length; i++)
                 {
-                    if (values[i] is bool)
+                    if (values[i] is bool && (bool)values[i])
                     {
                         switch (i)
                         {
