@@ -142,7 +142,7 @@ using System.Diagnostics;
              else
              {
                  Process p = new();
-                 p.StartInfo = new ProcessStartInfo(sharedMainWindow.mainViewModel.SelectedAnchorAssessmentUri);
+                 p.StartInfo = new ProcessStartInfo(sharedMainWindow.mainViewModel.SelectedAnchorAssessmentUri) { UseShellExecute = true };
  
                  p.Start();
              }
@@ -166,7 +166,7 @@ using System.Diagnostics;
              if (URL != "")
              {
                  Process p = new();
-                 p.StartInfo = new ProcessStartInfo(URL);
+                 p.StartInfo = new ProcessStartInfo(URL) { UseShellExecute = true };
  
                  p.Start();
              }
@@ -741,7 +741,7 @@ using System.Diagnostics;
              var textBox = sender as TextBox;
  
              string text = textBox.Text;
-             string input = text.Insert(textBox.SelectionStart, e.Text);
+             string input = text.Remove(textBox.SelectionStart, textBox.SelectionLength).Insert(textBox.SelectionStart, e.Text);
  
              if (!IsValidDecimalInput(input, 1))
              {
@@ -754,7 +754,7 @@ using System.Diagnostics;
              var textBox = sender as TextBox;
  
              string text = textBox.Text;
-             string input = text.Insert(textBox.SelectionStart, e.Text);
+             string input = text.Remove(textBox.SelectionStart, textBox.SelectionLength).Insert(textBox.SelectionStart, e.Text);
  
              if (!IsValidDecimalInput(input, 2))
              {
