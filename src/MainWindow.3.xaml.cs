@@ -157,7 +157,8 @@ namespace AnchorDesign
                 };
                 LanguageSwitcher.setLanguage(kultur, true);
                 var gesamt_Einheit_nummer = 1;
-                SaveLoad.Save_BenutzerUmgebung(AppStatics.settingsFile, gesamt_Einheit_nummer);
+                if (Directory.Exists(AppStatics.dateispeichernpfad))
+                    SaveLoad.Save_BenutzerUmgebung(AppStatics.settingsFile, gesamt_Einheit_nummer);
             }
 
 			sharedMainWindow.mainViewModel = new MainViewModel();
@@ -199,7 +200,7 @@ namespace AnchorDesign
             {
 				new LayoutAction().Execute("SelectionChanged");
             }
-            else
+            else if (Directory.Exists(AppStatics.dateispeichernpfad))
             {
                 var docsPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
 
@@ -313,7 +314,7 @@ namespace AnchorDesign
                             if (txtBox.Text != "")
                             {
 
-                                var j = double.Parse(txtBox.Text);
+                                double.TryParse(txtBox.Text, out var j);
                                 if (j > 0)
                                 {
                                     sharedMainWindow.mainViewModel.UserSkalierung = double.Parse(txtBox.Text);
