@@ -71,6 +71,7 @@ public partial class MainWindow : IMainWindow
                     SharedLib.sharedMainWindow.mainViewModel.AnsEinwirkungenAnkerChecked = true;
 
                     LA_EinwirkungenDuebel.IsVisible = true;
+                    EinwirkungenListView.SelectionChanged -= this.AvalonDock_ChangeVisibility_duplicate;
                     EinwirkungenListView.SelectionChanged += this.AvalonDock_ChangeVisibility_duplicate;
                     AvalonDock_ChangeVisibility_duplicate("irgendwas", null);
                 }
