@@ -327,6 +327,7 @@ namespace AnchorDesign {
             RotateTransform3D myRotateTransform3D = new RotateTransform3D { Rotation = new AxisAngleRotation3D(new Vector3D(0, 1, 0), 30) };
             RotateTransform3D myRotateTransform3D2 = new RotateTransform3D { Rotation = new AxisAngleRotation3D(new Vector3D(1, 0, 0), 30) };
             sharedMainWindow.mainViewModel.CameraRotationX += 30;
+            sharedMainWindow.mainViewModel.CameraRotationY -= 30;
             myTransform3DGroup.Children.Add(myRotateTransform3D);
             myTransform3DGroup.Children.Add(myRotateTransform3D2);
             sharedMainWindow.mainViewModel.UIControlsViewModel.myPCamera.Transform = myTransform3DGroup;
