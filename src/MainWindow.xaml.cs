@@ -296,7 +296,7 @@ namespace AnchorDesign
                     0,
                     180
                 };   //in mm
-                sharedMainWindow.mainViewModel.SummeAchsY = 1800;
+                sharedMainWindow.mainViewModel.SummeAchsY = 180;
                 sharedMainWindow.mainViewModel.InputViewModel.AnzAnker = 8;
                 sharedMainWindow.mainViewModel.InputViewModel.DurchmesserText = 150; // in mm
                 sharedMainWindow.mainViewModel.InputViewModel.WinkelUser = 0;
