@@ -264,7 +264,7 @@ namespace AnchorDesign.Statics
             new AnkerDimensionen("M12x305",8),
             new AnkerDimensionen("M16x230",5),
             new AnkerDimensionen("M20x320",16),
-            new AnkerDimensionen("M24x370",13),
+            new AnkerDimensionen("M20x280",13),
             new AnkerDimensionen("M24x370",14),
             new AnkerDimensionen("M27x370",11)
         };
@@ -561,11 +561,11 @@ namespace AnchorDesign.Statics
                 new Stahlfestigkeiten(4.6,0.9219,372.4,280.0,470.0,540.0,dict.Single(d=>d.Key==1).Value[0],tfix_BM6hef30)
             }),
             new AnkerListe(2,"M6 hef 40",new ObservableCollection<string>{"BM_KL6"},new ObservableCollection<Stahlfestigkeiten>{
-                new Stahlfestigkeiten(9.9,0.7261,495.0,800.0,810.0,660.0,dict.Single(d=>d.Key==1).Value[2],tfix_BM6hef40),
-                new Stahlfestigkeiten(8.8,0.9159,475.6,640.0,810.0,660.0,dict.Single(d=>d.Key==1).Value[2],tfix_BM6hef40),
-                new Stahlfestigkeiten(8.8,0.9159,475.6,640.0,810.0,660.0,dict.Single(d=>d.Key==1).Value[2],tfix_BM6hef40),
-                new Stahlfestigkeiten(5.8,0.9159,393.9,450.0,540.0,440.0,dict.Single(d=>d.Key==1).Value[2],tfix_BM6hef40,new ObservableCollection<Aufzaehlung>(){ new Aufzaehlung("BM.Stahl.Abgedruckt",0)}),
-                new Stahlfestigkeiten(4.6,0.9159,372.4,280.0,470.0,540.0,dict.Single(d=>d.Key==1).Value[2],tfix_BM6hef40)
+                new Stahlfestigkeiten(9.9,0.7261,495.0,800.0,810.0,660.0,dict.Single(d=>d.Key==1).Value[3],tfix_BM6hef40),
+                new Stahlfestigkeiten(8.8,0.9159,475.6,640.0,810.0,660.0,dict.Single(d=>d.Key==1).Value[3],tfix_BM6hef40),
+                new Stahlfestigkeiten(8.8,0.9159,475.6,640.0,810.0,660.0,dict.Single(d=>d.Key==1).Value[3],tfix_BM6hef40),
+                new Stahlfestigkeiten(5.8,0.9159,393.9,450.0,540.0,440.0,dict.Single(d=>d.Key==1).Value[3],tfix_BM6hef40,new ObservableCollection<Aufzaehlung>(){ new Aufzaehlung("BM.Stahl.Abgedruckt",0)}),
+                new Stahlfestigkeiten(4.6,0.9159,372.4,280.0,470.0,540.0,dict.Single(d=>d.Key==1).Value[3],tfix_BM6hef40)
             }),
             new AnkerListe(3,"M8 hef 35",new ObservableCollection<string>{"BM_KL6"},new ObservableCollection<Stahlfestigkeiten>{
                 new Stahlfestigkeiten(9.9,0.0,495.0,800.0,1052.0,867.0,dict.Single(d=>d.Key==2).Value[0],tfix_BM8hef35),
