@@ -25,7 +25,11 @@ namespace AnchorDesign.Utils
         public void ShowSplashScreen()
         {
             this.Show();
-            System.Threading.Thread.Sleep(3000);
+            var frame = new System.Windows.Threading.DispatcherFrame();
+            var timer = new System.Windows.Threading.DispatcherTimer { Interval = TimeSpan.FromMilliseconds(3000) };
+            timer.Tick += (s, e) => { timer.Stop(); frame.Continue = false; };
+            timer.Start();
+            System.Windows.Threading.Dispatcher.PushFrame(frame);
             this.Close();
         }
     }
