@@ -214,8 +214,10 @@ namespace AnchorDesign.Utils.Update
         // download the update log file
         public static void DownloadUpdateLogs(string onlinefile_xml, string localfile_xml)
         {
-            System.Net.WebClient wc = new System.Net.WebClient();
-            wc.DownloadFile(onlinefile_xml, localfile_xml);
+            using (System.Net.WebClient wc = new System.Net.WebClient())
+            {
+                wc.DownloadFile(onlinefile_xml, localfile_xml);
+            }
         }
 
         // read xml path
@@ -321,7 +323,7 @@ namespace AnchorDesign.Utils.Update
             }
             catch (Exception ex)
             {
-                Console.WriteLine("An error occurred while downloading update logs.", ex);
+                Console.WriteLine("An error occurred while downloading update logs: {0}", ex);
             }
 
             return Task.FromResult(validateNewUpdateVersion(mainViewModel, upcomingVersion));
