@@ -67,8 +67,9 @@ namespace AnchorDesign.View
             modelGroup.Children.Add(myDirectionalLight);
 
             myDirectionalLightBack = new DirectionalLight();
-            myDirectionalLight.Color = (Color)ColorConverter.ConvertFromString("#2e2e2e");
+            myDirectionalLightBack.Color = (Color)ColorConverter.ConvertFromString("#2e2e2e");
             myDirectionalLightBack.Direction = new Vector3D(1000, 2000, 1000);
+            modelGroup.Children.Add(myDirectionalLightBack);
 
             myAbientLight = new AmbientLight();
             myAbientLight.Color = System.Windows.Media.Colors.DarkGray;
