@@ -55,6 +55,7 @@ namespace AnchorDesign.View
                                 }
                             }
                         }
+                        Pfeiltreffer = false;
                     }
                 }
             }
