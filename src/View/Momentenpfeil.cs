@@ -36,6 +36,12 @@ namespace AnchorDesign.View
             set
             {
                 color = value;
+                if (this.Children.Count > 0)
+                {
+                    bool dyna = this.Children.Count > 2;
+                    this.Children.Clear();
+                    zeichneBauteil(dyna);
+                }
             }
         }
 
@@ -111,6 +117,9 @@ namespace AnchorDesign.View
             myDirectionalLightBack = new DirectionalLight();
             myDirectionalLightBack.Color = (Color)ColorConverter.ConvertFromString("#2e2e2e");
             myDirectionalLightBack.Direction = new Vector3D(1000, 2000, 1000);
+
+            mGroup.Children.Add(myDirectionalLight);
+            mGroup.Children.Add(myDirectionalLightBack);
 
             return mGroup;
         }
