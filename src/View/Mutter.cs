@@ -88,11 +88,13 @@ namespace AnchorDesign.View
             TranslateTransform3D translateTransform1 = new TranslateTransform3D();
             translateTransform1.OffsetX = posX;
             translateTransform1.OffsetZ = posY;
-            translateTransform1.OffsetY = DimtText + AbstandEText;
+            translateTransform1.OffsetY = 0;
 
             group1.Children.Add(translateTransform1);
 
             this.Transform = group1;
+
+            zeichneDuebel();
         }
 
         public bool NeuZeichnen
@@ -152,6 +154,9 @@ namespace AnchorDesign.View
             myDirectionalLightBack.Color =
               (Color)ColorConverter.ConvertFromString("#2e2e2e");
             myDirectionalLightBack.Direction = new Vector3D(1000, 2000, 1000);
+
+            group1.Children.Add(myDirectionalLight);
+            group1.Children.Add(myDirectionalLightBack);
 
             return group1;
         }
