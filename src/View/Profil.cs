@@ -70,8 +70,10 @@ namespace AnchorDesign.View
             mGroup.Children.Add(myDirectionalLight);
 
             myDirectionalLightBack = new DirectionalLight();
-            myDirectionalLight.Color = (Color)ColorConverter.ConvertFromString("#2e2e2e");
+            myDirectionalLightBack.Color = (Color)ColorConverter.ConvertFromString("#2e2e2e");
             myDirectionalLightBack.Direction = new Vector3D(1000, 2000, 1000);
+
+            mGroup.Children.Add(myDirectionalLightBack);
 
 
             myAbientLight = new AmbientLight();
