@@ -59,7 +59,7 @@ namespace AnchorDesign.View.Styles
             for (int i = start; i < aZeichen.Length; i++)
             {
                 char c = aZeichen[i];
-                if (c >= '0' && c <= '9' |
+                if ((c >= '0' && c <= '9') |
                     c == ',' | c == '.')
                 {
                     // ggf. Dezimaltrenner korrigieren
@@ -110,7 +110,7 @@ namespace AnchorDesign.View.Styles
                 int index;
                 if (((TextBox)sender).SelectedText != "")
                 {
-                    ((TextBox)sender).Text = "";
+                    ((TextBox)sender).SelectedText = "";
                 }
                 index = ((TextBox)sender).SelectionStart;
                 if (((TextBox)sender).Text.Contains(cultureSeparator))
@@ -129,7 +129,7 @@ namespace AnchorDesign.View.Styles
                 int index;
                 if (((TextBox)sender).SelectedText != "")
                 {
-                    ((TextBox)sender).Text = "";
+                    ((TextBox)sender).SelectedText = "";
                 }
                 index = ((TextBox)sender).SelectionStart;
                 if (((TextBox)sender).Name == "TB_alphaSus")
@@ -145,7 +145,7 @@ namespace AnchorDesign.View.Styles
                     else e.Handled = false; // - hinzufügen Richtung zu negativ
                 }
             }
-            else if ((((int)k >= (int)Key.D0) && ((int)k <= (int)Key.D9)) |
+            else if ((((int)k >= (int)Key.D0) && ((int)k <= (int)Key.D9) && e.KeyboardDevice.Modifiers == ModifierKeys.None) |
                 (((int)k >= (int)Key.NumPad0) && ((int)k <= (int)Key.NumPad9)) |
                 (e.Key == Key.Tab) | (e.Key == Key.Return) | (e.Key == Key.Back) | (e.Key == Key.Delete) | (e.Key == Key.Left) | (e.Key == Key.Right) |
                 (e.Key == Key.Right) | (e.Key == Key.Right) | (e.Key == Key.Home) | (e.Key == Key.End))
@@ -256,7 +256,7 @@ namespace AnchorDesign.View.Styles
             {
                 if (ctrl.Text == "")
                 {
-                    ctrl.Text = sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen.KombiName;
+                    ctrl.Text = sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen?.KombiName ?? "";
                 }
             }
         }
