@@ -129,7 +129,7 @@ namespace AnchorDesign.View.Styles
 
                 if (((System.Windows.Controls.TextBox)sender).SelectedText != "")
                 {
-                    ((System.Windows.Controls.TextBox)sender).Text = "";
+                    ((System.Windows.Controls.TextBox)sender).SelectedText = "";
                 }
 
                 int idx = ((System.Windows.Controls.TextBox)sender).SelectionStart;
@@ -150,7 +150,7 @@ namespace AnchorDesign.View.Styles
             {
                 if (((System.Windows.Controls.TextBox)sender).SelectedText != "")
                 {
-                    ((System.Windows.Controls.TextBox)sender).Text = "";
+                    ((System.Windows.Controls.TextBox)sender).SelectedText = "";
                 }
 
                 int idx = ((System.Windows.Controls.TextBox)sender).SelectionStart;
@@ -171,7 +171,7 @@ namespace AnchorDesign.View.Styles
                 return;
             }
             // Number keys or Decimal
-            if ((pressedKey >= Key.D0 && pressedKey <= Key.D9)
+            if ((pressedKey >= Key.D0 && pressedKey <= Key.D9 && e.KeyboardDevice.Modifiers == ModifierKeys.None)
                 || (pressedKey >= Key.NumPad0 && pressedKey <= Key.NumPad9)
                 || pressedKey == Key.Tab || pressedKey == Key.Return
 
@@ -315,7 +315,7 @@ namespace AnchorDesign.View.Styles
                 if (textBoxBase.Text == ""
                      )
                 {
-                    textBoxBase.Text = sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen.KombiName;
+                    textBoxBase.Text = sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen?.KombiName ?? "";
                 }
 
             }
