@@ -113,7 +113,7 @@ namespace AnchorDesign.View.Styles
             {
                 if (((TextBox)sender).SelectedText != "")
                 {
-                    ((TextBox)sender).Text = "";
+                    ((TextBox)sender).SelectedText = "";
                 }
 
                 int selIndex = ((TextBox)sender).SelectionStart;
@@ -134,7 +134,7 @@ namespace AnchorDesign.View.Styles
             {
                 if (((TextBox)sender).SelectedText != "")
                 {
-                    ((TextBox)sender).Text = "";
+                    ((TextBox)sender).SelectedText = "";
                 }
 
                 int selIndex = ((TextBox)sender).SelectionStart;
@@ -157,7 +157,7 @@ namespace AnchorDesign.View.Styles
             }
 
             // Eingabe von Ziffern
-            else if ((key >= Key.D0 && key <= Key.D9) ||           // Ziffern dürfen eingegeben werden
+            else if ((key >= Key.D0 && key <= Key.D9 && e.KeyboardDevice.Modifiers == ModifierKeys.None) ||           // Ziffern dürfen eingegeben werden
                 key >= Key.NumPad0 && key <= Key.NumPad9 ||
                 key == Key.Tab || key == Key.Return || key == Key.Back ||
                 key == Key.Delete || key == Key.Left || key == Key.Right || key == Key.Right ||
@@ -224,7 +224,7 @@ namespace AnchorDesign.View.Styles
         {
             ListBoxItem lvi = sender as ListBoxItem;
             Einwirkungen ew = (Einwirkungen)lvi.Content;
-            if (ew.Id != SharedLib.sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen.Id)
+            if (ew.Id != SharedLib.sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen?.Id)
             {
                 lvi.IsSelected = true;
                 var vtA = new VerankerungstiefeAction();
@@ -249,7 +249,7 @@ namespace AnchorDesign.View.Styles
             {
                 if (rtb.Text == "")
                 {
-                    rtb.Text = SharedLib.sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen.KombiName;
+                    rtb.Text = SharedLib.sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen?.KombiName ?? "";
                 }
             }
         }
