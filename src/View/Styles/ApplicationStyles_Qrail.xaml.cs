@@ -112,7 +112,7 @@ namespace AnchorDesign.View.Styles
                 // clear value
                 if (((System.Windows.Controls.TextBox)(sender)).SelectedText != "")
                 {
-                    ((System.Windows.Controls.TextBox)(sender)).Text = "";
+                    ((System.Windows.Controls.TextBox)(sender)).SelectedText = "";
                 }
                 // Get cursor selection index, move cursor to one further, reinsert separator
                 int iPos = ((System.Windows.Controls.TextBox)(sender)).SelectionStart;
@@ -135,7 +135,7 @@ namespace AnchorDesign.View.Styles
                 // clear value
                 if (((System.Windows.Controls.TextBox)(sender)).SelectedText != "")
                 {
-                    ((System.Windows.Controls.TextBox)(sender)).Text = "";
+                    ((System.Windows.Controls.TextBox)(sender)).SelectedText = "";
                 }
                 // Get cursor selection index
                 int iPos = ((System.Windows.Controls.TextBox)(sender)).SelectionStart;
@@ -156,7 +156,7 @@ namespace AnchorDesign.View.Styles
                 return;
             }
             else if((key >= Key.NumPad0 && key <= Key.NumPad9) 
-                     || (key >= Key.D0 && key <= Key.D9)
+                     || (key >= Key.D0 && key <= Key.D9 && e.KeyboardDevice.Modifiers == ModifierKeys.None)
                      || (key == Key.Tab)
                      || (key == Key.Return)
                      || (key == Key.Back)
@@ -250,7 +250,7 @@ namespace AnchorDesign.View.Styles
         {
             if (sender is RibbonTextBox textBox) {
                 if (textBox.Text == "") {
-                    textBox.Text = SharedLib.sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen.KombiName;
+                    textBox.Text = SharedLib.sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen?.KombiName ?? "";
                 }
             }
         }
