@@ -95,7 +95,7 @@ namespace AnchorDesign.View.Styles
             else if (e.Key == Key.OemComma || e.Key == Key.Decimal || e.Key == Key.OemPeriod)
             {
                 if (((TextBox)sender).SelectedText != "")
-                    ((TextBox)sender).Text = "";
+                    ((TextBox)sender).SelectedText = "";
                 var i = ((TextBox)sender).SelectionStart;
                 if (((TextBox)sender).Text.Contains(cultureSeparator))
                 {
@@ -109,7 +109,7 @@ namespace AnchorDesign.View.Styles
             }
             else if(k == Key.OemMinus || k == Key.Subtract) { 
                 if (((TextBox)sender).SelectedText != "")
-                    ((TextBox)sender).Text = "";
+                    ((TextBox)sender).SelectedText = "";
                 var i = ((TextBox)sender).SelectionStart;
                 if (((TextBox)sender).Name == "TB_alphaSus")
                 {
@@ -125,7 +125,7 @@ namespace AnchorDesign.View.Styles
                 e.Handled = false;
                 return;
             }
-            else if (k >= Key.D0 && k <= Key.D9 || k >= Key.NumPad0 && k <= Key.NumPad9
+            else if (k >= Key.D0 && k <= Key.D9 && e.KeyboardDevice.Modifiers == ModifierKeys.None || k >= Key.NumPad0 && k <= Key.NumPad9
                     || k == Key.Tab || k == Key.Return || k == Key.Back || k == Key.Delete || k == Key.Left || k == Key.Right
                     || k == Key.Right || k == Key.Right || k == Key.Home || k == Key.End)
             {
@@ -242,7 +242,7 @@ namespace AnchorDesign.View.Styles
             if (sender is RibbonTextBox rtb)
             {
                 if (rtb.Text == "")
-                    rtb.Text = sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen.KombiName;
+                    rtb.Text = sharedMainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen?.KombiName ?? "";
             }
         }
 
