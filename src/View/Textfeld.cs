@@ -1086,12 +1086,12 @@ namespace AnchorDesign.View
             string ergebnis = "";
             string updateString = "";
 
-            // Segments are cut out of the key one at a time until it is empty. Example:
-            // "[txt]A[/txt][txt]B[/txt]" gives the list "A", "B". Without the marker, the whole
-            // key is one segment.
+            // Segments are cut out of the key one at a time until no marked segment is left.
+            // Example: "[txt]A[/txt][txt]B[/txt]" gives the list "A", "B". Without the marker, the
+            // whole key is one segment.
             if (key.Contains("[txt]"))
             {
-                while (key.Length > 0)
+                while (key.Contains("[txt]") && key.Contains("[/txt]"))
                 {
                     sstart = key;
                     // The start is moved past the 5 characters of "[txt]", so the substring holds
@@ -1304,14 +1304,21 @@ namespace AnchorDesign.View
 
         public void setFarbe(String newName, Color newValue)
         {
-            // The colour changes only when the name matches, but the field is always redrawn. draw
-            // builds the text box form even for instances built as labels.
+            // The colour changes only when the name matches, but the field is always redrawn.
+            // Label instances are redrawn as labels, all others as text boxes.
             if (name.Equals(newName))
             {
                 color = newValue;
             }
 
-            this.draw();
+            if (textAenderbar)
+            {
+                this.draw();
+            }
+            else
+            {
+                this.drawLabel();
+            }
         }
 
 
