@@ -371,8 +371,8 @@ namespace AnchorDesign.View.Views
                 {
                     for (int i = 0; i < querL.Count(); i++)
                     {
-                        double qX = fallBKB.Querlasten_V_Rand.ElementAt(i)[0];
-                        double qY = fallBKB.Querlasten_V_Rand.ElementAt(i)[1];
+                        double qX = querL.ElementAt(i)[0];
+                        double qY = querL.ElementAt(i)[1];
 
                         double qQ = Math.Sqrt(Math.Pow(qX, 2) + Math.Pow(qY, 2));
                         var d = duebelG.ElementAt(i);
@@ -498,8 +498,8 @@ namespace AnchorDesign.View.Views
                 {
                     for (int i = 0; i < momente.Count(); i++)
                     {
-                        double mx = fallBKB.Querlasten_M.ElementAt(i)[0];
-                        double my = fallBKB.Querlasten_M.ElementAt(i)[1];
+                        double mx = momente.ElementAt(i)[0];
+                        double my = momente.ElementAt(i)[1];
 
                         double m = Math.Sqrt(Math.Pow(mx, 2) + Math.Pow(my, 2));
                         var d = duebelG.ElementAt(i);
