@@ -278,6 +278,11 @@ namespace AnchorDesign.View.Views
             else if (printingEinwirkung.SelectedEinwirkung.Id == 3)    // ermüdungsrelevante Einwirkungen
             {
                 row13.Cells[4].MergeDown = 13 + anzahl_Ausblendbare_Zeilen; // 8 Zeilen sind für leere Felder etc.
+
+                if (MainWindow.mainViewModel.SelectedAnchor.Type_ChemicalAnchor)    //  Nur für chemischer Anker
+                {
+                    row13.Cells[4].MergeDown = 14 + anzahl_Ausblendbare_Zeilen; // 8 Zeilen sind für leere Felder etc.
+                }
             }
             else
             {
