@@ -803,7 +803,7 @@ namespace AnchorDesign.View.Views
 
             if (scale_abmessung < 0.25)
             {
-                rtb = new RenderTargetBitmap((int)size.Width * 4, (int)size.Height * 4, 192, 192, PixelFormats.Pbgra32);
+                rtb = new RenderTargetBitmap((int)size.Width * 4, (int)size.Height * 4, 384, 384, PixelFormats.Pbgra32);
             }
             else if (scale_abmessung > 10)
             {
