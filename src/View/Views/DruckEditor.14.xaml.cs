@@ -430,7 +430,7 @@ namespace AnchorDesign.View.Views
             // Create a RenderTargetBitmap
             var renderTargetBitmap = new RenderTargetBitmap(1, 1, 96, 96, PixelFormats.Pbgra32); //var renderTargetBitmap, just to have a declaration
             if (scaleZeichnung < 0.25) {
-                renderTargetBitmap = new RenderTargetBitmap((int)screenSize.Width * 4, (int)screenSize.Height * 4, 192, 192, PixelFormats.Pbgra32);
+                renderTargetBitmap = new RenderTargetBitmap((int)screenSize.Width * 4, (int)screenSize.Height * 4, 384, 384, PixelFormats.Pbgra32);
             }
             else if (scaleZeichnung > 10)
             {
