@@ -122,6 +122,7 @@ namespace AnchorDesign.View.Views
                 }
 
                 myPath1.Data = myPathGeometry;
+                mCanvas.Children.Add(myPath1);
             }
             else
             {
