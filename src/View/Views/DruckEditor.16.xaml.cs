@@ -158,7 +158,7 @@ namespace AnchorDesign.View.Views
       image.LockAspectRatio = true;
       // Spalte 2
       paragraph = row.Cells[1].AddParagraph();
-      row.VerticalAlignment = Tables.VerticalAlignment.Center;
+      row.Cells[1].VerticalAlignment = Tables.VerticalAlignment.Center;
       paragraph.Format.Font.Bold = true;
       paragraph.AddText(printProduktname());
       paragraph.AddLineBreak();
