@@ -283,7 +283,7 @@ namespace AnchorDesign.View.Views
                 newParagraph.AddText(" · ");
                 newParagraph.AddFormattedText("a", "symbol");
                 newParagraph.AddFormattedText("eq", "tief");
-                newParagraph.AddText(")");
+                newParagraph.AddText("))");
             }
             else
             {
@@ -1027,7 +1027,7 @@ namespace AnchorDesign.View.Views
                 tableRow.HeightRule = MigraDoc.DocumentObjectModel.Tables.RowHeightRule.Exactly;
 
                 tableRow = table.AddRow();
-                int position = 0;
+                int position = 1;
                 List<System.Windows.Media.PathGeometry> geometry = new List<System.Windows.Media.PathGeometry>();
                 if (betonausbruch.Count() > 1)
                 {
