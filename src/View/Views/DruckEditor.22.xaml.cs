@@ -264,7 +264,7 @@ namespace AnchorDesign.View.Views
                 p.AddText(" · ");
                 p.AddFormattedText("a", "symbol");
                 p.AddFormattedText("eq", "tief");
-                p.AddText(")");
+                p.AddText("))");
             }
             else
             {
@@ -1026,7 +1026,7 @@ namespace AnchorDesign.View.Views
                 row.HeightRule = RowHeightRule.Exactly;
 
                 row = table.AddRow();
-                zeile = 0;
+                zeile = 1;
                 List <PathGeometry> bruch = new List<PathGeometry>();
 
                 if (betonausbruch.Count() > 1)
