@@ -879,6 +879,7 @@ namespace AnchorDesign.View.Views
                 {
                     paragraph = row.Cells[spalte++].AddParagraph("-");
                     paragraph = row.Cells[spalte++].AddParagraph("-");
+                    paragraph = row.Cells[spalte++].AddParagraph("-");
                     paragraph = row.Cells[spalte++].AddParagraph();
                     paragraph.AddText((betonausbruch[i].CMin).ToString("0.0"));
                     paragraph = row.Cells[spalte++].AddParagraph("-");
