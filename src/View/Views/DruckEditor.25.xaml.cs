@@ -679,10 +679,10 @@ namespace AnchorDesign.View.Views
                     // Spalten 5: Ausnutzung des Befestigungselements bei kombinierter Beanspruchung als Anteil der maßgebenden Tragfähigkeit
                     for (int j = 0; j < currentcountint; j++)
                     {
-                        int elementId = Psi2Dis[j].Id;
+                        int elementId = Psi2Dis[(i * widthen) + j].Id;
                         paragraph = row.Cells[count].AddParagraph();
                         count++;
-                        paragraph.AddText(printingEinwirkung.Ergebnis.DNEdi[(i * widthen) + elementId].ToString("0.00"));
+                        paragraph.AddText(printingEinwirkung.Ergebnis.DNEdi[elementId].ToString("0.00"));
                     }
 
                     // Zeile
@@ -698,11 +698,11 @@ namespace AnchorDesign.View.Views
                     // Spalte 3: Ankerschub / tensile load
                     for (int j = 0; j < currentcountint; j++)
                     {
-                        int elementId = Psi2Dis[j].Id;
+                        int elementId = Psi2Dis[(i * widthen) + j].Id;
                         paragraph = row.Cells[count].AddParagraph();
                         count++;
-                        paragraph.AddText(printingEinwirkung.Ergebnis.StatusNdpi[(i* widthen) + elementId].ToString("0.000"));
-                        if (dEquals(printingEinwirkung.Ergebnis.StatusNdpi[(i * widthen) + elementId], printingEinwirkung.Ergebnis.StatusNdp))
+                        paragraph.AddText(printingEinwirkung.Ergebnis.StatusNdpi[elementId].ToString("0.000"));
+                        if (dEquals(printingEinwirkung.Ergebnis.StatusNdpi[elementId], printingEinwirkung.Ergebnis.StatusNdp))
                         {
                             paragraph.Format.Font.Bold = true;
                         }
