@@ -528,7 +528,7 @@ namespace AnchorDesign.View.Views
                 paragraph.AddText(MainWindow.mainViewModel.SelectedAnchor.Av_dNRks0n[8].ToString("0.00"));
                 paragraph = row.Cells[i1].AddParagraph();
                 i1++;
-                paragraph.AddText(printingEinwirkung.Ergebnis.GammaMsNfatn.ToString("0.00"));
+                paragraph.AddText(printingEinwirkung.Ergebnis.GammaMsfat.ToString("0.00"));
                 paragraph = row.Cells[i1].AddParagraph();
                 i1++;
                 paragraph.AddText(printingEinwirkung.Ergebnis.StatusNdsi[i].ToString("0.000"));
