@@ -137,7 +137,7 @@ namespace AnchorDesign.View.Views
             }
             else if (printingEinwirkung.SelectedEinwirkung.Id == 3)
             {
-                paragraph.AddText(PrintLanguage["Stahlbruch_des_Befestigungselementes"].ToString() + " (" + PrintLanguage["EOTA_TR061_2018"].ToString() + ", " + PrintLanguage["Kapitel"].ToString() + " 2.2");
+                paragraph.AddText(PrintLanguage["Stahlbruch_des_Befestigungselementes"].ToString() + " (" + PrintLanguage["EOTA_TR061_2018"].ToString() + ", " + PrintLanguage["Kapitel"].ToString() + " 2.2)");
             }
             else
             {
