@@ -1107,7 +1107,7 @@ namespace AnchorDesign.View.Views
                 //Bereich des Ausbruchkörper
                 row = tableB.AddRow();
                 checkRowN++;
-                int j = 0;
+                int j = 1;
                 List<PathGeometry> pathFlaechen = new List<PathGeometry>();
                 if (betonausbruch.Count() > 1)
                 {
