@@ -407,7 +407,7 @@ namespace AnchorDesign.View.Views
                 rowSchnittkraefteAnker = tableSchnittkraefteUeberschrift.AddRow();
                 rowSchnittkraefteAnker.Cells[0].MergeRight = 6;
                 paragraphSchnittkraefteAnker = rowSchnittkraefteAnker.Cells[0].AddParagraph();
-                if (MainWindow.mainViewModel.InputViewModel.SelectedEinwirkungen.SelectedEinwirkungAnker.Id == 1)
+                if (printingEinwirkung.SelectedEinwirkungAnker.Id == 1)
                 {
                     paragraphSchnittkraefteAnker.AddText(PrintLanguage["Die_Ermittlung_der_Ankerkraefte_erfolgt_mit_Hilfe_der_FiniteElementeMethode_unter_Beruecksichtigung_der_produktspezifischen_Ankersteifigkeiten."].ToString());
                 }
