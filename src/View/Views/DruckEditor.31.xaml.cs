@@ -132,6 +132,10 @@ namespace AnchorDesign.View.Views
             {
                 zrzahl = zrzahl + 2;
             }
+            if (ivm.SelectedAnkerPlatte.Id == 30000)
+            {
+                zrzahl = zrzahl - 1;
+            }
             zae.Cells[5].MergeDown = MainWindow.mainViewModel.DuebelListe.Count() + zrzahl;
 
             zae.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
@@ -340,7 +344,7 @@ namespace AnchorDesign.View.Views
                     par0.AddText(ivm.SelectedProfildimension.Breite.ToString() + " " + PrintLanguage["mm"].ToString());
                 }
 
-                if (Math.Max(ivm.UserProfilStegdicke, ivm.SelectedProfildimension.Stegdicke) > 0)
+                if ((ivm.ProfilUserChecked ? ivm.UserProfilStegdicke : ivm.SelectedProfildimension.Stegdicke) > 0)
                 {
                     // Neue Zeile innerhalb der Tabelle
                     zup = tableLL.AddRow();
@@ -361,7 +365,7 @@ namespace AnchorDesign.View.Views
                     }
                 }
 
-                if (Math.Max(ivm.UserProfilFlanschdicke, ivm.SelectedProfildimension.Flanschdicke) > 0)
+                if ((ivm.ProfilUserChecked ? ivm.UserProfilFlanschdicke : ivm.SelectedProfildimension.Flanschdicke) > 0)
                 {
                     // Neue Zeile innerhalb der Tabelle
                     zup = tableLL.AddRow();
