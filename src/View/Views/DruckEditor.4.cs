@@ -105,7 +105,7 @@ namespace AnchorDesign.View.Views
             table.BottomPadding = 2;
             table.Format.Font.Size = 8;
             var column = table.AddColumn();
-            column.Width = "186mm";
+            column.Width = "196mm";
             var posZwischenRestbreite = pageWidth - column.Width;            
             column.Width = "15mm";
             var Breite = column.Width;
