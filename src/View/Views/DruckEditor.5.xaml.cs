@@ -94,7 +94,7 @@ namespace AnchorDesign.View.Views
             paragraph = row.Cells[1].AddParagraph();
             paragraph.AddText(PrintLanguage["Erforderliche_Nachweise"].ToString());
             paragraph = row.Cells[4].AddParagraph();
-            paragraph.AddFormattedText("s" + strIndex, "symbol");
+            paragraph.AddFormattedText("s", "symbol");
             paragraph.AddFormattedText("Ed" + strIndex, "tief");
             paragraph.AddText(" ");
             paragraph.AddText(" ");
@@ -116,7 +116,7 @@ namespace AnchorDesign.View.Views
             paragraph = row.Cells[0].AddParagraph();
             paragraph.AddText(PrintLanguage["Spannungsnachweis"].ToString());
             paragraph = row.Cells[1].AddParagraph();
-            paragraph.AddFormattedText("s" + strIndex, "symbol");
+            paragraph.AddFormattedText("s", "symbol");
             paragraph.AddFormattedText("Ed" + strIndex, "tief");
 
             paragraph = row.Cells[2].AddParagraph();
