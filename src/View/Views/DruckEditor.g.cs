@@ -223,18 +223,18 @@ namespace AnchorDesign.View.Views {
                     paragraph = row.Cells[i1].AddParagraph(); i1++;
                     paragraph.AddText("N"); paragraph.AddFormattedText("Ed" + qcEq, "tief"); paragraph.AddText(" [" + PrintLanguage["kN"].ToString() + "]");
                     for (int i2 = 0; i2 < maxColumn; i2++) {
-                        int ii2 = loadedAnchorList[i2].Id;
+                        int ii2 = loadedAnchorList[i3 * maxColumnForDuebel + i2].Id;
                         paragraph = row.Cells[i1].AddParagraph(); i1++;
-                        paragraph.AddText(printingEinwirkung.Ergebnis.NEdi[i3 * maxColumnForDuebel + ii2].ToString("0.00")); ;
+                        paragraph.AddText(printingEinwirkung.Ergebnis.NEdi[ii2].ToString("0.00")); ;
                     }
                     row = anchorTable.AddRow(); i1 = 0;
                     paragraph = row.Cells[i1].AddParagraph(); i1++;
                     paragraph.AddFormattedText("b", "Symbol"); paragraph.AddFormattedText("N,p" + qcEq, "tief");
                     for (int i2 = 0; i2 < maxColumn; i2++) {
-                        int ii2 = loadedAnchorList[i2].Id;
+                        int ii2 = loadedAnchorList[i3 * maxColumnForDuebel + i2].Id;
                         paragraph = row.Cells[i1].AddParagraph(); i1++;
-                        paragraph.AddText(printingEinwirkung.Ergebnis.StatusNdpi[i3 * maxColumnForDuebel + ii2].ToString("0.000"));
-                        if (dEquals(printingEinwirkung.Ergebnis.StatusNdpi[i3 * maxColumnForDuebel + ii2], printingEinwirkung.Ergebnis.StatusNdp)) {
+                        paragraph.AddText(printingEinwirkung.Ergebnis.StatusNdpi[ii2].ToString("0.000"));
+                        if (dEquals(printingEinwirkung.Ergebnis.StatusNdpi[ii2], printingEinwirkung.Ergebnis.StatusNdp)) {
                             paragraph.Format.Font.Bold = true;
                         }
                     }
