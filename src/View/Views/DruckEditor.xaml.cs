@@ -170,7 +170,13 @@ namespace AnchorDesign.View.Views
 
             // Finally we want to see some output...
             // Create a renderer for the MigraDoc document.           
-            DdlWriter.WriteToFile(document, "MigraDoc.mdddl");
+            try
+            {
+                DdlWriter.WriteToFile(document, "MigraDoc.mdddl");
+            }
+            catch (Exception)
+            {
+            }
 
             PdfDocumentRenderer renderer = new PdfDocumentRenderer(true);
             renderer.Document = document;
@@ -187,7 +193,7 @@ namespace AnchorDesign.View.Views
                 }
                 catch (Exception e1)
                 {
-
+                    doPrintDoc = false;
                     string header = Application.Current.FindResource("Fehler").ToString();
                     CustomMessageBox.CustomMessageBox.Show(e1.Message, header);
                 }
@@ -236,14 +242,13 @@ namespace AnchorDesign.View.Views
                 {
                     // Save the document...
                     renderer.PdfDocument.Save(filename);
+                    Process.Start(filename);
                 }
                 catch (Exception e1)
                 {
                     string header = Application.Current.FindResource("Fehler").ToString();
                     CustomMessageBox.CustomMessageBox.Show(e1.Message, header);
                 }
-
-                Process.Start(filename);
             }
 
             Mouse.OverrideCursor = Cursors.Arrow;
