@@ -46,8 +46,11 @@ namespace AnchorDesign.View.Views
                     TextBoxId = ((Coordinates)dataContext).Id;
                     
                     var inputTextXY = e.OriginalSource;
-                    enteredPosition_Y = double.Parse(YCoordinatesTextBox);
-                    enteredPosition_X = double.Parse(XCoordinatesTextBox);
+                    double parsedY, parsedX;
+                    if (!double.TryParse(YCoordinatesTextBox, out parsedY) || !double.TryParse(XCoordinatesTextBox, out parsedX))
+                        return;
+                    enteredPosition_Y = parsedY;
+                    enteredPosition_X = parsedX;
 
                 }
                 double realsetankerX;
@@ -319,9 +322,8 @@ namespace AnchorDesign.View.Views
                                     Koordinatenachsen.Children.Insert(j, rec);
 
 
-                                    DuebelListe2D.Add(rec);
+                                    DuebelListe2D[j] = rec;
 
-                                    rec.MouseRightButtonDown += EditorDuebel_MouseRightButtonDown;
                                     rec.MouseRightButtonDown += EditorDuebel_MouseRightButtonDown;
                                     rec.MouseLeftButtonDown += EditorDuebel_MouseLeftButtonDown;
                                     rec.MouseLeftButtonUp += EditorDuebel_MouseLeftButtoUp;
