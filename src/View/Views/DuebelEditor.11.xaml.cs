@@ -77,6 +77,7 @@ namespace AnchorDesign.View.Views
             }
             viewModel.Coordinatelist.Insert(index,new Coordinates(xx1, YY1, dueID));
             viewModel.Coordinatelist.ResetItem(index);
+            viewModel.Coordinatelist.ListChanged -= OnBindingListChanged;
             viewModel.Coordinatelist.ListChanged += OnBindingListChanged;
            
             uniqueI++;
@@ -152,13 +153,10 @@ namespace AnchorDesign.View.Views
                               select newGroup.Key;
                 MainWindow.mainViewModel.InputViewModel.Achsabstaende_sy = new ObservableCollection<double>();
                 MainWindow.mainViewModel.InputViewModel.Achsabstaende_sy.Add(0);
-                foreach (var item in ordered2)
+                for (int i = 0; i < ordered.Count() - 1; i++)
                 {
-                    for (int i = 0; i < ordered.Count() - 1; i++)
-                    {
-                        var newSY = ordered.ElementAt(i) - ordered.ElementAt(i + 1);
-                        MainWindow.mainViewModel.InputViewModel.Achsabstaende_sy.Add(newSY);
-                    }
+                    var newSY = ordered.ElementAt(i) - ordered.ElementAt(i + 1);
+                    MainWindow.mainViewModel.InputViewModel.Achsabstaende_sy.Add(newSY);
                 }
                 
 
@@ -185,12 +183,12 @@ namespace AnchorDesign.View.Views
                     }
                     if (!viewModel.Coordinatelist[count].rundloch)
                     {
-                        MainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Add(new Loch(new LochDim(1, 2.5, false), new LochDim(1, 2.5, false), null, xx1, -1 * YY1, countY, countX));
+                        MainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Add(new Loch(new LochDim(1, 2.5, false), new LochDim(1, 2.5, false), null, co.xCoordinate, -1 * co.yCoordinate, countY, countX));
 
                     }
                     else
                     {
-                        MainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Add(new Loch(new LochDim(1, 1, true), new LochDim(1, 1, true), null, xx1, -1 * YY1, countY, countX));
+                        MainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Add(new Loch(new LochDim(1, 1, true), new LochDim(1, 1, true), null, co.xCoordinate, -1 * co.yCoordinate, countY, countX));
                     }
                     count++;
 
@@ -205,7 +203,6 @@ namespace AnchorDesign.View.Views
             viewModel.Coordinatelist[index].vertikal = true;
             rectangle.MouseRightButtonDown += EditorDuebel_MouseRightButtonDown;
            
-            rectangle.MouseRightButtonDown += EditorDuebel_MouseRightButtonDown;
             rectangle.MouseLeftButtonDown += EditorDuebel_MouseLeftButtonDown;
             rectangle.MouseLeftButtonUp += EditorDuebel_MouseLeftButtoUp;
             rectangle.MouseMove += EditorDuebel_Mouse_Move;
@@ -274,6 +271,7 @@ namespace AnchorDesign.View.Views
                     viewModel.Coordinatelist[count2].rundloch = false;
                     viewModel.Coordinatelist[count2].vertikal = true;
                     viewModel.Coordinatelist.ResetItem(count2);
+                    viewModel.Coordinatelist.ListChanged -= OnBindingListChanged;
                     viewModel.Coordinatelist.ListChanged += OnBindingListChanged;
 
                     uniqueI++;
@@ -329,7 +327,6 @@ namespace AnchorDesign.View.Views
 
                     rectangle2.MouseRightButtonDown += EditorDuebel_MouseRightButtonDown;
 
-                    rectangle2.MouseRightButtonDown += EditorDuebel_MouseRightButtonDown;
                     rectangle2.MouseLeftButtonDown += EditorDuebel_MouseLeftButtonDown;
                     rectangle2.MouseLeftButtonUp += EditorDuebel_MouseLeftButtoUp;
                     rectangle2.MouseMove += EditorDuebel_Mouse_Move;
