@@ -98,6 +98,7 @@ namespace AnchorDesign.View.Views
 
             viewModel.Coordinatelist.Insert(index, new Coordinates(oldX, oldY, oldId));
             viewModel.Coordinatelist.ResetItem(index);
+            viewModel.Coordinatelist.ListChanged -= OnBindingListChanged;
             viewModel.Coordinatelist.ListChanged += OnBindingListChanged;
             uniqueI++;
             double leftPosition = G2DCanvas.Width / 2 - a / 2 + oldX;
@@ -105,7 +106,7 @@ namespace AnchorDesign.View.Views
             Canvas.SetLeft(rechteck, leftPosition);
             Canvas.SetTop(rechteck, topPosition);
             rechteck.ToolTip = (oldId + 1).ToString();
-            viewModel.TextDuebelID = oldId.ToString();
+            viewModel.TextDuebelID = (oldId + 1).ToString();
             rechteck.Uid = oldId.ToString();
             activeTextBlock = new TextBlock();
             activeTextBlock.Text = (oldId + 1).ToString();
@@ -158,7 +159,7 @@ namespace AnchorDesign.View.Views
                 var yGrouped = viewModel.Coordinatelist.OrderBy(y => y.YCoordinate).OrderBy(y => y.YCoordinate).GroupBy(newGroup => newGroup.YCoordinate).OrderByDescending(newGroup => newGroup.Key);
                 MainWindow.mainViewModel.InputViewModel.Achsabstaende_sy = new ObservableCollection<double> { 0 };
 
-                foreach (var xElement in xGrouped)
+                foreach (var xElement in xGrouped.Take(1))
                 {
                     for (var i = 0; i < yGrouped.Count() - 1; i++)
                     {
@@ -192,10 +193,10 @@ namespace AnchorDesign.View.Views
 
                     if (!viewModel.Coordinatelist[schleifennummer].rundloch)
                         MainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Add(
-                            new Loch(new LochDim(1, 2.5, false), new LochDim(1, 2.5, false), null, oldX, -1 * oldY, iy, ix));
+                            new Loch(new LochDim(1, 2.5, false), new LochDim(1, 2.5, false), null, element.xCoordinate, -1 * element.yCoordinate, iy, ix));
                     else
                         MainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Add(
-                            new Loch(new LochDim(1, 1, true), new LochDim(1, 1, true), null, oldX, -1 * oldY, iy, ix));
+                            new Loch(new LochDim(1, 1, true), new LochDim(1, 1, true), null, element.xCoordinate, -1 * element.yCoordinate, iy, ix));
 
                     schleifennummer++;
                 }
@@ -207,8 +208,6 @@ namespace AnchorDesign.View.Views
 
             viewModel.Coordinatelist[index].rundloch = false;
             viewModel.Coordinatelist[index].horizontal = true;
-
-            rechteck.MouseRightButtonDown += EditorDuebel_MouseRightButtonDown;
 
             rechteck.MouseRightButtonDown += EditorDuebel_MouseRightButtonDown;
             rechteck.MouseLeftButtonDown += EditorDuebel_MouseLeftButtonDown;
@@ -311,6 +310,7 @@ namespace AnchorDesign.View.Views
                             viewModel.Coordinatelist[g].horizontal = true;
 
                             viewModel.Coordinatelist.ResetItem(g);
+                            viewModel.Coordinatelist.ListChanged -= OnBindingListChanged;
                             viewModel.Coordinatelist.ListChanged += OnBindingListChanged;
                             uniqueI++;
 
@@ -360,8 +360,6 @@ namespace AnchorDesign.View.Views
                             Koordinatenachsen.Children.Insert(g, rechteck);
 
                             DuebelListe2D.Insert(oldId, rechteck);
-
-                            rechteck.MouseRightButtonDown += EditorDuebel_MouseRightButtonDown;
 
                             rechteck.MouseRightButtonDown += EditorDuebel_MouseRightButtonDown;
                             rechteck.MouseLeftButtonDown += EditorDuebel_MouseLeftButtonDown;
