@@ -49,6 +49,7 @@ namespace AnchorDesign.View.Views
                     newId = viewModel.Coordinatelist[ax].id;
 
                     viewModel.Coordinatelist.Remove(viewModel.Coordinatelist[ax]);
+                    DuebelListe2D.RemoveAt(ax);
                     break;
                 }
             }
@@ -83,6 +84,7 @@ namespace AnchorDesign.View.Views
             viewModel.Coordinatelist.Insert(activeId, new Coordinates(aktiveKoordinatenX, aktiveKoordinatenY, newId));
 
             viewModel.Coordinatelist.ResetItem(activeId);
+            viewModel.Coordinatelist.ListChanged -= OnBindingListChanged;
             viewModel.Coordinatelist.ListChanged += OnBindingListChanged;
 
             #endregion Remplace Element
@@ -150,7 +152,6 @@ namespace AnchorDesign.View.Views
             #region new Eventhandler for new deubel2D
 
             newDeubel2D.MouseRightButtonDown += EditorDuebel_MouseRightButtonDown;
-            newDeubel2D.MouseRightButtonDown += EditorDuebel_MouseRightButtonDown;
             newDeubel2D.MouseLeftButtonDown += EditorDuebel_MouseLeftButtonDown;
             newDeubel2D.MouseLeftButtonUp += EditorDuebel_MouseLeftButtoUp;
             newDeubel2D.MouseMove += EditorDuebel_Mouse_Move;
@@ -185,13 +186,10 @@ namespace AnchorDesign.View.Views
             {
                 0
             };
-            foreach (var group in group_sx)
+            for (int y = 0; y < group_sy.Count() - 1; y++)
             {
-                for (int y = 0; y < group_sy.Count() - 1; y++)
-                {
-                    double achsabstaendeY = group_sy.ElementAt(y).Key - group_sy.ElementAt(y + 1).Key;
-                    MainWindow.mainViewModel.InputViewModel.Achsabstaende_sy.Add(achsabstaendeY);
-                }
+                double achsabstaendeY = group_sy.ElementAt(y).Key - group_sy.ElementAt(y + 1).Key;
+                MainWindow.mainViewModel.InputViewModel.Achsabstaende_sy.Add(achsabstaendeY);
             }
             int auswahlLoch = 0;
             foreach (var value in viewModel.Coordinatelist)
@@ -228,8 +226,8 @@ namespace AnchorDesign.View.Views
                         new LochDim(1, 2.5, false),
                         new LochDim(1, 2.5, false),
                         null,
-                        aktiveKoordinatenX,
-                        (-1) * aktiveKoordinatenY,
+                        value.xCoordinate,
+                        (-1) * value.yCoordinate,
                         index_y,
                         index_x
                         ));
@@ -244,8 +242,8 @@ namespace AnchorDesign.View.Views
                         new LochDim(1, 1, true),
                         new LochDim(1, 1, true),
                         null,
-                        aktiveKoordinatenX,
-                        (-1) * aktiveKoordinatenY,
+                        value.xCoordinate,
+                        (-1) * value.yCoordinate,
                         index_y,
                         index_x
                         ));
@@ -266,7 +264,7 @@ namespace AnchorDesign.View.Views
                 YCo1 = Convert.ToDouble(TruncateFunction(viewModel.Coordinatelist[_counter].yCoordinate.ToString()));
                 YCo2 = Convert.ToDouble(TruncateFunction(aktiveKoordinatenY.ToString()));
 
-                if ((XCo1 == XCo2 && viewModel.Coordinatelist[_counter].horizontal) || (viewModel.Coordinatelist[_counter].vertikal))
+                if ((XCo1 == XCo2 && viewModel.Coordinatelist[_counter].horizontal) || (YCo1 == YCo2 && viewModel.Coordinatelist[_counter].vertikal))
                 {
                     if (loch.ApLoch.Rund == false)
                     {
@@ -338,6 +336,7 @@ namespace AnchorDesign.View.Views
                         viewModel.Coordinatelist.ResetItem(_counter);
                         viewModel.Coordinatelist[_counter].rundloch = auswahlRundloch;
                         viewModel.Coordinatelist.ResetItem(_counter);
+                        viewModel.Coordinatelist.ListChanged -= OnBindingListChanged;
                         viewModel.Coordinatelist.ListChanged += OnBindingListChanged;
 
                         #endregion Remplace Element
@@ -346,8 +345,8 @@ namespace AnchorDesign.View.Views
 
                         #region Set New Deubel2D
 
-                        double x2 = G2DCanvas.Width / 2 - durchmesserRundloch / 2 + aktiveKoordinatenX;
-                        double y2 = G2DCanvas.Height / 2 - durchmesserRundloch / 2 + aktiveKoordinatenY * -1;
+                        double x2 = G2DCanvas.Width / 2 - DurchmesserAnker / 2 + aktiveKoordinatenX;
+                        double y2 = G2DCanvas.Height / 2 - DurchmesserAnker / 2 + aktiveKoordinatenY * -1;
 
                         Canvas.SetLeft(newDeubel2D, x2);
                         Canvas.SetTop(newDeubel2D, y2);
@@ -402,7 +401,6 @@ namespace AnchorDesign.View.Views
                         #region new Eventhandler for new deubel2D
 
                         newDeubel2D.MouseRightButtonDown += EditorDuebel_MouseRightButtonDown;
-                        newDeubel2D.MouseRightButtonDown += EditorDuebel_MouseRightButtonDown;
                         newDeubel2D.MouseLeftButtonDown += EditorDuebel_MouseLeftButtonDown;
                         newDeubel2D.MouseLeftButtonUp += EditorDuebel_MouseLeftButtoUp;
                         newDeubel2D.MouseMove += EditorDuebel_Mouse_Move;
@@ -446,105 +444,105 @@ namespace AnchorDesign.View.Views
                     G2DCanvas.LayoutTransform = scale;
                 }
 
-                if (max_PlattenMassX_PlattenMassY > 1 && max_PlattenMassX_PlattenMassY <= 199)
+                if (max_PlattenMassX_PlattenMassY > 1 && max_PlattenMassX_PlattenMassY < 200)
                 {
                     scale.ScaleX = 1.5;
                     scale.ScaleY = 1.5;
                     CanvasScroll.ScrollToVerticalOffset(scale.ScaleX * 1100);
                     CanvasScroll.ScrollToHorizontalOffset(scale.ScaleY * 1000);
                 }
-                else if (max_PlattenMassX_PlattenMassY >= 200 && max_PlattenMassX_PlattenMassY <= 299)
+                else if (max_PlattenMassX_PlattenMassY >= 200 && max_PlattenMassX_PlattenMassY < 300)
                 {
                     scale.ScaleX = 1.5;
                     scale.ScaleY = 1.5;
                     CanvasScroll.ScrollToVerticalOffset(scale.ScaleX * 1100);
                     CanvasScroll.ScrollToHorizontalOffset(scale.ScaleY * 1000);
                 }
-                else if (max_PlattenMassX_PlattenMassY >= 300 && max_PlattenMassX_PlattenMassY <= 399)
+                else if (max_PlattenMassX_PlattenMassY >= 300 && max_PlattenMassX_PlattenMassY < 400)
                 {
                     scale.ScaleX = 1.37;
                     scale.ScaleY = 1.37;
                     CanvasScroll.ScrollToVerticalOffset(scale.ScaleX * 1080);
                     CanvasScroll.ScrollToHorizontalOffset(scale.ScaleY * 980);
                 }
-                else if (max_PlattenMassX_PlattenMassY >= 400 && max_PlattenMassX_PlattenMassY <= 499)
+                else if (max_PlattenMassX_PlattenMassY >= 400 && max_PlattenMassX_PlattenMassY < 500)
                 {
                     scale.ScaleX = 1.22;
                     scale.ScaleY = 1.22;
                     CanvasScroll.ScrollToVerticalOffset(scale.ScaleX * 1030);
                     CanvasScroll.ScrollToHorizontalOffset(scale.ScaleY * 900);
                 }
-                else if (max_PlattenMassX_PlattenMassY >= 500 && max_PlattenMassX_PlattenMassY <= 599)
+                else if (max_PlattenMassX_PlattenMassY >= 500 && max_PlattenMassX_PlattenMassY < 600)
                 {
                     scale.ScaleX = 1.12;
                     scale.ScaleY = 1.12;
                     CanvasScroll.ScrollToVerticalOffset(scale.ScaleX * 987);
                     CanvasScroll.ScrollToHorizontalOffset(scale.ScaleY * 850);
                 }
-                else if (max_PlattenMassX_PlattenMassY >= 600 && max_PlattenMassX_PlattenMassY <= 699)
+                else if (max_PlattenMassX_PlattenMassY >= 600 && max_PlattenMassX_PlattenMassY < 700)
                 {
                     scale.ScaleX = 1.02;
                     scale.ScaleY = 1.02;
                     CanvasScroll.ScrollToVerticalOffset(scale.ScaleX * 940);
                     CanvasScroll.ScrollToHorizontalOffset(scale.ScaleY * 800);
                 }
-                else if (max_PlattenMassX_PlattenMassY >= 700 && max_PlattenMassX_PlattenMassY <= 799)
+                else if (max_PlattenMassX_PlattenMassY >= 700 && max_PlattenMassX_PlattenMassY < 800)
                 {
                     scale.ScaleX = 0.93;
                     scale.ScaleY = 0.93;
                     CanvasScroll.ScrollToVerticalOffset(scale.ScaleX * 880);
                     CanvasScroll.ScrollToHorizontalOffset(scale.ScaleY * 720);
                 }
-                else if (max_PlattenMassX_PlattenMassY >= 800 && max_PlattenMassX_PlattenMassY <= 899)
+                else if (max_PlattenMassX_PlattenMassY >= 800 && max_PlattenMassX_PlattenMassY < 900)
                 {
                     scale.ScaleX = 0.86;
                     scale.ScaleY = 0.86;
                     CanvasScroll.ScrollToVerticalOffset(scale.ScaleX * 835);
                     CanvasScroll.ScrollToHorizontalOffset(scale.ScaleY * 660);
                 }
-                else if (max_PlattenMassX_PlattenMassY >= 900 && max_PlattenMassX_PlattenMassY <= 999)
+                else if (max_PlattenMassX_PlattenMassY >= 900 && max_PlattenMassX_PlattenMassY < 1000)
                 {
                     scale.ScaleX = 0.80;
                     scale.ScaleY = 0.80;
                     CanvasScroll.ScrollToVerticalOffset(scale.ScaleX * 785);
                     CanvasScroll.ScrollToHorizontalOffset(scale.ScaleY * 600);
                 }
-                else if (max_PlattenMassX_PlattenMassY >= 1000 && max_PlattenMassX_PlattenMassY <= 1099)
+                else if (max_PlattenMassX_PlattenMassY >= 1000 && max_PlattenMassX_PlattenMassY < 1100)
                 {
                     scale.ScaleX = 0.75;
                     scale.ScaleY = 0.75;
                     CanvasScroll.ScrollToVerticalOffset(scale.ScaleX * 735);
                     CanvasScroll.ScrollToHorizontalOffset(scale.ScaleY * 540);
                 }
-                else if (max_PlattenMassX_PlattenMassY >= 1100 && max_PlattenMassX_PlattenMassY <= 1199)
+                else if (max_PlattenMassX_PlattenMassY >= 1100 && max_PlattenMassX_PlattenMassY < 1200)
                 {
                     scale.ScaleX = 0.70;
                     scale.ScaleY = 0.70;
                     CanvasScroll.ScrollToVerticalOffset(scale.ScaleX * 680);
                     CanvasScroll.ScrollToHorizontalOffset(scale.ScaleY * 470);
                 }
-                else if (max_PlattenMassX_PlattenMassY >= 1200 && max_PlattenMassX_PlattenMassY <= 1299)
+                else if (max_PlattenMassX_PlattenMassY >= 1200 && max_PlattenMassX_PlattenMassY < 1300)
                 {
                     scale.ScaleX = 0.66;
                     scale.ScaleY = 0.66;
                     CanvasScroll.ScrollToVerticalOffset(scale.ScaleX * 635);
                     CanvasScroll.ScrollToHorizontalOffset(scale.ScaleY * 400);
                 }
-                else if (max_PlattenMassX_PlattenMassY >= 1300 && max_PlattenMassX_PlattenMassY <= 1399)
+                else if (max_PlattenMassX_PlattenMassY >= 1300 && max_PlattenMassX_PlattenMassY < 1400)
                 {
                     scale.ScaleX = 0.62;
                     scale.ScaleY = 0.62;
                     CanvasScroll.ScrollToVerticalOffset(scale.ScaleX * 580);
                     CanvasScroll.ScrollToHorizontalOffset(scale.ScaleY * 370);
                 }
-                else if (max_PlattenMassX_PlattenMassY >= 1400 && max_PlattenMassX_PlattenMassY <= 1499)
+                else if (max_PlattenMassX_PlattenMassY >= 1400 && max_PlattenMassX_PlattenMassY < 1500)
                 {
                     scale.ScaleX = 0.58;
                     scale.ScaleY = 0.58;
                     CanvasScroll.ScrollToVerticalOffset(scale.ScaleX * 530);
                     CanvasScroll.ScrollToHorizontalOffset(scale.ScaleY * 400);
                 }
-                else if (max_PlattenMassX_PlattenMassY >= 1500 && max_PlattenMassX_PlattenMassY <= 1699)
+                else if (max_PlattenMassX_PlattenMassY >= 1500 && max_PlattenMassX_PlattenMassY < 1700)
                 {
                     scale.ScaleX = 0.52;
                     scale.ScaleY = 0.52;
@@ -579,105 +577,105 @@ namespace AnchorDesign.View.Views
                     scale = new ScaleTransform();
                     G2DCanvas.LayoutTransform = scale;
                 }
-                if (max_PlattenMassX_PlattenMassY > 1 && max_PlattenMassX_PlattenMassY <= 199)
+                if (max_PlattenMassX_PlattenMassY > 1 && max_PlattenMassX_PlattenMassY < 200)
                 {
                     scale.ScaleX = 1.5;
                     scale.ScaleY = 1.5;
                     CanvasScroll.ScrollToVerticalOffset(scale.ScaleX * 1100);
                     CanvasScroll.ScrollToHorizontalOffset(scale.ScaleY * 1000);
                 }
-                else if (max_PlattenMassX_PlattenMassY >= 200 && max_PlattenMassX_PlattenMassY <= 299)
+                else if (max_PlattenMassX_PlattenMassY >= 200 && max_PlattenMassX_PlattenMassY < 300)
                 {
                     scale.ScaleX = 1.5;
                     scale.ScaleY = 1.5;
                     CanvasScroll.ScrollToVerticalOffset(scale.ScaleX * 1100);
                     CanvasScroll.ScrollToHorizontalOffset(scale.ScaleY * 1000);
                 }
-                else if (max_PlattenMassX_PlattenMassY >= 300 && max_PlattenMassX_PlattenMassY <= 399)
+                else if (max_PlattenMassX_PlattenMassY >= 300 && max_PlattenMassX_PlattenMassY < 400)
                 {
                     scale.ScaleX = 1.37;
                     scale.ScaleY = 1.37;
                     CanvasScroll.ScrollToVerticalOffset(scale.ScaleX * 1080);
                     CanvasScroll.ScrollToHorizontalOffset(scale.ScaleY * 980);
                 }
-                else if (max_PlattenMassX_PlattenMassY >= 400 && max_PlattenMassX_PlattenMassY <= 499)
+                else if (max_PlattenMassX_PlattenMassY >= 400 && max_PlattenMassX_PlattenMassY < 500)
                 {
                     scale.ScaleX = 1.22;
                     scale.ScaleY = 1.22;
                     CanvasScroll.ScrollToVerticalOffset(scale.ScaleX * 1030);
                     CanvasScroll.ScrollToHorizontalOffset(scale.ScaleY * 900);
                 }
-                else if (max_PlattenMassX_PlattenMassY >= 500 && max_PlattenMassX_PlattenMassY <= 599)
+                else if (max_PlattenMassX_PlattenMassY >= 500 && max_PlattenMassX_PlattenMassY < 600)
                 {
                     scale.ScaleX = 1.12;
                     scale.ScaleY = 1.12;
                     CanvasScroll.ScrollToVerticalOffset(scale.ScaleX * 987);
                     CanvasScroll.ScrollToHorizontalOffset(scale.ScaleY * 850);
                 }
-                else if (max_PlattenMassX_PlattenMassY >= 600 && max_PlattenMassX_PlattenMassY <= 699)
+                else if (max_PlattenMassX_PlattenMassY >= 600 && max_PlattenMassX_PlattenMassY < 700)
                 {
                     scale.ScaleX = 1.02;
                     scale.ScaleY = 1.02;
                     CanvasScroll.ScrollToVerticalOffset(scale.ScaleX * 940);
                     CanvasScroll.ScrollToHorizontalOffset(scale.ScaleY * 800);
                 }
-                else if (max_PlattenMassX_PlattenMassY >= 700 && max_PlattenMassX_PlattenMassY <= 799)
+                else if (max_PlattenMassX_PlattenMassY >= 700 && max_PlattenMassX_PlattenMassY < 800)
                 {
                     scale.ScaleX = 0.93;
                     scale.ScaleY = 0.93;
                     CanvasScroll.ScrollToVerticalOffset(scale.ScaleX * 880);
                     CanvasScroll.ScrollToHorizontalOffset(scale.ScaleY * 720);
                 }
-                else if (max_PlattenMassX_PlattenMassY >= 800 && max_PlattenMassX_PlattenMassY <= 899)
+                else if (max_PlattenMassX_PlattenMassY >= 800 && max_PlattenMassX_PlattenMassY < 900)
                 {
                     scale.ScaleX = 0.86;
                     scale.ScaleY = 0.86;
                     CanvasScroll.ScrollToVerticalOffset(scale.ScaleX * 835);
                     CanvasScroll.ScrollToHorizontalOffset(scale.ScaleY * 660);
                 }
-                else if (max_PlattenMassX_PlattenMassY >= 900 && max_PlattenMassX_PlattenMassY <= 999)
+                else if (max_PlattenMassX_PlattenMassY >= 900 && max_PlattenMassX_PlattenMassY < 1000)
                 {
                     scale.ScaleX = 0.80;
                     scale.ScaleY = 0.80;
                     CanvasScroll.ScrollToVerticalOffset(scale.ScaleX * 785);
                     CanvasScroll.ScrollToHorizontalOffset(scale.ScaleY * 600);
                 }
-                else if (max_PlattenMassX_PlattenMassY >= 1000 && max_PlattenMassX_PlattenMassY <= 1099)
+                else if (max_PlattenMassX_PlattenMassY >= 1000 && max_PlattenMassX_PlattenMassY < 1100)
                 {
                     scale.ScaleX = 0.75;
                     scale.ScaleY = 0.75;
                     CanvasScroll.ScrollToVerticalOffset(scale.ScaleX * 735);
                     CanvasScroll.ScrollToHorizontalOffset(scale.ScaleY * 540);
                 }
-                else if (max_PlattenMassX_PlattenMassY >= 1100 && max_PlattenMassX_PlattenMassY <= 1199)
+                else if (max_PlattenMassX_PlattenMassY >= 1100 && max_PlattenMassX_PlattenMassY < 1200)
                 {
                     scale.ScaleX = 0.70;
                     scale.ScaleY = 0.70;
                     CanvasScroll.ScrollToVerticalOffset(scale.ScaleX * 680);
                     CanvasScroll.ScrollToHorizontalOffset(scale.ScaleY * 470);
                 }
-                else if (max_PlattenMassX_PlattenMassY >= 1200 && max_PlattenMassX_PlattenMassY <= 1299)
+                else if (max_PlattenMassX_PlattenMassY >= 1200 && max_PlattenMassX_PlattenMassY < 1300)
                 {
                     scale.ScaleX = 0.66;
                     scale.ScaleY = 0.66;
                     CanvasScroll.ScrollToVerticalOffset(scale.ScaleX * 635);
                     CanvasScroll.ScrollToHorizontalOffset(scale.ScaleY * 400);
                 }
-                else if (max_PlattenMassX_PlattenMassY >= 1300 && max_PlattenMassX_PlattenMassY <= 1399)
+                else if (max_PlattenMassX_PlattenMassY >= 1300 && max_PlattenMassX_PlattenMassY < 1400)
                 {
                     scale.ScaleX = 0.62;
                     scale.ScaleY = 0.62;
                     CanvasScroll.ScrollToVerticalOffset(scale.ScaleX * 580);
                     CanvasScroll.ScrollToHorizontalOffset(scale.ScaleY * 370);
                 }
-                else if (max_PlattenMassX_PlattenMassY >= 1400 && max_PlattenMassX_PlattenMassY <= 1499)
+                else if (max_PlattenMassX_PlattenMassY >= 1400 && max_PlattenMassX_PlattenMassY < 1500)
                 {
                     scale.ScaleX = 0.58;
                     scale.ScaleY = 0.58;
                     CanvasScroll.ScrollToVerticalOffset(scale.ScaleX * 530);
                     CanvasScroll.ScrollToHorizontalOffset(scale.ScaleY * 400);
                 }
-                else if (max_PlattenMassX_PlattenMassY >= 1500 && max_PlattenMassX_PlattenMassY <= 1699)
+                else if (max_PlattenMassX_PlattenMassY >= 1500 && max_PlattenMassX_PlattenMassY < 1700)
                 {
                     scale.ScaleX = 0.52;
                     scale.ScaleY = 0.52;
