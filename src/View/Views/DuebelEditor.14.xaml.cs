@@ -80,11 +80,10 @@ namespace AnchorDesign.View.Views
                     if (differenceY <= 0)
                         differenceY *= -1;
 
-                    if (differenceX < DurchmesserAnker + 1 && differenceX != 0 && differenceY < DurchmesserAnker + 1 &&
-                        differenceY != 0)
+                    if (koor != viewModel.Coordinatelist[i] && differenceX < DurchmesserAnker + 1 && differenceY < DurchmesserAnker + 1)
                     {
                         textBoxes[i].Foreground = Brushes.Red;
-                        textBoxes[koor.id].Foreground = Brushes.Red;
+                        textBoxes[viewModel.Coordinatelist.IndexOf(koor)].Foreground = Brushes.Red;
                         return;
                     }
                 }
@@ -281,7 +280,7 @@ namespace AnchorDesign.View.Views
 
 
 
-                    if (smallest > 1 && smallest <= 199)
+                    if (smallest > 1 && smallest < 200)
                     {
                         scale.ScaleX = 1.5;
                         scale.ScaleY = 1.5;
@@ -292,7 +291,7 @@ namespace AnchorDesign.View.Views
 
 
                     }
-                    else if (smallest >= 200 && smallest <= 299)
+                    else if (smallest >= 200 && smallest < 300)
                     {
                         scale.ScaleX = 1.5;
                         scale.ScaleY = 1.5;
@@ -300,7 +299,7 @@ namespace AnchorDesign.View.Views
                         CanvasScroll.ScrollToVerticalOffset(scale.ScaleX * 1100);
                         CanvasScroll.ScrollToHorizontalOffset(scale.ScaleY * 1000);
                     }
-                    else if (smallest >= 300 && smallest <= 399)
+                    else if (smallest >= 300 && smallest < 400)
                     {
                         scale.ScaleX = 1.37;
                         scale.ScaleY = 1.37;
@@ -310,7 +309,7 @@ namespace AnchorDesign.View.Views
 
 
                     }
-                    else if (smallest >= 400 && smallest <= 499)
+                    else if (smallest >= 400 && smallest < 500)
                     {
                         scale.ScaleX = 1.22;
                         scale.ScaleY = 1.22;
@@ -319,7 +318,7 @@ namespace AnchorDesign.View.Views
 
 
                     }
-                    else if (smallest >= 500 && smallest <= 599)
+                    else if (smallest >= 500 && smallest < 600)
                     {
                         scale.ScaleX = 1.12;
                         scale.ScaleY = 1.12;
@@ -328,7 +327,7 @@ namespace AnchorDesign.View.Views
 
 
                     }
-                    else if (smallest >= 600 && smallest <= 699)
+                    else if (smallest >= 600 && smallest < 700)
                     {
                         scale.ScaleX = 1.02;
                         scale.ScaleY = 1.02;
@@ -336,7 +335,7 @@ namespace AnchorDesign.View.Views
                         CanvasScroll.ScrollToHorizontalOffset(scale.ScaleY * 800);
 
                     }
-                    else if (smallest >= 700 && smallest <= 799)
+                    else if (smallest >= 700 && smallest < 800)
                     {
                         scale.ScaleX = 0.93;
                         scale.ScaleY = 0.93;
@@ -345,7 +344,7 @@ namespace AnchorDesign.View.Views
 
 
                     }
-                    else if (smallest >= 800 && smallest <= 899)
+                    else if (smallest >= 800 && smallest < 900)
                     {
                         scale.ScaleX = 0.86;
                         scale.ScaleY = 0.86;
@@ -354,7 +353,7 @@ namespace AnchorDesign.View.Views
 
 
                     }
-                    else if (smallest >= 900 && smallest <= 999)
+                    else if (smallest >= 900 && smallest < 1000)
                     {
                         scale.ScaleX = 0.8;
                         scale.ScaleY = 0.8;
@@ -363,7 +362,7 @@ namespace AnchorDesign.View.Views
 
 
                     }
-                    else if (smallest >= 1000 && smallest <= 1099)
+                    else if (smallest >= 1000 && smallest < 1100)
                     {
                         scale.ScaleX = 0.75;
                         scale.ScaleY = 0.75;
@@ -373,7 +372,7 @@ namespace AnchorDesign.View.Views
 
 
                     }
-                    else if (smallest >= 1100 && smallest <= 1199)
+                    else if (smallest >= 1100 && smallest < 1200)
                     {
                         scale.ScaleX = 0.7;
                         scale.ScaleY = 0.7;
@@ -382,7 +381,7 @@ namespace AnchorDesign.View.Views
                         CanvasScroll.ScrollToHorizontalOffset(scale.ScaleY * 470);
 
                     }
-                    else if (smallest >= 1200 && smallest <= 1299)
+                    else if (smallest >= 1200 && smallest < 1300)
                     {
                         scale.ScaleX = 0.66;
                         scale.ScaleY = 0.66;
@@ -392,7 +391,7 @@ namespace AnchorDesign.View.Views
 
 
                     }
-                    else if (smallest >= 1300 && smallest <= 1399)
+                    else if (smallest >= 1300 && smallest < 1400)
                     {
                         scale.ScaleX = 0.62;
                         scale.ScaleY = 0.62;
@@ -402,7 +401,7 @@ namespace AnchorDesign.View.Views
 
 
                     }
-                    else if (smallest >= 1400 && smallest <= 1499)
+                    else if (smallest >= 1400 && smallest < 1500)
                     {
                         scale.ScaleX = 0.58;
                         scale.ScaleY = 0.58;
@@ -411,7 +410,7 @@ namespace AnchorDesign.View.Views
 
 
                     }
-                    else if (smallest >= 1500 && smallest <= 1699)
+                    else if (smallest >= 1500 && smallest < 1700)
                     {
                         scale.ScaleX = 0.52;
                         scale.ScaleY = 0.52;
