@@ -538,7 +538,7 @@ namespace AnchorDesign.View.Views
                                     ChangebleTextboxYID.Add(textfeld2DCollectionIDY[j].textBoxId);
                                 }
                                 var n = Convert.ToDouble(sortedY.ElementAt(j).Key);
-                                if (n == Convert.ToDouble(copy.OrderBy(t => t.Y).Last().Y) && j > 1 && j < textfeld2DCollectionIDY.Count)
+                                if (n == Convert.ToDouble(copy.OrderBy(t => t.Y).Last().Y) && j > 0 && j < textfeld2DCollectionIDY.Count)
                                 {
 
                                     textfeld2DCollectionIDY[j - 1].IsReadOnly = false;
