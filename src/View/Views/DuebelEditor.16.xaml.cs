@@ -136,6 +136,7 @@ namespace AnchorDesign.View.Views
             dragRect = new Rect(this.mouseDownPos.X, this.mouseDownPos.Y, selectionBox.Width, selectionBox.Height);
 
             ListBox tb = new ListBox();
+            if (MarkiereAN)
             foreach (Shape child in DuebelListe2D)
             {
                 #region RangeMarkieren
@@ -145,7 +146,7 @@ namespace AnchorDesign.View.Views
 
                 if (point.X > this.mouseDownPos.X && point.X < mouseUpPos.X && point.Y > this.mouseDownPos.Y && point.Y < mouseUpPos.Y)
                 {
-                    viewModel.MarkierteDuebel.Add(child);
+                    if (!viewModel.MarkierteDuebel.Contains(child)) viewModel.MarkierteDuebel.Add(child);
                     for (int j = 0; j < textBoxes.Count(); j++)
                     {
                         textBoxes[j].Foreground = Brushes.White;
@@ -157,7 +158,7 @@ namespace AnchorDesign.View.Views
                 }
                 else if (point.X > mouseUpPos.X && point.X < this.mouseDownPos.X && point.Y > this.mouseDownPos.Y && point.Y < mouseUpPos.Y)
                 {
-                    viewModel.MarkierteDuebel.Add(child);
+                    if (!viewModel.MarkierteDuebel.Contains(child)) viewModel.MarkierteDuebel.Add(child);
                     for (int j = 0; j < textBoxes.Count(); j++)
                     {
                         textBoxes[j].Foreground = Brushes.White;
@@ -169,7 +170,7 @@ namespace AnchorDesign.View.Views
                 }
                 else if (point.X > mouseUpPos.X && point.X < this.mouseDownPos.X && point.Y > mouseUpPos.Y && point.Y < this.mouseDownPos.Y)
                 {
-                    viewModel.MarkierteDuebel.Add(child);
+                    if (!viewModel.MarkierteDuebel.Contains(child)) viewModel.MarkierteDuebel.Add(child);
                     for (int j = 0; j < textBoxes.Count(); j++)
                     {
                         textBoxes[j].Foreground = Brushes.White;
@@ -181,7 +182,7 @@ namespace AnchorDesign.View.Views
                 }
                 else if (point.X > this.mouseDownPos.X && point.X < mouseUpPos.X && point.Y > mouseUpPos.Y && point.Y < this.mouseDownPos.Y)
                 {
-                    viewModel.MarkierteDuebel.Add(child);
+                    if (!viewModel.MarkierteDuebel.Contains(child)) viewModel.MarkierteDuebel.Add(child);
                     for (int j = 0; j < textBoxes.Count(); j++)
                     {
                         textBoxes[j].Foreground = Brushes.White;
@@ -243,6 +244,7 @@ namespace AnchorDesign.View.Views
                 DefaulMasketten = false;
                 StandardMassketten();
 
+                MultipleSelectVM.SelectedAnker.Clear();
                 foreach (Shape child in viewModel.MarkierteDuebel)
                 {
                     int lagapsKID = Convert.ToInt16(child.Uid);
