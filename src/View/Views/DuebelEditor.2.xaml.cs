@@ -462,9 +462,9 @@ namespace AnchorDesign.View.Views
                             double Hight1 = 0;
                             Hight1 = SortedSchnittpunkteY_Achse[q].Y - maskette2D.StartMassketteY_Achse[0].Y;
                             double DimestionYy = DimestionY1;
-                            if (DimestionYy > maskette2D.AnkerPlattenXAchse[q + 1].X - maskette2D.AnkerPlattenXAchse[q].X)
+                            if (DimestionYy > maskette2D.AnkerPlattenYAchse[q + 1].X - maskette2D.AnkerPlattenYAchse[q].X)
                             {
-                                DimestionYy = maskette2D.AnkerPlattenXAchse[q + 1].X - maskette2D.AnkerPlattenXAchse[q].X;
+                                DimestionYy = maskette2D.AnkerPlattenYAchse[q + 1].X - maskette2D.AnkerPlattenYAchse[q].X;
                             }
                             textfeld2D = new Textfeld2D( TextBoxWidth,  TextBoxHeight, TextSize, ZommState, TextDegreeDirection, TextBoxId, TextboxInhalt, TextBoxstart, TextBoxend);
                             textfeld2D.Background = System.Windows.Media.Brushes.Transparent;
