@@ -35,10 +35,12 @@ namespace AnchorDesign.View.Views
             minXMK = eckPoints.OrderBy(t => t.X).First().X;
             maxYMK = eckPoints.OrderByDescending(t => t.Y).First().Y;
             minYMK = eckPoints.OrderBy(t => t.Y).First().Y;
-            var distanceFromMinMaxX = Math.Abs(point.X + minXMK - ShapesPositionXY.X);
-            var distanceFromMaxMaxX = Math.Abs(point.X + maxXMK - ShapesPositionXY.X);
-            var distanceFromMinMaxY = Math.Abs(point.Y + minYMK - ShapesPositionXY.Y);
-            var distanceFromMaxMaxY = Math.Abs(point.Y + maxYMK - ShapesPositionXY.Y);
+            double shapeRefX = ShapesPositionXY.X == 0 ? viewModel.NullPunktX : ShapesPositionXY.X;
+            double shapeRefY = ShapesPositionXY.Y == 0 ? viewModel.NullPunktY : ShapesPositionXY.Y;
+            var distanceFromMinMaxX = Math.Abs(point.X + minXMK - shapeRefX);
+            var distanceFromMaxMaxX = Math.Abs(point.X + maxXMK - shapeRefX);
+            var distanceFromMinMaxY = Math.Abs(point.Y + minYMK - shapeRefY);
+            var distanceFromMaxMaxY = Math.Abs(point.Y + maxYMK - shapeRefY);
             if (!MarkiereAN && !MarkierenSwitch)
             {
                 if (distanceFromMinMaxX >= distanceFromMaxMaxX)
