@@ -119,7 +119,7 @@ namespace AnchorDesign.View.Views
                     int test2 = 0;
                     for (int i = 0; i < xgruppenFrei.Count; i++)
                     {
-                        for (; test2 < viewModel.Coordinatelist.Count(); test2++)
+                        for (test2 = 0; test2 < viewModel.Coordinatelist.Count(); test2++)
                         {
                             if (xgruppenFrei[i].X == viewModel.Coordinatelist[test2].xCoordinate)
                             {
