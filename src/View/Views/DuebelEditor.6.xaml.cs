@@ -10,6 +10,7 @@
  * CanvasScroll offsets.
  */
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Collections.Generic;
 using System.Windows;
@@ -32,8 +33,7 @@ namespace AnchorDesign.View.Views
         /// On Return or Tab in a dimension-chain field, moves the clicked anchor: ids 1337 and 1336
         /// set its X distance from minXMK or maxXMK, and ids 1338 and 1339 set its Y distance from
         /// maxYMK or minYMK. The other coordinate is kept from Coordinatelist. The text is read
-        /// with double.Parse in the current culture, so empty or non-numeric input throws a
-        /// FormatException instead of being ignored.
+        /// with double.TryParse in the current culture, so empty or non-numeric input is ignored.
         /// </summary>
         private void MassketteInnen_TextChanged(object sender, KeyEventArgs e)
         {
@@ -59,7 +59,9 @@ namespace AnchorDesign.View.Views
                     if (GetTextEingabe == 1337)
                     {
                         textBoxContent = textbox.Text;
-                        ChangedX = double.Parse(textBoxContent);
+                        double eingabe;
+                        if (!double.TryParse(textBoxContent, out eingabe)) return;
+                        ChangedX = eingabe;
                         // Versatz is the anchor's left edge on the canvas, measured from the
                         // canvas centre plus minXMK. Example: Width 1000, minXMK -200,
                         // ClickedAnchorW 20, typed 50 gives 500 - 200 - 10 + 50 = 340.
@@ -69,7 +71,9 @@ namespace AnchorDesign.View.Views
                     else if (GetTextEingabe == 1336)
                     {
                         textBoxContent = textbox.Text;
-                        ChangedX = double.Parse(textBoxContent);
+                        double eingabe;
+                        if (!double.TryParse(textBoxContent, out eingabe)) return;
+                        ChangedX = eingabe;
                         // Negated so the typed value counts inward from maxXMK. Example: Width
                         // 1000, maxXMK 200, ClickedAnchorW 20, typed 50 gives 500 + 200 - 10 - 50
                         // = 640.
@@ -191,7 +195,9 @@ namespace AnchorDesign.View.Views
                     if (GetTextEingabe == 1339)
                     {
                         textBoxContent = textbox.Text;
-                        ChangedY = double.Parse(textBoxContent);
+                        double eingabe;
+                        if (!double.TryParse(textBoxContent, out eingabe)) return;
+                        ChangedY = eingabe;
                         // The Y offset is built the same way as X and also starts from
                         // G2DCanvas.Width / 2. Example: Width 1000, minYMK -200, ClickedAnchorH
                         // 20, typed 50 gives 500 - 200 - 10 + 50 = 340.
@@ -200,7 +206,9 @@ namespace AnchorDesign.View.Views
                     else if (GetTextEingabe == 1338)
                     {
                         textBoxContent = textbox.Text;
-                        ChangedY = double.Parse(textBoxContent);
+                        double eingabe;
+                        if (!double.TryParse(textBoxContent, out eingabe)) return;
+                        ChangedY = eingabe;
                         ChangedY = (-1) * ChangedY;
                         // Negated so the typed value counts inward from maxYMK. Example: maxYMK
                         // 200, typed 50 gives 500 + 200 - 10 - 50 = 640.
@@ -265,16 +273,18 @@ namespace AnchorDesign.View.Views
                             ShapesPositionXY.Y =
                                 viewModel.NullPunktY - viewModel.YCoordinate;
 
-                            // The shape is picked by the Coordinatelist index i. The Uid-sorted
-                            // shape list must therefore line up entry for entry with
-                            // Coordinatelist, or a different anchor moves or the index runs past
-                            // the end.
-                            DuebelShapeList[i].SetValue(Canvas.LeftProperty,
-                                viewModel.XCoordinate + viewModel.NullPunktX -
-                                viewModel.ClickedAnchorW / 2);
-                            DuebelShapeList[i].SetValue(Canvas.TopProperty,
-                                viewModel.NullPunktY - viewModel.YCoordinate -
-                                viewModel.ClickedAnchorH / 2);
+                            // The shape is picked by matching its numeric Uid to GetIDAnchor, the
+                            // anchor whose entry was just updated.
+                            Shape DuebelAnker = DuebelShapeList.FirstOrDefault(s => GetIDAnchor == Convert.ToInt32(s.Uid));
+                            if (DuebelAnker != null)
+                            {
+                                DuebelAnker.SetValue(Canvas.LeftProperty,
+                                    viewModel.XCoordinate + viewModel.NullPunktX -
+                                    viewModel.ClickedAnchorW / 2);
+                                DuebelAnker.SetValue(Canvas.TopProperty,
+                                    viewModel.NullPunktY - viewModel.YCoordinate -
+                                    viewModel.ClickedAnchorH / 2);
+                            }
 
 
                             _isRectDragInProg = false;
@@ -311,9 +321,9 @@ namespace AnchorDesign.View.Views
                 if (SelectedTextfeldIdPlatte == 10000)
                 {
                     double Zahl;
-                    // Periods are swapped for commas before parsing in the current culture. A
+                    // Commas are swapped for periods before parsing in the invariant culture. A
                     // failed parse leaves Zahl at 0, which then becomes 1.
-                    Double.TryParse(textBoxPlatte.Text.Replace('.', ','), out Zahl);
+                    Double.TryParse(textBoxPlatte.Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Zahl);
                     // Rounded to two decimals, so 12.345 becomes 12.35 with Math.Round's default
                     // to-even rounding at exact midpoints.
                     Zahl = Math.Round(Zahl, 2);
@@ -369,7 +379,7 @@ namespace AnchorDesign.View.Views
                 if (SelectedTextfeldIdPlatteY == 20000)
                 {
                     double Zahl;
-                    Double.TryParse(textBoxPlatte.Text.Replace('.', ','), out Zahl);
+                    Double.TryParse(textBoxPlatte.Text.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Zahl);
                     Zahl = Math.Round(Zahl, 2);
 
                     if (Zahl == 0)
@@ -562,6 +572,7 @@ namespace AnchorDesign.View.Views
             
             // Reached only when a plate exists and is not id 30000. Releasing the left button over
             // this layer then runs Ankerplattenpolygon_MouseLeftButtonDown.
+            Ankerplattenpolygon.MouseLeftButtonUp -= Ankerplattenpolygon_MouseLeftButtonDown;
             Ankerplattenpolygon.MouseLeftButtonUp += Ankerplattenpolygon_MouseLeftButtonDown;
         }
 
