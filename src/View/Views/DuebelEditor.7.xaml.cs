@@ -108,7 +108,7 @@ namespace AnchorDesign.View.Views
             {
                 mustChangeSizeBottom = true;
                 DifferenzUnten = RealSetAnkerY - (SmallestY + Rheight);
-                if (DifferenzUnten > 0)
+                if (DifferenzUnten > -100)
                 {
                     DifferenzUnten = (DifferenzUnten + 100) * -1;
                 }
@@ -237,7 +237,7 @@ namespace AnchorDesign.View.Views
                                         {
                                             if (Regex.IsMatch(children.Uid, @"^\d+") == true)//Idenfiziere den UIelements (TextBoxen und Langloeher) mit der zu löschenden Id
                                             {
-                                                if (children.Uid == i1.ToString())
+                                                if (children.Uid == viewModel.Coordinatelist[i1].id.ToString())
                                                 {
                                                     foundElements.Add(children);
                                                 }
@@ -284,6 +284,7 @@ namespace AnchorDesign.View.Views
                                         viewModel.Coordinatelist.Insert(i1, new Backend.Coordinates(posX, posY, idWert));//Deleted Item Coordinates                                                                                               
                                         viewModel.Coordinatelist.ResetItem(i1);
                                         viewModel.Coordinatelist[i1].horizontal = true;
+                                        viewModel.Coordinatelist.ListChanged -= OnBindingListChanged;
                                         viewModel.Coordinatelist.ListChanged += OnBindingListChanged;
                                         uniqueI++;
 
@@ -297,6 +298,8 @@ namespace AnchorDesign.View.Views
                                         viewModel.TextDuebelID = (idWert + 1).ToString();
                                         EditorDuebelKanter.Uid = (idWert).ToString();
                                         activeTextBlock = new TextBlock();
+                                        activeTextBlock.Uid = EditorDuebelKanter.Uid;
+                                        textBoxes[i1] = activeTextBlock;
                                         activeTextBlock.Foreground = Brushes.White;
                                         activeTextBlock.Background = Brushes.RoyalBlue;
                                         if (breite < laenge)
@@ -358,7 +361,7 @@ namespace AnchorDesign.View.Views
                                         {
                                             if (Regex.IsMatch(children.Uid, @"^\d+") == true)//Idenfiziere den UIelements (TextBoxen und Langloeher) mit der zu löschenden Id
                                             {
-                                                if (children.Uid == i1.ToString())
+                                                if (children.Uid == viewModel.Coordinatelist[i1].id.ToString())
                                                 {
                                                     foundElements.Add(children);
                                                 }
@@ -406,6 +409,7 @@ namespace AnchorDesign.View.Views
                                         viewModel.Coordinatelist.Insert(i1, new Backend.Coordinates(posX, posY, idWert));//Deleted Item Coordinates                                                                                               
                                         viewModel.Coordinatelist.ResetItem(i1);
                                         viewModel.Coordinatelist[i1].vertikal = true;
+                                        viewModel.Coordinatelist.ListChanged -= OnBindingListChanged;
                                         viewModel.Coordinatelist.ListChanged += OnBindingListChanged;
                                         uniqueI++;
 
@@ -418,11 +422,11 @@ namespace AnchorDesign.View.Views
                                         EditorDuebelKanter.Uid = (idWert).ToString();
                                         activeTextBlock = new TextBlock();
                                         activeTextBlock.Text = (idWert + 1).ToString();
-                                        textBoxes.RemoveAt(idWert);
+                                        textBoxes.RemoveAt(i1);
                                         activeTextBlock.Uid = EditorDuebelKanter.Uid.ToString();
-                                        textBoxes.Insert(idWert, activeTextBlock);
-                                        textBoxes[idWert].Background = Brushes.RoyalBlue;
-                                        textBoxes[idWert].Foreground = Brushes.White;
+                                        textBoxes.Insert(i1, activeTextBlock);
+                                        textBoxes[i1].Background = Brushes.RoyalBlue;
+                                        textBoxes[i1].Foreground = Brushes.White;
                                         if (breite < laenge)
                                         {
                                             activeTextBlock.Padding = new Thickness(4, 1, 4, 1);
