@@ -42,8 +42,12 @@ namespace AnchorDesign.View.Views
                 else
                 {
                     TextBoxXId = ((Coordinates)dataContext).Id;
-                    enteredPosition_Y = double.Parse(YCoordinatesTextBox);
-                    enteredPosition_X = double.Parse(XCoordinatesTextBox);
+                    if (!double.TryParse(YCoordinatesTextBox, out double parsedY) || !double.TryParse(XCoordinatesTextBox, out double parsedX))
+                    {
+                        return;
+                    }
+                    enteredPosition_Y = parsedY;
+                    enteredPosition_X = parsedX;
                 }
 
                 double durchmesserHorizontal = 0; // Ausdehnung des Ankers in der X-Achse
@@ -243,7 +247,7 @@ namespace AnchorDesign.View.Views
                                     var result2 = viewModel.Coordinatelist.OrderBy(y => y.YCoordinate).GroupBy(y => y.YCoordinate).OrderByDescending(newGroup => newGroup.Key);
                                     MainWindow.mainViewModel.InputViewModel.Achsabstaende_sy = new ObservableCollection<double>() { 0 };
 
-                                    foreach (var resulty in result)
+                                    foreach (var resulty in result.Take(1))
                                     {
                                         for (int i1 = 0; i1 < result2.Count() - 1; ++i1)
                                         {
@@ -408,13 +412,12 @@ namespace AnchorDesign.View.Views
                                 #endregion
 
                                 #region Liste für die Eckankerüberprüfung
-                                DuebelListe2D.Add(tempRec);
+                                DuebelListe2D[j] = tempRec;
                                 #endregion
 
                                 #region MouseEvents für die Anker
                                 tempRec.MouseRightButtonDown += EditorDuebel_MouseRightButtonDown;
 
-                                tempRec.MouseRightButtonDown += EditorDuebel_MouseRightButtonDown;
                                 tempRec.MouseLeftButtonDown += EditorDuebel_MouseLeftButtonDown;
                                 tempRec.MouseLeftButtonUp += EditorDuebel_MouseLeftButtoUp;
                                 tempRec.MouseMove += EditorDuebel_Mouse_Move;
