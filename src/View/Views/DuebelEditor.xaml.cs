@@ -483,7 +483,7 @@ namespace AnchorDesign.View.Views
                 Double maxGroesseSchmalsteSeite_Platte = sU;
 
 
-                if (maxGroesseSchmalsteSeite_Platte > 1 && maxGroesseSchmalsteSeite_Platte <= 199)
+                if (maxGroesseSchmalsteSeite_Platte > 1 && maxGroesseSchmalsteSeite_Platte < 200)
                 {
                     st.ScaleX = 1.5;
                     st.ScaleY = 1.5;
@@ -491,7 +491,7 @@ namespace AnchorDesign.View.Views
                     CanvasScroll.ScrollToVerticalOffset(st.ScaleX * 1100);
                     CanvasScroll.ScrollToHorizontalOffset(st.ScaleY * 1000);
                 }
-                else if (maxGroesseSchmalsteSeite_Platte >= 200 && maxGroesseSchmalsteSeite_Platte <= 299)
+                else if (maxGroesseSchmalsteSeite_Platte >= 200 && maxGroesseSchmalsteSeite_Platte < 300)
                 {
 
                     st.ScaleX = 1.5;
@@ -500,7 +500,7 @@ namespace AnchorDesign.View.Views
                     CanvasScroll.ScrollToVerticalOffset(st.ScaleX * 1100);
                     CanvasScroll.ScrollToHorizontalOffset(st.ScaleY * 1000);
                 }
-                else if (maxGroesseSchmalsteSeite_Platte >= 300 && maxGroesseSchmalsteSeite_Platte <= 399)
+                else if (maxGroesseSchmalsteSeite_Platte >= 300 && maxGroesseSchmalsteSeite_Platte < 400)
                 {
                     st.ScaleX = 1.37;
                     st.ScaleY = 1.37;
@@ -508,7 +508,7 @@ namespace AnchorDesign.View.Views
                     CanvasScroll.ScrollToHorizontalOffset(st.ScaleY * 980);
 
                 }
-                else if (maxGroesseSchmalsteSeite_Platte >= 400 && maxGroesseSchmalsteSeite_Platte <= 499)
+                else if (maxGroesseSchmalsteSeite_Platte >= 400 && maxGroesseSchmalsteSeite_Platte < 500)
                 {
                     st.ScaleX = 1.22;
                     st.ScaleY = 1.22;
@@ -516,7 +516,7 @@ namespace AnchorDesign.View.Views
                     CanvasScroll.ScrollToHorizontalOffset(st.ScaleY * 900);
 
                 }
-                else if (maxGroesseSchmalsteSeite_Platte >= 500 && maxGroesseSchmalsteSeite_Platte <= 599)
+                else if (maxGroesseSchmalsteSeite_Platte >= 500 && maxGroesseSchmalsteSeite_Platte < 600)
                 {
                     st.ScaleX = 1.12;
                     st.ScaleY = 1.12;
@@ -525,7 +525,7 @@ namespace AnchorDesign.View.Views
                     CanvasScroll.ScrollToHorizontalOffset(st.ScaleY * 850);
 
                 }
-                else if (maxGroesseSchmalsteSeite_Platte >= 600 && maxGroesseSchmalsteSeite_Platte <= 699)
+                else if (maxGroesseSchmalsteSeite_Platte >= 600 && maxGroesseSchmalsteSeite_Platte < 700)
                 {
                     st.ScaleX = 1.02;
                     st.ScaleY = 1.02;
@@ -534,7 +534,7 @@ namespace AnchorDesign.View.Views
                     CanvasScroll.ScrollToHorizontalOffset(st.ScaleY * 800);
 
                 }
-                else if (maxGroesseSchmalsteSeite_Platte >= 700 && maxGroesseSchmalsteSeite_Platte <= 799)
+                else if (maxGroesseSchmalsteSeite_Platte >= 700 && maxGroesseSchmalsteSeite_Platte < 800)
                 {
                     st.ScaleX = 0.93;
                     st.ScaleY = 0.93;
@@ -545,7 +545,7 @@ namespace AnchorDesign.View.Views
 
 
                 }
-                else if (maxGroesseSchmalsteSeite_Platte >= 800 && maxGroesseSchmalsteSeite_Platte <= 899)
+                else if (maxGroesseSchmalsteSeite_Platte >= 800 && maxGroesseSchmalsteSeite_Platte < 900)
                 {
                     st.ScaleX = 0.86;
                     st.ScaleY = 0.86;
@@ -555,7 +555,7 @@ namespace AnchorDesign.View.Views
                     CanvasScroll.ScrollToHorizontalOffset(st.ScaleY * 660);
 
                 }
-                else if (maxGroesseSchmalsteSeite_Platte >= 900 && maxGroesseSchmalsteSeite_Platte <= 999)
+                else if (maxGroesseSchmalsteSeite_Platte >= 900 && maxGroesseSchmalsteSeite_Platte < 1000)
                 {
                     st.ScaleX = 0.8;
                     st.ScaleY = 0.8;
@@ -564,7 +564,7 @@ namespace AnchorDesign.View.Views
                     CanvasScroll.ScrollToHorizontalOffset(st.ScaleY * 600);
 
                 }
-                else if (maxGroesseSchmalsteSeite_Platte >= 1000 && maxGroesseSchmalsteSeite_Platte <= 1099)
+                else if (maxGroesseSchmalsteSeite_Platte >= 1000 && maxGroesseSchmalsteSeite_Platte < 1100)
                 {
                     st.ScaleX = 0.75;
                     st.ScaleY = 0.75;
@@ -572,7 +572,7 @@ namespace AnchorDesign.View.Views
                     CanvasScroll.ScrollToVerticalOffset(st.ScaleX * 735);
                     CanvasScroll.ScrollToHorizontalOffset(st.ScaleY * 540);
                 }
-                else if (maxGroesseSchmalsteSeite_Platte >= 1100 && maxGroesseSchmalsteSeite_Platte <= 1199)
+                else if (maxGroesseSchmalsteSeite_Platte >= 1100 && maxGroesseSchmalsteSeite_Platte < 1200)
                 {
                     st.ScaleX = 0.7;
                     st.ScaleY = 0.7;
@@ -581,7 +581,7 @@ namespace AnchorDesign.View.Views
                     CanvasScroll.ScrollToHorizontalOffset(st.ScaleY * 470);
 
                 }
-                else if (maxGroesseSchmalsteSeite_Platte >= 1200 && maxGroesseSchmalsteSeite_Platte <= 1299)
+                else if (maxGroesseSchmalsteSeite_Platte >= 1200 && maxGroesseSchmalsteSeite_Platte < 1300)
                 {
                     st.ScaleX = 0.66;
                     st.ScaleY = 0.66;
@@ -592,7 +592,7 @@ namespace AnchorDesign.View.Views
 
 
                 }
-                else if (maxGroesseSchmalsteSeite_Platte >= 1300 && maxGroesseSchmalsteSeite_Platte <= 1399)
+                else if (maxGroesseSchmalsteSeite_Platte >= 1300 && maxGroesseSchmalsteSeite_Platte < 1400)
                 {
                     st.ScaleX = 0.62;
                     st.ScaleY = 0.62;
@@ -601,7 +601,7 @@ namespace AnchorDesign.View.Views
                     CanvasScroll.ScrollToHorizontalOffset(st.ScaleY * 370);
 
                 }
-                else if (maxGroesseSchmalsteSeite_Platte >= 1400 && maxGroesseSchmalsteSeite_Platte <= 1499)
+                else if (maxGroesseSchmalsteSeite_Platte >= 1400 && maxGroesseSchmalsteSeite_Platte < 1500)
                 {
                     st.ScaleX = 0.58;
                     st.ScaleY = 0.58;
@@ -610,7 +610,7 @@ namespace AnchorDesign.View.Views
                     CanvasScroll.ScrollToHorizontalOffset(st.ScaleY * 400);
 
                 }
-                else if (maxGroesseSchmalsteSeite_Platte >= 1500 && maxGroesseSchmalsteSeite_Platte <= 1699)
+                else if (maxGroesseSchmalsteSeite_Platte >= 1500 && maxGroesseSchmalsteSeite_Platte < 1700)
                 {
                     st.ScaleX = 0.52;
                     st.ScaleY = 0.52;
