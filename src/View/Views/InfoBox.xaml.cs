@@ -174,7 +174,7 @@ namespace AnchorDesign.View.Views
             {
                 myInternet.TextDecorations = null;
             }
-            Mouse.OverrideCursor = Cursors.Arrow;
+            Mouse.OverrideCursor = null;
         }
 
         /// <summary>
