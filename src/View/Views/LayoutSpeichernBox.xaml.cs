@@ -175,12 +175,13 @@ namespace AnchorDesign.View.Views
                             {
                                 
                                 legacyLayout = MainWindow.mainViewModel.ListeLayoutNames.ElementAt(i).NamensKuerzel;
-                                if (MainWindow.mainViewModel.SelectedLayout == MainWindow.mainViewModel.RecentLayouts.ElementAt(i))
+                                if (i < MainWindow.mainViewModel.RecentLayouts.Count && MainWindow.mainViewModel.SelectedLayout == MainWindow.mainViewModel.RecentLayouts.ElementAt(i))
                                 {
                                     MainWindow.mainViewModel.SelectedLayout = MainWindow.mainViewModel.RecentLayouts.ElementAt(0);
                                 }
                                 cmb_Layout.Text = MainWindow.mainViewModel.SelectedLayout.Shortname;
-                                MainWindow.mainViewModel.RecentLayouts.RemoveAt(i);
+                                if (i < MainWindow.mainViewModel.RecentLayouts.Count)
+                                    MainWindow.mainViewModel.RecentLayouts.RemoveAt(i);
                                 MainWindow.mainViewModel.ListeLayoutNames.RemoveAt(i);
                             }
                         }
@@ -231,7 +232,7 @@ namespace AnchorDesign.View.Views
                     }
 
                 }
-                int anzahl = MainWindow.mainViewModel.ListeLayoutNames.Count();
+                int anzahl = MainWindow.mainViewModel.ListeLayoutNames.Any() ? MainWindow.mainViewModel.ListeLayoutNames.Max(a => a.Id) + 1 : 0;
                 if (!enthalten)
                 {
                     MainWindow.mainViewModel.ListeLayoutNames.Add(new Aufzaehlung(anzahl, text));
