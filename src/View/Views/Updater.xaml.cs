@@ -126,7 +126,7 @@ namespace AnchorDesign.View.Views
 
                 return v1 == v2;
             }
-            catch (FormatException)
+            catch (Exception ex) when (ex is FormatException || ex is ArgumentException)
             {
                 lblAvailableVersion.Text = "Error: Invalid update version format in xml file. " + version2;
                 return false;
@@ -187,6 +187,9 @@ namespace AnchorDesign.View.Views
             if (e.Cancelled || e.Error != null)
             {
                 MessageBox.Show("Update not loaded.\n " + (e.Error != null ? e.Error.ToString() : string.Empty) + "\n", "Warning", MessageBoxButton.OK, MessageBoxImage.Warning, MessageBoxResult.OK);
+                StartUpdater.IsEnabled = true;
+                UpdateCloseWindow.IsEnabled = true;
+                btnCancel.IsEnabled = true;
                 return;
             }
 
