@@ -53,6 +53,7 @@ namespace AnchorDesign.View
             myDirectionalLightBack = new DirectionalLight();
             myDirectionalLightBack.Color = (Color)ColorConverter.ConvertFromString("#2e2e2e");
             myDirectionalLightBack.Direction = new System.Windows.Media.Media3D.Vector3D(1000, 2000, 1000);
+            myModel3DGroup.Children.Add(myDirectionalLightBack);
 
             return myModel3DGroup;
         }
