@@ -230,7 +230,7 @@ namespace AnchorDesign.Backend
 
             }
 
-            if (av_hef < 0)
+            if (av_hef <= 0)
             {
                 av_hef = av_hefMin;
             }
@@ -837,7 +837,7 @@ namespace AnchorDesign.Backend
                     break;
             }
 
-            if (av_hef < 0)
+            if (av_hef <= 0)
             {
                 av_hef = av_hefMin;
             }

@@ -123,7 +123,7 @@ namespace AnchorDesign.Backend
                     break;
             }
 
-            if (av_hef < 0)
+            if (av_hef <= 0)
                 av_hef = av_hefMin;
 
             typeCalc_RandAchs = 2;

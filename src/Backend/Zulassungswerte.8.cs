@@ -232,11 +232,11 @@ namespace AnchorDesign.Backend
                         av_hefMax = 210;
                         break;
                 }
-                // Only a negative av_hef is replaced by the range minimum. Zero, or a value
-                // outside hefMin..hefMax, passes through unchanged here. This step must sit after
+                // Only a negative or zero av_hef is replaced by the range minimum. A value
+                // outside hefMin..hefMax passes through unchanged here. This step must sit after
                 // the range switch and before every expression below that reads Av_hef: h1,
                 // hmin_std, the M0Rks thresholds, the splitting distances, k8 and lf.
-                if (av_hef < 0)
+                if (av_hef <= 0)
                 {
                     av_hef = av_hefMin;      // Standardwert, falls keine Eingabe
                 }
@@ -1132,9 +1132,9 @@ namespace AnchorDesign.Backend
                         av_hefMax = 150;
                         break;
                 }
-                // As in the first branch, only a negative depth falls back to the minimum. This
+                // As in the first branch, only a negative or zero depth falls back to the minimum. This
                 // must come before the thickness, bending and splitting values below.
-                if (av_hef < 0)
+                if (av_hef <= 0)
                 {
                     av_hef = av_hefMin;                          // Standardwert, falls keine Eingabe
                 }
