@@ -211,7 +211,7 @@ namespace AnchorDesign.Calculation
                         //Randbedingung: gerundete Löcher können durch längliche nicht beeinflusst werden
 
 
-                        if (rGroup.ElementAt(i).Key.Equals(dGroup2.First().Key))
+                        if (dGroup2.Count() > 0 && rGroup.ElementAt(i).Key.Equals(dGroup2.First().Key))
                         {
                             if (j > 0)
                             {
