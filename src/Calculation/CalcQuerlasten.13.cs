@@ -87,7 +87,7 @@ namespace AnchorDesign.Calculation
             if (MainWindow.mainViewModel.ZwischenwerteChecked == true)
             {
                 
-                string ValidationPfad = "";
+                string ValidationPfad = datei;
                 if ((mvm.ValidationDateiPfad) != "")
                 {
                     if (!System.IO.Directory.Exists(mvm.ValidationDateiPfad))
@@ -100,6 +100,7 @@ namespace AnchorDesign.Calculation
                         {
                             string win = "Fehler";
                             View.Views.CustomMessageBox.CustomMessageBox.Show("Der Dateipfad existiert nicht und konnte auch nicht angelegt werden.", win, MessageBoxButton.OK, MessageBoxImage.Hand);
+                            return;
                         }
                     }
                 }
