@@ -674,6 +674,8 @@ namespace AnchorDesign.Calculation
                             {
                                 gruppenn[h] = myUnion(gruppenn[h], gruppenn[i]);
                                 gruppenn.RemoveAt(i);
+                                h = -1;
+                                i = gruppenn.Count();
                                 break;
                             }
                         }
