@@ -17,7 +17,7 @@ namespace AnchorDesign.Actions
 
         public void Execute(object parameter)
         {
-            Mouse.OverrideCursor = Cursors.Arrow;
+            Mouse.OverrideCursor = null;
         }
     }
 }
