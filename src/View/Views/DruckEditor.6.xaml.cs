@@ -235,7 +235,7 @@ namespace AnchorDesign.View.Views
                 paragraph22 = row5.Cells[5].AddParagraph();
                 paragraph22.AddText(printingEinwirkung.Ergebnis.MassgSpaltenGesamt.FgEd.ToString("0.00"));
                 paragraph22 = row5.Cells[7].AddParagraph();
-                if (ivm.SelectedEinwirkungen.SelectedEinwirkung.Id == 3)
+                if (printingEinwirkung.SelectedEinwirkung.Id == 3)
                 {
                     paragraph22.AddText(printingEinwirkung.Ergebnis.MassgSpaltenGesamt.DFRdcEn.ToString("0.00"));
                 }
