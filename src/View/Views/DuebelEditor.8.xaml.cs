@@ -81,6 +81,7 @@ namespace AnchorDesign.View.Views
 
                     rec.RadiusX = recRadius;
                     rec.RadiusY = recRadius;
+                    viewModel.Coordinatelist.ListChanged -= OnBindingListChanged;
                     viewModel.Coordinatelist.ListChanged += OnBindingListChanged;
                     // After this increment the tooltip and TextDuebelID show one more than the id
                     // stored in the entry: with uniqueI 0 the entry gets 0 and the tooltip reads
@@ -134,7 +135,6 @@ namespace AnchorDesign.View.Views
                     MainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher[index].ApLoch.Rund = aktiveAnkerGruppe.Loecher[index].ApLoch.Rund;
 
                     rec.MouseRightButtonDown += this.EditorDuebel_MouseRightButtonDown;
-                    rec.MouseRightButtonDown += this.EditorDuebel_MouseRightButtonDown;
                     rec.MouseLeftButtonDown += this.EditorDuebel_MouseLeftButtonDown;
                     rec.MouseLeftButtonUp += this.EditorDuebel_MouseLeftButtoUp;
                     rec.MouseMove += this.EditorDuebel_Mouse_Move;
@@ -160,6 +160,7 @@ namespace AnchorDesign.View.Views
                     AnchorCounter = aktiveAnkerGruppe.Loecher.Count;
                     viewModel.Coordinatelist.Add(new Backend.Coordinates(loch.X, loch.Y * -1, this.uniqueI));
                     viewModel.Coordinatelist[index].rundloch = true;
+                    viewModel.Coordinatelist.ListChanged -= OnBindingListChanged;
                     viewModel.Coordinatelist.ListChanged += OnBindingListChanged;
                     uniqueI++;
 
@@ -299,13 +300,13 @@ namespace AnchorDesign.View.Views
                 }
             }
             // The bottom value is kept negative and tracked as a minimum. SmallestY 0, Rheight 300
-            // and Y 320 give 20, which becomes -(20 + 100) = -120. Y 250 passes the test, gives
-            // -50 and is stored unchanged.
+            // and Y 320 give 20, which becomes -(20 + 100) = -120. Y 280 passes the test, gives
+            // -20 and becomes -(-20 + 100) = -80.
             if (RealSetAnkerY > (SmallestY - 100) + Rheight)
             {
                 mustChangeSizeBottom = true;
                 DifferenzUnten = RealSetAnkerY - (SmallestY + Rheight);
-                if (DifferenzUnten > 0)
+                if (DifferenzUnten > -100)
                 {
                     DifferenzUnten = (DifferenzUnten + 100) * -1;
                 }
@@ -319,6 +320,7 @@ namespace AnchorDesign.View.Views
             viewModel.DifferenzOben = DifferenzOben2;
             viewModel.DifferenzUnten = DifferenzUnten2;
 
+            viewModel.Coordinatelist.ListChanged -= OnBindingListChanged;
             viewModel.Coordinatelist.ListChanged += OnBindingListChanged;
             // ResetBindings raises a reset ListChanged event, so controls bound to the list
             // re-read every entry.
@@ -327,11 +329,10 @@ namespace AnchorDesign.View.Views
             // when the pointer outruns it.
             _isRectDragInProg = true;
             activeRec.CaptureMouse();
-            // Double.Parse uses the current culture and throws when a box holds empty or
-            // non-numeric text, so the text-changed handlers must have stored parsable strings
-            // first.
-            enteredPosition_Y = Double.Parse(YCoordinatesTextBox);
-            enteredPosition_X = Double.Parse(XCoordinatesTextBox);
+            // Double.TryParse uses the current culture; a box with empty or non-numeric text
+            // gives 0 instead of throwing.
+            Double.TryParse(YCoordinatesTextBox, out enteredPosition_Y);
+            Double.TryParse(XCoordinatesTextBox, out enteredPosition_X);
             // Converts the pointer position to centre-based coordinates with upward Y. A 400 by
             // 400 canvas, HGroesse 10 and pointer (250, 150) give X 250 - 200 - 5 = 45 and Y 200 -
             // 5 - 150 = 45.
