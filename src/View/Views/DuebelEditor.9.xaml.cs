@@ -143,7 +143,7 @@ namespace AnchorDesign.View.Views
                 {
                     mustChangeSizeBottom = true;
                     DifferenzUnten = RealSetAnkerY - (SmallestY + Rheight);
-                    if (DifferenzUnten > 0)
+                    if (DifferenzUnten > -100)
                     {
                         DifferenzUnten = (DifferenzUnten + 100) * -1;
                     }
@@ -163,6 +163,7 @@ namespace AnchorDesign.View.Views
 
                 #endregion
 
+                viewModel.Coordinatelist.ListChanged -= OnBindingListChanged;
                 viewModel.Coordinatelist.ListChanged += OnBindingListChanged; // Anmelden zur Collection
                 ((UIElement)sender).MoveFocus(new System.Windows.Input.TraversalRequest(System.Windows.Input.FocusNavigationDirection.Next));
 
@@ -283,7 +284,7 @@ namespace AnchorDesign.View.Views
                                         }
 
                                         MainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher.Add(
-                                            new Loch(new LochDim(1, 1, true), new LochDim(1, 1, true), null, 0, 0, tempIdY,
+                                            new Loch(new LochDim(1, 1, true), new LochDim(1, 1, true), null, coordinatelistItem.xCoordinate, -1 * coordinatelistItem.yCoordinate, tempIdY,
                                                 tempIdX));
                                     }
                                 }
@@ -297,7 +298,7 @@ namespace AnchorDesign.View.Views
                                 Collection<UIElement> elementsToRemove = new Collection<UIElement>();
                                 foreach (var visual in Koordinatenachsen.Children)
                                 {
-                                    if (Regex.IsMatch((visual as UIElement).Uid, @"^\d+") && (visual as UIElement).Uid == j.ToString())
+                                    if (Regex.IsMatch((visual as UIElement).Uid, @"^\d+") && (visual as UIElement).Uid == viewModel.Coordinatelist[j].id.ToString())
                                     {
                                         elementsToRemove.Add(visual as UIElement);
                                     }
@@ -354,6 +355,7 @@ namespace AnchorDesign.View.Views
                                 viewModel.Coordinatelist[j].horizontal = true;
 
 
+                                viewModel.Coordinatelist.ListChanged -= OnBindingListChanged;
                                 viewModel.Coordinatelist.ListChanged += OnBindingListChanged; // Anmelden zur Collection
                                 uniqueI++;
 
@@ -372,12 +374,12 @@ namespace AnchorDesign.View.Views
                                 activeTextBlock = new();
                                 activeTextBlock.Text = (id + 1).ToString();
 
-                                textBoxes.RemoveAt(id);
+                                textBoxes.RemoveAt(j);
                                 activeTextBlock.Uid = tempRec.Uid.ToString();
 
-                                textBoxes.Insert(id, activeTextBlock);
-                                textBoxes[id].Background = Brushes.RoyalBlue;
-                                textBoxes[id].Foreground = Brushes.White;
+                                textBoxes.Insert(j, activeTextBlock);
+                                textBoxes[j].Background = Brushes.RoyalBlue;
+                                textBoxes[j].Foreground = Brushes.White;
 
 
                                 #region Rundung 
