@@ -145,7 +145,7 @@ namespace AnchorDesign.View.Views
                 {
                     mustChangeSizeBottom = true;
                     DifferenzUnten = (RealSetAnkerY - (SmallestY + Rheight));
-                    if (DifferenzUnten > 0)
+                    if (DifferenzUnten > -100)
                     {
                         DifferenzUnten = ((DifferenzUnten + (100)) * -1);
 
@@ -162,6 +162,7 @@ namespace AnchorDesign.View.Views
 
 
                 //Eventhandler für die Koordinaten, ermöglicht es, dass das Ereigniss der Textboxen und der der Anker nach der Änderung von viewModel.YCoordinate und viewModel.XCoordinate zeitgleich eintreten.
+                viewModel.Coordinatelist.ListChanged -= OnBindingListChanged;
                 viewModel.Coordinatelist.ListChanged += OnBindingListChanged;
 
                 (sender as FrameworkElement).MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
@@ -236,7 +237,7 @@ namespace AnchorDesign.View.Views
                                     {
                                         //The filter element is to remove any element except those with fields of numbers... This represents the Ellipses
                                         if (Regex.IsMatch(item.Uid, @"^\d+")
-                                            && item.Uid == j.ToString())
+                                            && item.Uid == viewModel.Coordinatelist[j].id.ToString())
 
                                         {
                                             HeapToRemove.Add(item);
@@ -278,6 +279,7 @@ namespace AnchorDesign.View.Views
                                     viewModel.Coordinatelist.Insert(j, new Coordinates(xTemppunkt, yTempPunkt, IdPunkt));
                                     viewModel.Coordinatelist.ResetItem(j);
                                     viewModel.Coordinatelist[j].vertikal = true;
+                                    viewModel.Coordinatelist.ListChanged -= OnBindingListChanged;
                                     viewModel.Coordinatelist.ListChanged += OnBindingListChanged;
 
 
@@ -297,13 +299,13 @@ namespace AnchorDesign.View.Views
                                     rec.Uid = IdPunkt.ToString();
                                     activeTextBlock = new TextBlock();
                                     activeTextBlock.Text = (IdPunkt +1).ToString();
-                                    textBoxes.RemoveAt(IdPunkt);
+                                    textBoxes.RemoveAt(j);
                                     activeTextBlock.Uid = rec.Uid.ToString();
-                                    textBoxes.Insert(IdPunkt ,activeTextBlock);
+                                    textBoxes.Insert(j ,activeTextBlock);
                                     //Setze die zurückgefärbten Farben wieder zu ihren ursprünglichen Farben der nicht ausgewählten Anker
 
-                                    textBoxes[IdPunkt].Background = System.Windows.Media.Brushes.RoyalBlue;
-                                    textBoxes[IdPunkt].Foreground = System.Windows.Media.Brushes.White;
+                                    textBoxes[j].Background = System.Windows.Media.Brushes.RoyalBlue;
+                                    textBoxes[j].Foreground = System.Windows.Media.Brushes.White;
 
                                     if(Hohefromapploch < Breitefromapploch)
                                         activeTextBlock.Padding = new System.Windows.Thickness(4, 1, 4, 1);
