@@ -289,14 +289,14 @@ namespace AnchorDesign.View.Views
 
 
 
-                    textBoxes.RemoveAt(dueID);
+                    textBoxes.RemoveAt(count2);
                     activeTextBlock.Uid = rectangle2.Uid.ToString();
 
 
 
-                    textBoxes.Insert(dueID, activeTextBlock);
-                    textBoxes[dueID].Background = System.Windows.Media.Brushes.RoyalBlue;
-                    textBoxes[dueID].Foreground = System.Windows.Media.Brushes.White;
+                    textBoxes.Insert(count2, activeTextBlock);
+                    textBoxes[count2].Background = System.Windows.Media.Brushes.RoyalBlue;
+                    textBoxes[count2].Foreground = System.Windows.Media.Brushes.White;
                     if (Lochbreite < Lochhoehe)
                     {
                         activeTextBlock.Padding = new Thickness(1.5, 4, 1.5, 4);
