@@ -278,7 +278,7 @@ namespace AnchorDesign.View.Views
 
                         foreach (UIElement Element in Koordinatenachsen.Children)
                         {
-                            if (System.Text.RegularExpressions.Regex.IsMatch(Element.Uid, @"^\d+") && Element.Uid.Equals(_counter.ToString()))
+                            if (System.Text.RegularExpressions.Regex.IsMatch(Element.Uid, @"^\d+") && Element.Uid.Equals(viewModel.Coordinatelist[_counter].id.ToString()))
                             {
                                 deleteRundloc_Stroke.Add(Element);
                             }
@@ -361,11 +361,11 @@ namespace AnchorDesign.View.Views
                         activeTextBlock = new TextBlock();
                         activeTextBlock.Text = (newId + 1).ToString();
 
-                        textBoxes.RemoveAt(newId);
+                        textBoxes.RemoveAt(_counter);
                         activeTextBlock.Uid = newId.ToString();
-                        textBoxes.Insert(newId, activeTextBlock);
-                        textBoxes[newId].Background = Brushes.RoyalBlue;
-                        textBoxes[newId].Foreground = Brushes.White;
+                        textBoxes.Insert(_counter, activeTextBlock);
+                        textBoxes[_counter].Background = Brushes.RoyalBlue;
+                        textBoxes[_counter].Foreground = Brushes.White;
 
                         #region set text horizontal oder Vertikal
 
