@@ -326,7 +326,6 @@ namespace AnchorDesign.View.Views
                                         DuebelListe2D.Insert(i1, EditorDuebelKanter);
 
                                         EditorDuebelKanter.MouseRightButtonDown += new MouseButtonEventHandler(EditorDuebel_MouseRightButtonDown);//Prüft ob irgendein Anker mit Rechtsklick angeklickt wurde, prüft es mit irgendeinem Shape da jeder Anker ein Shape ist
-                                        EditorDuebelKanter.MouseRightButtonDown += new MouseButtonEventHandler(EditorDuebel_MouseRightButtonDown);
                                         EditorDuebelKanter.MouseLeftButtonDown += new MouseButtonEventHandler(EditorDuebel_MouseLeftButtonDown);//Prüft ob irgendein Anker mit linken Mausklick angeklickt wurde, prüft es mit irgendeinem Shape da jeder Anker ein Shape ist
                                         EditorDuebelKanter.MouseLeftButtonUp += new MouseButtonEventHandler(EditorDuebel_MouseLeftButtoUp);//Implements mouse logic for Moving Anchors around
                                         EditorDuebelKanter.MouseLeftButtonUp += new MouseButtonEventHandler(EditorDuebel_MouseLeftButtoUp);
@@ -451,7 +450,6 @@ namespace AnchorDesign.View.Views
                                         DuebelListe2D.Insert(i1, EditorDuebelKanter);
 
                                         EditorDuebelKanter.MouseRightButtonDown += new MouseButtonEventHandler(EditorDuebel_MouseRightButtonDown);//Prüft ob irgendein Anker mit Rechtsklick angeklickt wurde, prüft es mit irgendeinem Shape da jeder Anker ein Shape ist
-                                        EditorDuebelKanter.MouseRightButtonDown += new MouseButtonEventHandler(EditorDuebel_MouseRightButtonDown);
                                         EditorDuebelKanter.MouseLeftButtonDown += new MouseButtonEventHandler(EditorDuebel_MouseLeftButtonDown);//Prüft ob irgendein Anker mit linken Mausklick angeklickt wurde, prüft es mit irgendeinem Shape da jeder Anker ein Shape ist
                                         EditorDuebelKanter.MouseLeftButtonUp += new MouseButtonEventHandler(EditorDuebel_MouseLeftButtoUp);//Implements mouse logic for Moving Anchors around
                                         EditorDuebelKanter.MouseMove += new MouseEventHandler(EditorDuebel_Mouse_Move);
