@@ -151,10 +151,9 @@ namespace AnchorDesign.View.Views
 
                             for (int i2 = 0; i2 < Duebelshape.Count; i2++)
                             {
-                                // The shape is chosen by matching its numeric Uid to TextBoxXId,
-                                // not to GetIDAnchor. Convert.ToInt32 throws if a Uid is not
-                                // numeric.
-                                if (TextBoxXId == Convert.ToInt32(DuebelShapeList[i2].Uid))
+                                // The shape is chosen by matching its numeric Uid to GetIDAnchor.
+                                // Convert.ToInt32 throws if a Uid is not numeric.
+                                if (GetIDAnchor == Convert.ToInt32(DuebelShapeList[i2].Uid))
                                 {
 
                                     // Canvas.Left/Top are the top-left corner, so half the anchor
