@@ -27,6 +27,7 @@ namespace AnchorDesign.View.Views
 
         private void PerMaskettenVerschieben()
         {
+            if (!double.TryParse(textbox_1.Text, out _)) return;
             double distance = 0;
             if (MarkiereAN)
             {
