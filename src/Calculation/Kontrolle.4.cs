@@ -181,7 +181,7 @@ namespace AnchorDesign.Calculation {
                     Z_Offset = Math.Round((laenge + Math.Abs(dueb.MyPosition.Z)) * Math.Tan(60 * (Math.PI / 180)), 3);
                 }
                 double mind_Abstand_Duebel60 = Math.Round(Math.Round(cMindestrand / Math.Sin(30 * (Math.PI / 180)), 3) + Z_Offset, 3);
-                if (dueb.Loch.LangLoch.Hoehe.Equals(2.5)) {
+                if (dueb.Loch.LangLoch.Breite.Equals(2.5)) {
                     double laenge = (mvm.LaengeLangloch - mvm.DurchmesserRundloch) * 0.5;
                     mind_Abstand_Duebel60 = Math.Round(laenge + mind_Abstand_Duebel60, 3);
                 }
