@@ -213,7 +213,7 @@ using System.Diagnostics;
                  myHyperlink.TextDecorations = null;
              }
  
-             Mouse.OverrideCursor = Cursors.Arrow;
+             Mouse.OverrideCursor = null;
          }
  
  
