@@ -346,7 +346,7 @@ namespace AnchorDesign
                             {
                                 if (((TextBox)sender).SelectedText != "")
                                 {
-                                    ((TextBox)sender).Text = "";
+                                    ((TextBox)sender).SelectedText = "";
                                 }
                                 var position = ((TextBox)sender).SelectionStart;
 
@@ -366,7 +366,7 @@ namespace AnchorDesign
                             {
                                 if (((TextBox)sender).SelectedText != "")
                                 {
-                                    ((TextBox)sender).Text = "";
+                                    ((TextBox)sender).SelectedText = "";
                                 }
 
                                 var position = ((TextBox)sender).SelectionStart;
