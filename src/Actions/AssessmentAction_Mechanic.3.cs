@@ -27,8 +27,8 @@ namespace AnchorDesign.Actions
 
             MainWindow mv = System.Windows.Application.Current.MainWindow as MainWindow;
 
-            Microsoft.Office.Interop.Excel.Application xlApp;
-            Workbook workbook;
+            Microsoft.Office.Interop.Excel.Application xlApp = null;
+            Workbook workbook = null;
             Worksheet xlWorkSheet;
             string strPath = "";
             string strFileName = "";
@@ -46,6 +46,7 @@ namespace AnchorDesign.Actions
             catch (Exception)
             {
                 CustomMessageBox.Show("Der Dateipfad existiert nicht und konnte auch nicht angelegt werden.", "Fehler", MessageBoxButton.OK, MessageBoxImage.Hand);
+                return;
             }
 
             strFileName = ((string)parameter).Replace("\n", "");
@@ -138,6 +139,14 @@ namespace AnchorDesign.Actions
             }
             catch (Exception e)
             {
+                if (workbook != null)
+                {
+                    try { workbook.Close(false); } catch (Exception) { }
+                }
+                if (xlApp != null)
+                {
+                    try { xlApp.Quit(); } catch (Exception) { }
+                }
                 CustomMessageBox.Show("Uuups. Das hat nicht geklappt: " + e.ToString(), "Fehler", MessageBoxButton.OK, MessageBoxImage.Hand);
             }
 
