@@ -105,10 +105,12 @@ namespace AnchorDesign.Actions
             var savedBetonZustand = MainWindow.mainViewModel.InputViewModel.SelectedBetonZustand;
             var savedFck = MainWindow.mainViewModel.InputViewModel.Fck;
             MainWindow.mainViewModel.LadevorgangAktiv = true;
+            Excel.Application excelApp = null;
+            Excel.Workbook xlWorkBook = null;
             try
             {
-                Excel.Application excelApp = Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046"))) as Excel.Application;
-                Excel.Workbook xlWorkBook = excelApp.Workbooks.Add("");
+                excelApp = Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046"))) as Excel.Application;
+                xlWorkBook = excelApp.Workbooks.Add("");
 
                 double anzahlProdukte = ivm.SelectedAnchorType.StahlSorten.Count();
                 double iProdKurz = 0.0;
@@ -842,6 +844,14 @@ namespace AnchorDesign.Actions
             }
             catch (Exception e)
             {
+                if (xlWorkBook != null)
+                {
+                    try { xlWorkBook.Close(false); } catch (Exception) { }
+                }
+                if (excelApp != null)
+                {
+                    try { excelApp.Quit(); } catch (Exception) { }
+                }
                 string messageBoxText = "Fehler";
                 CustomMessageBox.Show("Uuups. Das hat nicht geklappt: " + e, messageBoxText, MessageBoxButton.OK, MessageBoxImage.Hand);
             }
