@@ -102,11 +102,11 @@ namespace AnchorDesign.Actions
            
             MainWindow.mainViewModel.AppTitle = MainWindow.mainViewModel.AppTitleFirma;
 
-            if (MainWindow.mainViewModel.RecentFiles[0].Dateiname.Contains("---"))
+            if (MainWindow.mainViewModel.RecentFiles.Count() > 0 && MainWindow.mainViewModel.RecentFiles[0].Dateiname.Contains("---"))
             {
                 MainWindow.mainViewModel.RecentFiles.RemoveAt(0);
             }
-            if (MainWindow.mainViewModel.RecentFolder[0].Pfadname.Contains("---"))
+            if (MainWindow.mainViewModel.RecentFolder.Count() > 0 && MainWindow.mainViewModel.RecentFolder[0].Pfadname.Contains("---"))
             {
                 MainWindow.mainViewModel.RecentFolder.RemoveAt(0);
             }
