@@ -190,6 +190,7 @@ namespace AnchorDesign.Actions
                 {
                     if (ivm.SelectedEinwirkungen.SelectedEinwirkung.Id == 3)    // wechselwirkung
                     {
+                        ankerkraefteOkay = true;
                         getZuglastDynamic(ref ergebnisse);
                         getQuerlastDynamic(ref ergebnisse);
                     }
@@ -560,6 +561,10 @@ namespace AnchorDesign.Actions
                         evm.lfEinwirkungen.Add(new Einwirkungen(values.ElementAt(0)[i], 0, 0, values.ElementAt(1)[j], values.ElementAt(2)[k], 0, 0.5, 0, false, 0));
 
                         getZuglast(ref evm);
+                        if (!ankerkraefteOkay)
+                        {
+                            return;
+                        }
                         for (int ll = 0; ll < mvm.DuebelListe.Count; ll++)
                         {
                             if (index == 0)
@@ -951,6 +956,10 @@ namespace AnchorDesign.Actions
                     {
                         evm.lfEinwirkungen.Add(new Einwirkungen(0, values.ElementAt(0)[i], values.ElementAt(1)[j], 0, 0, values.ElementAt(2)[k], 0.5, 0, false, 0));
                         getQuerlast(ref evm);
+                        if (!ankerkraefteOkay)
+                        {
+                            return;
+                        }
                         for (int ll = 0; ll < mvm.DuebelListe.Count; ll++)
                         {
                             if (index == 0)
