@@ -629,6 +629,9 @@ namespace AnchorDesign.Actions {
                     for (int mz = 0; mz < anzahlWerte[2]; mz++) {
                         evm.lfEinwirkungen.Add(new Einwirkungen(0d, lastWerte[0][vx], lastWerte[1][vy], 0d, 0d, lastWerte[2][mz], 0.5, 0, false, 0));
                         getQuerlast(ref evm);
+                        if (!ankerkraefteOkay) {
+                            return;
+                        }
                         for (int d = 0; d < mvm.DuebelListe.Count(); d++) {
                             double vxd = evm.lfEinwirkungen.Last().lf_EinwirkungDuebel[d].Vxd;
                             double vyd = evm.lfEinwirkungen.Last().lf_EinwirkungDuebel[d].Vyd;
