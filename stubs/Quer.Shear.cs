@@ -1,6 +1,6 @@
 // Stand-in for Quer.Shear, the outside solver library (Quer.dll) that shares the shear forces and the torsion
 // moment of a fixture over its anchors; the library can't be had. Written from its callers
-// (EingabeActionLast.getQuerlast, EingabeActionLoad.getQuerlast, CalcQuerlasten.9): only the members they use.
+// (EingabeActionLast.getQuerlast, EingabeActionLoad.getQuerlast, CalcQuerlasten.Querlastverteilung): only the members they use.
 // Model: rigid fixture, all anchors equally stiff, displacement u0, v0 and rotation about the centroid of the
 // anchors; the shear Vx, Vy acts at the point passed ("exzentrizitaet"), so it adds the torsion
 // (px - cx)*Vy - (py - cy)*Vx to Mz. A slotted hole (langloecher[i, 0] slot along x, [i, 1] along y) takes

@@ -33,33 +33,33 @@ namespace AnchorDesign.Backend
 		Ermuedung = 3
 	}
 
-	// SelectedLaengeAusdruck.Id: 2 is the long report that also prints the cones (DruckEditor.18/.3)
+	// SelectedLaengeAusdruck.Id: 2 is the long report that also prints the cones (DruckEditor.PryoutHerausziehen/.PryoutBetonausbruch)
 	public enum ausdrucklaenge
 	{
 		lang = 2
 	}
 
-	// SelectedAnkerPlatte.Id of the user defined plate (same check with 30000 in DruckEditor.21/.22)
+	// SelectedAnkerPlatte.Id of the user defined plate (same check with 30000 in DruckEditor.BetonausbruchDyna/.Kombiversagen)
 	public enum AnkerPlate_Id
 	{
 		benutzerdefiniert = 30000
 	}
 
 	// AppStatics.firma: 0 is the maker's own names; 1 is the only other firm the data tells apart
-	// (own approvals in Zulassungswerte.4/.7), taken here as the firm whose logo DruckEditor.2 prints
+	// (own approvals in Zulassungswerte.Bz3/.Es), taken here as the firm whose logo DruckEditor.Seitenlayout prints
 	public enum Firma
 	{
 		Eltano = 1
 	}
 
-	// AnkerListe.AnkerID (AppStatics.4 setAnkerliste)
+	// AnkerListe.AnkerID (AppStatics.Ankerliste setAnkerliste)
 	public enum eAnkerType
 	{
 		BSZ9 = 81000,   // "BSZ"
 		BSZ9E = 82000   // "BSZ2"
 	}
 
-	// AnkerListe.AnkerID of the bonded VMZ systems; DruckEditor.8 makes the same check with 91000, 92000, 93000
+	// AnkerListe.AnkerID of the bonded VMZ systems; DruckEditor.EingabewerteAlleLastfaelle makes the same check with 91000, 92000, 93000
 	public enum AnchorTypes
 	{
 		Bond_Directional = 91000,
@@ -67,20 +67,20 @@ namespace AnchorDesign.Backend
 		Bond_Screws = 93000
 	}
 
-	// Kopfform.KopfformID of the concrete screws (AppStatics.2 setkopfBSZ: BSZ-SU 1 ... BSZ-B 8)
+	// Kopfform.KopfformID of the concrete screws (AppStatics.AnkerdatenSzBszVmz setkopfBSZ: BSZ-SU 1 ... BSZ-B 8)
 	public enum eAnkerBSZ9Kopfform
 	{
 		Senkkopf = 1,              // SU
 		SenkkopfHalbversenkt = 2,  // SUH
 		Sechskant = 3,             // SK
 		Linsenkopf = 4,            // LK
-		GroˇerLinsenkopf = 5,      // GLK (spelled as DruckEditor.16 spells it)
+		GroˇerLinsenkopf = 5,      // GLK (spelled as DruckEditor.ProduktErgebnis spells it)
 		Maschinenstift = 6,        // M
 		Bolzen = 7,                // BS
 		Bund = 8                   // B
 	}
 
-	// Stahlsorte.AnkermaterialID (AppStatics.4): 100 verzinkt, 200 diffusionsverzinkt (printed "sh"),
+	// Stahlsorte.AnkermaterialID (AppStatics.Ankerliste): 100 verzinkt, 200 diffusionsverzinkt (printed "sh"),
 	// 300 feuerverzinkt, 400 A2, 500 A4, 600 HCR, 1000 Betonstahl
 	public enum eAnkerMaterial
 	{
@@ -93,7 +93,7 @@ namespace AnchorDesign.Backend
 		COL = 1000
 	}
 
-	// Stahlfestigkeiten.StahlfestigkeitID (AppStatics.2/.3): strength class x 100, stainless class,
+	// Stahlfestigkeiten.StahlfestigkeitID (AppStatics.AnkerdatenSzBszVmz/.AnkerdatenBstVz): strength class x 100, stainless class,
 	// 108 B500B, 115 B500C
 	public enum eAnkerStrength
 	{
@@ -109,7 +109,7 @@ namespace AnchorDesign.Backend
 		F115 = 115
 	}
 
-	// Profilreihe.Id as DruckEditor.8 and EingabeActionAbt switch on it. Within the I and H groups
+	// Profilreihe.Id as DruckEditor.EingabewerteAlleLastfaelle and EingabeActionAbt switch on it. Within the I and H groups
 	// the ids follow the comments in EingabeActionAbt (2000 IPE, 5000 HEA, 6000 HEB), the rest in case order.
 	public enum ProfilTypes
 	{

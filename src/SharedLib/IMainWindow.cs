@@ -4,7 +4,7 @@ namespace SharedLib
 {
     /// <summary>
     /// The main window's elements that code outside the window reaches through sharedMainWindow.mainWindow;
-    /// MainWindow implements them explicitly (MainWindow.3.xaml.cs).
+    /// MainWindow implements them explicitly (MainWindow.Konstruktor.cs).
     /// </summary>
     public interface IMainWindow
     {

@@ -244,7 +244,7 @@ namespace AnchorDesign.Statics
                 new Aufzaehlung("Ausdruck_lang",2)
             };
         }
-        // 0: A4, else Letter (DruckEditor.2)
+        // 0: A4, else Letter (DruckEditor.Seitenlayout)
         private static ObservableCollection<Aufzaehlung> setPapierFormatDataList()
         {
             return new ObservableCollection<Aufzaehlung>() {

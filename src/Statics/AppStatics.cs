@@ -67,7 +67,7 @@ namespace AnchorDesign.Statics
         public static ObservableCollection<Aufzaehlung> PapierFormatDataList = setPapierFormatDataList();
         public static ObservableCollection<AnkerGruppe> AnkerGruppenListe = AnkerGruppenListen();
 
-#if ANDERES_PRODUKT // inline data of another product (ids no setter of Zulassungswerte knows); this program builds these fields with the builders of AppStatics.2-.4
+#if ANDERES_PRODUKT // inline data of another product (ids no setter of Zulassungswerte knows); this program builds these fields with the builders of AppStatics.AnkerdatenSzBszVmz, .AnkerdatenBstVz and .Ankerliste
         //ANKERLÄNGEN
         private static ObservableCollection<AnkerLaengen> tfix_BM6hef30 = new ObservableCollection<AnkerLaengen>() {
                 new AnkerLaengen("Ankerlaenge.30.15",StaticValues.MathOperation.ge,1,0,"ttAnkerlaengeText",
@@ -161,7 +161,7 @@ namespace AnchorDesign.Statics
         //ES ss
         private static ObservableCollection<Stahlfestigkeiten> stahl_ESss = setStahl_ESss();
         //********
-#if ANDERES_PRODUKT // inline data of another product (ids no setter of Zulassungswerte knows); this program builds these fields with the builders of AppStatics.2-.4
+#if ANDERES_PRODUKT // inline data of another product (ids no setter of Zulassungswerte knows); this program builds these fields with the builders of AppStatics.AnkerdatenSzBszVmz, .AnkerdatenBstVz and .Ankerliste
         //--- SZ ---
         //SZ
         private static ObservableCollection<AnkerDimensionen> dim_SZ = new ObservableCollection<AnkerDimensionen>() {
@@ -203,7 +203,7 @@ namespace AnchorDesign.Statics
             new AnkerDimensionen("M12x185",3)
         };
         //********
-#if ANDERES_PRODUKT // inline data of another product (ids no setter of Zulassungswerte knows); this program builds these fields with the builders of AppStatics.2-.4
+#if ANDERES_PRODUKT // inline data of another product (ids no setter of Zulassungswerte knows); this program builds these fields with the builders of AppStatics.AnkerdatenSzBszVmz, .AnkerdatenBstVz and .Ankerliste
         //--- BSZplus ---
         // BSZ SU
         private static ObservableCollection<AnkerDimensionen> dim_BSZ_SU = new ObservableCollection<AnkerDimensionen>() {

@@ -38,7 +38,7 @@ namespace AnchorDesign.View.ViewModels
         }
 
         /// <summary>
-        /// The concrete edges as the editor reads them (DuebelEditor.2/.3): it puts the left and
+        /// The concrete edges as the editor reads them (DuebelEditor.StandardMassketten/.InnereMassketten): it puts the left and
         /// right edge at RandAbstandLinks * -1 and RandAbstandRechts * -1 and the upper and lower
         /// edge at RandAbstandOben and RandAbstandUnten, with y upwards. They are the edge
         /// coordinates RandLinks, RandRechts, RandOben and RandUnten that EingabeActionAbt writes
