@@ -45,7 +45,7 @@ namespace AnchorDesign.Actions
         {
             // Pfad
 
-            string zertausend = Path.GetDirectoryName(filename);
+            string pfadName = Path.GetDirectoryName(filename);
 
 
             mvm.AppTitle = mvm.AppTitle;
@@ -74,7 +74,7 @@ namespace AnchorDesign.Actions
             for (int i = 0; i < mvm.RecentFolder.Count(); i++)
             {
 
-                if (string.Equals(mvm.RecentFolder[i].Pfadname, zertausend, StringComparison.OrdinalIgnoreCase))
+                if (string.Equals(mvm.RecentFolder[i].Pfadname, pfadName, StringComparison.OrdinalIgnoreCase))
                 {
                     mvm.RecentFolder.RemoveAt(i);
                     break;
@@ -83,13 +83,13 @@ namespace AnchorDesign.Actions
             if (addDatei)
             {
                 // add new entry at first position
-                mvm.RecentFiles.Insert(0, new RecentData(filename, zertausend, ""));
+                mvm.RecentFiles.Insert(0, new RecentData(filename, pfadName, ""));
                 // limit list to 8 entries
                 if (mvm.RecentFiles.Count() > 8)
                 {
                     mvm.RecentFiles.Remove(mvm.RecentFiles.Last());
                 }
-                mvm.RecentFolder.Insert(0, new RecentData(filename, zertausend, ""));
+                mvm.RecentFolder.Insert(0, new RecentData(filename, pfadName, ""));
                 if (mvm.RecentFolder.Count() > 8)
                 {
                     mvm.RecentFolder.Remove(mvm.RecentFolder.Last());

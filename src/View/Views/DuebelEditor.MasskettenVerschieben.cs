@@ -66,9 +66,9 @@ namespace AnchorDesign.View.Views
 
                     for (int i = 0; i < xgruppen.Count(); i++)
                     {
-                        for (int ì = 0; ì < ygruppenNeu2.Count(); ì++)
+                        for (int j = 0; j < ygruppenNeu2.Count(); j++)
                         {
-                            if (xgruppen.ElementAt(i).Key == ygruppenNeu2.ElementAt(ì).Key)
+                            if (xgruppen.ElementAt(i).Key == ygruppenNeu2.ElementAt(j).Key)
                             {
                                 if (xgruppen.ElementAt(i).Key == ygruppenNeu2.First().Key)
                                 {
@@ -180,9 +180,9 @@ namespace AnchorDesign.View.Views
 
                     for (int i = 0; i < ygruppen.Count(); i++)
                     {
-                        for (int ì = 0; ì < ygruppenNeu2.Count(); ì++)
+                        for (int j = 0; j < ygruppenNeu2.Count(); j++)
                         {
-                            if (ygruppen.ElementAt(i).Key == ygruppenNeu2.ElementAt(ì).Key)
+                            if (ygruppen.ElementAt(i).Key == ygruppenNeu2.ElementAt(j).Key)
                             {
                                 if (ygruppen.ElementAt(i).Key == ygruppenNeu2.First().Key)
                                 {
@@ -317,7 +317,7 @@ namespace AnchorDesign.View.Views
                         pcKeypointInSortedXL.Add(p);
                     }
 
-                    var tesstststs = Convert.ToInt32(xgruppen.Count());
+                    var anzahlXGruppen = xgruppen.Count();
                     //Änderung in X_Achse
                     double ObersterPoint_X_Achse = SortedCoordinatelistX_Achse.OrderBy(t => t.X).Last().X;
                     double UnterstePoint_X_Achse = SortedCoordinatelistX_Achse.OrderBy(t => t.X).First().X;
@@ -327,7 +327,7 @@ namespace AnchorDesign.View.Views
 
                     if (pcKeypointInSortedXL.Count() > 1)
                     {
-                        if (SelectedAnkerpoint == new Point(UnterstePoint_X_Achse, UnterstePoint_Y_Achse) || SelectedAnkerpoint == new Point(ObersterPoint_X_Achse, ObersterPoint_Y_Achse) || tesstststs == 2)
+                        if (SelectedAnkerpoint == new Point(UnterstePoint_X_Achse, UnterstePoint_Y_Achse) || SelectedAnkerpoint == new Point(ObersterPoint_X_Achse, ObersterPoint_Y_Achse) || anzahlXGruppen == 2)
                         {
                             if (SelectedAnkerX == UnterstePoint_X_Achse || SelectedAnkerX == pcKeypointInSortedXL[0].X)//Änderung in X_Achse
                             {
@@ -346,7 +346,7 @@ namespace AnchorDesign.View.Views
                         {
                             if (SelectedAnkerpoint != new Point(UnterstePoint_X_Achse, UnterstePoint_Y_Achse) || SelectedAnkerpoint != new Point(ObersterPoint_X_Achse, ObersterPoint_Y_Achse))
                             {
-                                if (tesstststs == 3)
+                                if (anzahlXGruppen == 3)
                                 {
                                     textfeld2DCollectionIDX[0].IsReadOnly = false;
                                     textfeld2DCollectionIDX[1].IsReadOnly = false;
