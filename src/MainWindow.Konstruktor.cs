@@ -156,9 +156,9 @@ namespace AnchorDesign
                     spracheAusdruck = kultur
                 };
                 LanguageSwitcher.setLanguage(kultur, true);
-                var gesamt_Einheit_nummer = 1;
+                var datenGruppe = 1;
                 if (Directory.Exists(AppStatics.dateispeichernpfad))
-                    SaveLoad.Save_BenutzerUmgebung(AppStatics.settingsFile, gesamt_Einheit_nummer);
+                    SaveLoad.Save_BenutzerUmgebung(AppStatics.settingsFile, datenGruppe);
             }
 
 			sharedMainWindow.mainViewModel = new MainViewModel();

@@ -104,8 +104,8 @@ namespace AnchorDesign.Actions
                 mvm.DateiName = Path.GetFileNameWithoutExtension(filename);
             }
 
-            int oeffnen = 1;
-            SaveLoad.Save_BenutzerUmgebung(MainWindow.settingsFile, oeffnen);
+            int datenGruppe = 1;
+            SaveLoad.Save_BenutzerUmgebung(MainWindow.settingsFile, datenGruppe);
         }
     }
 }

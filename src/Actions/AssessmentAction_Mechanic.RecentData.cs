@@ -97,8 +97,8 @@ namespace AnchorDesign.Actions
                 mvm.DateiName = Path.GetFileNameWithoutExtension(filename);
             }
 
-            var maxRecentFiles = 1;
-            SaveLoad.Save_BenutzerUmgebung(MainWindow.settingsFile, maxRecentFiles);
+            var datenGruppe = 1;
+            SaveLoad.Save_BenutzerUmgebung(MainWindow.settingsFile, datenGruppe);
         }
     }
 }

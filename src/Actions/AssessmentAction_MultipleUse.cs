@@ -919,8 +919,8 @@ namespace AnchorDesign.Actions
             }
             
             //Speicherort im Setting abzuspeichern
-            int iRecent = 1;
-            AnchorDesign.Backend.SaveLoad.Save_BenutzerUmgebung(MainWindow.settingsFile, iRecent);
+            int datenGruppe = 1;
+            AnchorDesign.Backend.SaveLoad.Save_BenutzerUmgebung(MainWindow.settingsFile, datenGruppe);
         }
 
     }

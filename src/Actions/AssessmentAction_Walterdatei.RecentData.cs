@@ -83,8 +83,8 @@ namespace AnchorDesign.Actions
                 mvm.DateiName = Path.GetFileNameWithoutExtension(filename);
             }
 
-            int selectedDBPath = 1;
-            SaveLoad.Save_BenutzerUmgebung(MainWindow.settingsFile, selectedDBPath);
+            int datenGruppe = 1;
+            SaveLoad.Save_BenutzerUmgebung(MainWindow.settingsFile, datenGruppe);
         }
     }
 }

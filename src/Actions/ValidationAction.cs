@@ -932,8 +932,8 @@ namespace AnchorDesign.Actions
 
             }
 
-            int Benutzermode = 1;
-            SaveLoad.Save_BenutzerUmgebung(MainWindow.settingsFile, Benutzermode);
+            int datenGruppe = 1;
+            SaveLoad.Save_BenutzerUmgebung(MainWindow.settingsFile, datenGruppe);
 
         }
     }

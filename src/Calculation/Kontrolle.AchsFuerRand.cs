@@ -77,7 +77,7 @@ namespace AnchorDesign.Calculation
                         {
                             if (min_rand_oben_unten >= MainWindow.mainViewModel.SelectedAnchor.Av_cmin)
                             {
-                                double zim = 0.0;
+                                double erfAchsabstand = 0.0;
                                 if (abstand_z < z && abstand_x.Equals(0.0))
                                 {
                                     mvm.StatusAchsabstand = 2;
@@ -118,12 +118,12 @@ namespace AnchorDesign.Calculation
                                 {
                                     if (abstand_z < z)
                                     {
-                                        zim = Math.Round(Math.Sqrt((1.0 - Math.Pow(abstand_z, 2.0) / Math.Pow(z, 2.0)) * Math.Pow(A_oben_unten, 2.0)), 4);
+                                        erfAchsabstand = Math.Round(Math.Sqrt((1.0 - Math.Pow(abstand_z, 2.0) / Math.Pow(z, 2.0)) * Math.Pow(A_oben_unten, 2.0)), 4);
                                     }
-                                    if (abstand_x < zim && !abstand_x.Equals(0.0))
+                                    if (abstand_x < erfAchsabstand && !abstand_x.Equals(0.0))
                                     {
                                         mvm.StatusAchsabstand = 2;
-                                        string txtAchse = "sx ≥ " + roundUp(zim, 1.0) + " / sy = " + abstand_z.ToString("0.#");
+                                        string txtAchse = "sx ≥ " + roundUp(erfAchsabstand, 1.0) + " / sy = " + abstand_z.ToString("0.#");
                                         if (rand_oben < rand_unten)
                                         {
                                             setMeldungen(anker, "Rand_Achs", "oben", txtRand_oben_unten, txtAchse);
@@ -146,7 +146,7 @@ namespace AnchorDesign.Calculation
                         {
                             if (min_rand_links_rechts >= MainWindow.mainViewModel.SelectedAnchor.Av_cmin)
                             {
-                                double zim = 0.0;
+                                double erfAchsabstand = 0.0;
                                 if (abstand_x < x && abstand_z.Equals(0.0))
                                 {
                                     mvm.StatusAchsabstand = 2;
@@ -189,11 +189,11 @@ namespace AnchorDesign.Calculation
                                 {
                                     if (abstand_x < x)
                                     {
-                                        zim = Math.Round(Math.Sqrt((1.0 - Math.Pow(abstand_x, 2.0) / Math.Pow(x, 2.0)) * Math.Pow(A_links_rechts, 2.0)), 4);
+                                        erfAchsabstand = Math.Round(Math.Sqrt((1.0 - Math.Pow(abstand_x, 2.0) / Math.Pow(x, 2.0)) * Math.Pow(A_links_rechts, 2.0)), 4);
                                     }
-                                    if (abstand_z < zim)
+                                    if (abstand_z < erfAchsabstand)
                                     {
-                                        string txtAchse = "sy ≥ " + roundUp(zim, 1.0) + " / sx = " + abstand_x.ToString("0.#");
+                                        string txtAchse = "sy ≥ " + roundUp(erfAchsabstand, 1.0) + " / sx = " + abstand_x.ToString("0.#");
                                         mvm.StatusAchsabstand = 2;
                                         if (rand_links < rand_rechts)
                                         {

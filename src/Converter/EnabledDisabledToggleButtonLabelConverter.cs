@@ -49,17 +49,17 @@ namespace AnchorDesign.Converter
                 }
                 else
                 {
-                    string ttt = "";
+                    string statusText = "";
                     bool extractTarget = (bool)target;
                     try
                     {
                         if (extractTarget == true)
                         {
-                            ttt = System.Windows.Application.Current.FindResource("aktiviert").ToString();
+                            statusText = System.Windows.Application.Current.FindResource("aktiviert").ToString();
                         }
                         else
                         {
-                            ttt = System.Windows.Application.Current.FindResource("gestoppt").ToString();
+                            statusText = System.Windows.Application.Current.FindResource("gestoppt").ToString();
                         }
                     }
                     catch (Exception)
@@ -68,13 +68,13 @@ namespace AnchorDesign.Converter
                     }
 
                     string es = value?.ToString() ?? "";
-                    if (es.EndsWith(ttt))
+                    if (es.EndsWith(statusText))
                     {
                         return value;
                     }
                     else
                     {
-                        return es + " " + ttt;
+                        return es + " " + statusText;
                     }
                 }
             }

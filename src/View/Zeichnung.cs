@@ -175,13 +175,13 @@ namespace AnchorDesign.View
             double camdiry = -0.6;
             double camdirz = -1;
 
-            double zapz = Math.Sqrt(Math.Pow((P1.X - P4.X), 2) + Math.Pow(P3.Y - P2.Y, 2));
+            double bildDiagonale = Math.Sqrt(Math.Pow((P1.X - P4.X), 2) + Math.Pow(P3.Y - P2.Y, 2));
 
             //perfekter Kamera-Start
             mainWindow.myPCamera.Position = new Point3D(camx, camy, camz); //Default Camera
             myCameraLookDirection = new Vector3D(camdirx, camdiry, camdirz);
             mainWindow.myPCamera.LookDirection = myCameraLookDirection;
-            mainWindow.myPCamera.Position -= myCameraLookDirection * zapz * zoom;
+            mainWindow.myPCamera.Position -= myCameraLookDirection * bildDiagonale * zoom;
             myCameraUpDirection = new Vector3D(0, 1, 1);
             mainWindow.myPCamera.UpDirection = myCameraUpDirection;
             mainWindow.myPCamera.FieldOfView = 40;

@@ -495,16 +495,16 @@ namespace AnchorDesign.View.Views
                 par0 = ZeDg.Cells[1].AddParagraph();
                 par0.AddText("=");
                 par0 = ZeDg.Cells[2].AddParagraph();
-                bool cbEhdraz = false;
+                bool seisLFvorhanden = false;
                 for (int i = 0; i < ivm.EinwirkungenListe.Count(); i++)
                 {
                     if (ivm.EinwirkungenListe[i].SelectedEinwirkung.Id == 1)
                     {
-                        cbEhdraz = true;
+                        seisLFvorhanden = true;
                     }
                 }
                 double ergRundloch = MainWindow.mainViewModel.SelectedAnchor.Av_df;
-                if (cbEhdraz == true && MainWindow.mainViewModel.SelectedAnchor.Av_dfSeis > 0)
+                if (seisLFvorhanden == true && MainWindow.mainViewModel.SelectedAnchor.Av_dfSeis > 0)
                 {
                     ergRundloch = MainWindow.mainViewModel.SelectedAnchor.Av_dfSeis;
                 }

@@ -351,7 +351,7 @@ namespace AnchorDesign.View.Views
 
                 var AnzahldübelnäAnzahlnebeneinander = Math.Min(MainWindow.mainViewModel.DuebelListe.Count(), AnzahlDübelNebeneinander);
 
-                for (var huhu = 0; huhu < AnzahlReihenübereinander; huhu++)
+                for (var reihe = 0; reihe < AnzahlReihenübereinander; reihe++)
                 {
                     var spacer = nestedTable.AddRow();
                     spacer.Height = "2mm";
@@ -369,7 +369,7 @@ namespace AnchorDesign.View.Views
                     paragraph = ck1.Cells[ci1].AddParagraph();
                     ck1.Cells[ci1].Borders.Bottom.Visible = true;
                     ci1 = ci1 + 1;
-                        paragraph.AddText(MainWindow.mainViewModel.DuebelListe[huhu * AnzahlDübelNebeneinander + ck4 -1].DuebelNummer.ToString());
+                        paragraph.AddText(MainWindow.mainViewModel.DuebelListe[reihe * AnzahlDübelNebeneinander + ck4 -1].DuebelNummer.ToString());
                     }
 
                     var ck2 = nestedTable.AddRow();
@@ -384,7 +384,7 @@ namespace AnchorDesign.View.Views
                     {
                         paragraph = ck2.Cells[ci1].AddParagraph();
                         ci1 = ci1 + 1;
-                        paragraph.AddText(printingEinwirkung.Ergebnis.NEdi[huhu * AnzahlDübelNebeneinander+ ck4 - 1].ToString("0.00"));
+                        paragraph.AddText(printingEinwirkung.Ergebnis.NEdi[reihe * AnzahlDübelNebeneinander+ ck4 - 1].ToString("0.00"));
                     }
 
                     var ck3 = nestedTable.AddRow();
@@ -399,7 +399,7 @@ namespace AnchorDesign.View.Views
                     {
                         paragraph = ck3.Cells[ci1].AddParagraph();
                         ci1 = ci1 + 1;
-                        paragraph.AddText(printingEinwirkung.Ergebnis.VResdi[huhu * AnzahlDübelNebeneinander + ck4 - 1].ToString("0.00"));
+                        paragraph.AddText(printingEinwirkung.Ergebnis.VResdi[reihe * AnzahlDübelNebeneinander + ck4 - 1].ToString("0.00"));
                     }
 
                     var ck4x = nestedTable.AddRow();
@@ -414,7 +414,7 @@ namespace AnchorDesign.View.Views
                     {
                         paragraph = ck4x.Cells[ci1].AddParagraph();
                         ci1 = ci1 + 1;
-                        paragraph.AddText(printingEinwirkung.Ergebnis.VRdsMi[huhu * AnzahlDübelNebeneinander + ck4 - 1].ToString("0.00"));
+                        paragraph.AddText(printingEinwirkung.Ergebnis.VRdsMi[reihe * AnzahlDübelNebeneinander + ck4 - 1].ToString("0.00"));
                     }
 
 
@@ -429,12 +429,12 @@ namespace AnchorDesign.View.Views
                     {
                         paragraph = ck5.Cells[ci1].AddParagraph();
                         ci1 = ci1 + 1;
-                        if (printingEinwirkung.Ergebnis.StatusVdsMi[huhu * AnzahlDübelNebeneinander + ck4 - 1] > 0.0)
+                        if (printingEinwirkung.Ergebnis.StatusVdsMi[reihe * AnzahlDübelNebeneinander + ck4 - 1] > 0.0)
                         {
-                            paragraph.AddText(printingEinwirkung.Ergebnis.StatusVdsMi[huhu * AnzahlDübelNebeneinander + ck4 - 1].ToString("0.000"));
+                            paragraph.AddText(printingEinwirkung.Ergebnis.StatusVdsMi[reihe * AnzahlDübelNebeneinander + ck4 - 1].ToString("0.000"));
 
 
-                            if (dEquals(printingEinwirkung.Ergebnis.StatusVdsMi[huhu * AnzahlDübelNebeneinander + ck4 - 1], printingEinwirkung.Ergebnis.StatusVdsM)){
+                            if (dEquals(printingEinwirkung.Ergebnis.StatusVdsMi[reihe * AnzahlDübelNebeneinander + ck4 - 1], printingEinwirkung.Ergebnis.StatusVdsM)){
                                 paragraph.Format.Font.Bold = true;
                             }
                         }
@@ -444,7 +444,7 @@ namespace AnchorDesign.View.Views
                         }
                     }
 
-                    AnzahldübelnäAnzahlnebeneinander = Math.Min(MainWindow.mainViewModel.DuebelListe.Count() - (huhu * AnzahlDübelNebeneinander+AnzahlDübelNebeneinander), AnzahlDübelNebeneinander);
+                    AnzahldübelnäAnzahlnebeneinander = Math.Min(MainWindow.mainViewModel.DuebelListe.Count() - (reihe * AnzahlDübelNebeneinander+AnzahlDübelNebeneinander), AnzahlDübelNebeneinander);
                 }
             }
             row.KeepWith = table.Rows.Count - 1;

@@ -638,10 +638,10 @@ namespace AnchorDesign.View.Views
                 {
                     Shape EditorDuebel2 = (Shape)e.OriginalSource;
                     Koordinatenachsen.Children.Remove(EditorDuebel2);
-                    int testOBJCast = Convert.ToInt32(EditorDuebel2.Uid);
+                    int duebelId = Convert.ToInt32(EditorDuebel2.Uid);
                     for (int i = 0; i <= viewModel.Coordinatelist.Count - 1; i++)
                     {
-                        if (testOBJCast == viewModel.Coordinatelist[i].Id)
+                        if (duebelId == viewModel.Coordinatelist[i].Id)
                         {
                             viewModel.Coordinatelist.Remove(viewModel.Coordinatelist[i]);
                             DuebelListe2D.RemoveAt(i);

@@ -225,15 +225,15 @@ namespace AnchorDesign.View.Views
                     MainWindow.mainViewModel.InputViewModel.SelectedAnkerGruppe.Loecher[count2].ApLoch.Hoehe = Lochhoehe;
 
 
-                    Collection<UIElement> lalala = new Collection<UIElement>();
+                    Collection<UIElement> removableElementList = new Collection<UIElement>();
                     foreach (UIElement elem1 in Koordinatenachsen.Children)
                     {
                         if (Regex.IsMatch(elem1.Uid, @"^\d+") && Convert.ToInt32(elem1.Uid) == viewModel.Coordinatelist[count2].id)
                         {
-                            lalala.Add(elem1);
+                            removableElementList.Add(elem1);
                         }
                     }
-                    foreach (UIElement elem1 in lalala)
+                    foreach (UIElement elem1 in removableElementList)
                     {
 
                         Koordinatenachsen.Children.Remove(elem1);

@@ -247,12 +247,12 @@ namespace AnchorDesign.View.Views
                 MultipleSelectVM.SelectedAnker.Clear();
                 foreach (Shape child in viewModel.MarkierteDuebel)
                 {
-                    int lagapsKID = Convert.ToInt16(child.Uid);
+                    int markierterDuebelId = Convert.ToInt16(child.Uid);
                     int i = 0;
                     foreach (Coordinates anker in viewModel.Coordinatelist)
                     {
                         int KID = viewModel.Coordinatelist[i].id;
-                        if (lagapsKID == KID)
+                        if (markierterDuebelId == KID)
                         {
                             duebel2DXCoords = viewModel.Coordinatelist[i].xCoordinate;
                             duebel2DYCoords = viewModel.Coordinatelist[i].yCoordinate;

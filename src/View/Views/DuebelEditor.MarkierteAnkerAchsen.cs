@@ -161,9 +161,9 @@ namespace AnchorDesign.View.Views
                     double FirstY = FirstAanchrOnYAchse.Y;
 
                     // Hole die Anzahl der X-Achsen aller Anker
-                    int differAXans0 = Convert.ToInt32(sortedX.Count());
+                    int anzahlXAchsenAlle = Convert.ToInt32(sortedX.Count());
                     // Hole die Anzahl der X-Achsen der markierten Anker
-                    int AAansameXandGroupedcount = Convert.ToInt32(sortedTemp.Count());
+                    int anzahlXAchsenMarkiert = Convert.ToInt32(sortedTemp.Count());
 
                     int inOrderx = 0;
 
@@ -182,7 +182,7 @@ namespace AnchorDesign.View.Views
                             }
                         }
                     }
-                    if (inOrderx != sortedX.Count() && differAXans0 != AAansameXandGroupedcount ) 
+                    if (inOrderx != sortedX.Count() && anzahlXAchsenAlle != anzahlXAchsenMarkiert ) 
                     {
                         if (keypointInSX.Count() == 3)// π drei X-Achsen vorhanden π
                         {
@@ -361,7 +361,7 @@ namespace AnchorDesign.View.Views
                     // Berechnungen der Achsen von unten und von oben
                     // ---> Y Achs
                     // vergleicht die Gruppen aller Anker mit den Gruppen der markierten Anker
-                    int bos = 0;
+                    int inOrdery = 0;
                     if (sortedYMarkierteDuebeln.Count() == sortedY.Count())
                     {
                         foreach (var sortAY in sortedY)
@@ -370,12 +370,12 @@ namespace AnchorDesign.View.Views
                             {
                                 if (sortAY.Key == sortedAYAU.Key)
                                 {
-                                    bos++;
+                                    inOrdery++;
                                 }
                             }
                         }
                     }
-                    if (bos != sortedY.Count())
+                    if (inOrdery != sortedY.Count())
                     {
                         if (keypointInSY.Count() == 3)//  π drei Y-Achsen vorhanden π
                         {

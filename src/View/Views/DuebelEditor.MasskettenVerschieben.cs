@@ -498,8 +498,8 @@ namespace AnchorDesign.View.Views
                                         if (newGroup.Key == xgruppen.First().Key)
                                         {
                                             //Änderung in X_Achse
-                                            var eeeggeeefff = xgruppen.ToList();
-                                            distance = newGroup.Key - eeeggeeefff[1].Key;
+                                            var gruppenListe = xgruppen.ToList();
+                                            distance = newGroup.Key - gruppenListe[1].Key;
                                             if (distance < 0)
                                             {
                                                 distance *= -1;
@@ -542,8 +542,8 @@ namespace AnchorDesign.View.Views
                                         else if (newGroup.Key == xgruppen.Last().Key)
                                         {
                                             //Änderung in X_Achse
-                                            var eeeggeeefff = xgruppen.ToList();
-                                            distance = newGroup.Key - eeeggeeefff[xgruppen.Count() - 2].Key;
+                                            var gruppenListe = xgruppen.ToList();
+                                            distance = newGroup.Key - gruppenListe[xgruppen.Count() - 2].Key;
                                             if (distance < 0)
                                             {
                                                 distance *= -1;
@@ -587,21 +587,21 @@ namespace AnchorDesign.View.Views
                                             {
                                                 //Änderung in X_Achse
 
-                                                var eeeggeeefff = xgruppen.ToList();
-                                                int jju = 0;
-                                                foreach (var vnkvk in eeeggeeefff)
+                                                var gruppenListe = xgruppen.ToList();
+                                                int gruppenIndex = 0;
+                                                foreach (var gruppe in gruppenListe)
                                                 {
-                                                    if (newGroup.Key == vnkvk.Key)
+                                                    if (newGroup.Key == gruppe.Key)
                                                     {
                                                         if (SelectedTextfeldId == ChangebleTextboxXID[1])
                                                         {
-                                                            distance = eeeggeeefff[jju].Key - eeeggeeefff[jju - 1].Key;
+                                                            distance = gruppenListe[gruppenIndex].Key - gruppenListe[gruppenIndex - 1].Key;
                                                             var newdistance = Convert.ToDouble(textbox_1.Text) - distance;
                                                             viewModel.Coordinatelist[i].XCoordinate = viewModel.Coordinatelist[i].XCoordinate + newdistance;
                                                         }
                                                         else if (SelectedTextfeldId == ChangebleTextboxXID[0])
                                                         {
-                                                            distance = eeeggeeefff[jju].Key - eeeggeeefff[jju + 1].Key;
+                                                            distance = gruppenListe[gruppenIndex].Key - gruppenListe[gruppenIndex + 1].Key;
                                                             var newdistance = (Convert.ToDouble(textbox_1.Text) + distance) * -1;
                                                             viewModel.Coordinatelist[i].XCoordinate = viewModel.Coordinatelist[i].XCoordinate + newdistance;
                                                         }
@@ -626,7 +626,7 @@ namespace AnchorDesign.View.Views
                                                         _isRectDragInProg = false;
                                                         activeRec.ReleaseMouseCapture();
                                                     }
-                                                    jju += 1;
+                                                    gruppenIndex += 1;
                                                 }
                                             }
                                         }
@@ -880,8 +880,8 @@ namespace AnchorDesign.View.Views
                                     {
                                         if (newGroup.Key == xgruppen.First().Key)
                                         {
-                                            var eeeggeeefff = xgruppen.ToList();
-                                            distance = newGroup.Key - eeeggeeefff[1].Key;
+                                            var gruppenListe = xgruppen.ToList();
+                                            distance = newGroup.Key - gruppenListe[1].Key;
                                             if (distance < 0)
                                             {
                                                 distance *= -1;
@@ -907,8 +907,8 @@ namespace AnchorDesign.View.Views
                                         }
                                         else if (newGroup.Key == xgruppen.Last().Key)
                                         {
-                                            var eeeggeeefff = xgruppen.ToList();
-                                            distance = newGroup.Key - eeeggeeefff[xgruppen.Count() - 2].Key;
+                                            var gruppenListe = xgruppen.ToList();
+                                            distance = newGroup.Key - gruppenListe[xgruppen.Count() - 2].Key;
                                             if (distance < 0)
                                             {
                                                 distance *= -1;
@@ -934,21 +934,21 @@ namespace AnchorDesign.View.Views
                                         {
                                             if (newGroup.Key != xgruppen.First().Key)
                                             {
-                                                var eeeggeeefff = xgruppen.ToList();
-                                                int jju = 0;
-                                                foreach (var vnkvk in eeeggeeefff)
+                                                var gruppenListe = xgruppen.ToList();
+                                                int gruppenIndex = 0;
+                                                foreach (var gruppe in gruppenListe)
                                                 {
-                                                    if (newGroup.Key == vnkvk.Key)
+                                                    if (newGroup.Key == gruppe.Key)
                                                     {
                                                         if (SelectedTextfeldId == ChangebleTextboxYID[1])
                                                         {
-                                                            distance = eeeggeeefff[jju].Key - eeeggeeefff[jju + 1].Key;
+                                                            distance = gruppenListe[gruppenIndex].Key - gruppenListe[gruppenIndex + 1].Key;
                                                             double newdistance = (Convert.ToDouble(textbox_1.Text) + distance) * -1;
                                                             viewModel.Coordinatelist[i].YCoordinate = viewModel.Coordinatelist[i].YCoordinate + newdistance;
                                                         }
                                                         else if (SelectedTextfeldId == ChangebleTextboxYID[0])
                                                         {
-                                                            distance = eeeggeeefff[jju].Key - eeeggeeefff[jju - 1].Key;
+                                                            distance = gruppenListe[gruppenIndex].Key - gruppenListe[gruppenIndex - 1].Key;
                                                             var newdistance = Convert.ToDouble(textbox_1.Text) - distance;
                                                             viewModel.Coordinatelist[i].YCoordinate = viewModel.Coordinatelist[i].YCoordinate + newdistance;
                                                         }
@@ -973,7 +973,7 @@ namespace AnchorDesign.View.Views
                                                         _isRectDragInProg = false;
                                                         activeRec.ReleaseMouseCapture();
                                                     }
-                                                    jju += 1;
+                                                    gruppenIndex += 1;
                                                 }
                                             }
                                         }

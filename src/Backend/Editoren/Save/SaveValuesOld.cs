@@ -167,337 +167,337 @@ namespace AnchorDesign.Backend.Editoren.Save
 
             //Auswertung AnkerID
             int ankerNr = 31000;
-            int ankerTyp = 100;
-            int spalt = -1;
-            int ajaxBeiwert = -1;
-            int ssa = 0;
+            int stahlsorte = 100;
+            int stahlfestigkeitID = -1;
+            int kopfformID = -1;
+            int ankerdimensionID = 0;
 
             switch (ankerID_24)
             {
                 case 3000:
                     ankerNr = 11000;
-                    ankerTyp = 100;
+                    stahlsorte = 100;
                     break;
                 case 3100:
                     ankerNr = 11000;
-                    ankerTyp = 200;
+                    stahlsorte = 200;
                     break;
                 case 3200:
                     ankerNr = 11000;
-                    ankerTyp = 300;
+                    stahlsorte = 300;
                     break;
                 case 13000:
                     ankerNr = 11000;
-                    ankerTyp = 500;
+                    stahlsorte = 500;
                     break;
                 case 13100:
                     ankerNr = 11000;
-                    ankerTyp = 600;
+                    stahlsorte = 600;
                     break;
                 case 42000:
                     ankerNr = 42000;
-                    ankerTyp = 100;
+                    stahlsorte = 100;
                     break;
                 case 10000:
                     ankerNr = 42000;
-                    ankerTyp = 500;
+                    stahlsorte = 500;
                     break;
                 case 43000:
                     ankerNr = 42000;
-                    ankerTyp = 600;
+                    stahlsorte = 600;
                     break;
                 case 42100:
                     ankerNr = 45000;
-                    ankerTyp = 100;
+                    stahlsorte = 100;
                     break;
                 case 10100:
                     ankerNr = 45000;
-                    ankerTyp = 500;
+                    stahlsorte = 500;
                     break;
                 case 43100:
                     ankerNr = 45000;
-                    ankerTyp = 600;
+                    stahlsorte = 600;
                     break;
                 case 17100:
                     ankerNr = 61000;
-                    ankerTyp = 100;
+                    stahlsorte = 100;
                     break;
                 case 17200:
                     ankerNr = 62000;
-                    ankerTyp = 100;
+                    stahlsorte = 100;
                     break;
                 case 17300:
                     ankerNr = 63000;
-                    ankerTyp = 100;
+                    stahlsorte = 100;
                     break;
                 case 17400:
                     ankerNr = 61000;
-                    ankerTyp = 500;
+                    stahlsorte = 500;
                     break;
                 case 17500:
                     ankerNr = 62000;
-                    ankerTyp = 500;
+                    stahlsorte = 500;
                     break;
                 case 17600:
                     ankerNr = 63000;
-                    ankerTyp = 500;
+                    stahlsorte = 500;
                     break;
                 case 19000:
                     ankerNr = 31000;
-                    ankerTyp = 100;
+                    stahlsorte = 100;
                     break;
                 case 22000:
                     ankerNr = 31000;
-                    ankerTyp = 500;
+                    stahlsorte = 500;
                     break;
                 case 25000:
                     ankerNr = 31000;
-                    ankerTyp = 600;
+                    stahlsorte = 600;
                     break;
                 case 31000:
                     ankerNr = 131000;
-                    ankerTyp = 100;
-                    spalt = 580;
+                    stahlsorte = 100;
+                    stahlfestigkeitID = 580;
                     break;
                 case 32000:
                     ankerNr = 131000;
-                    ankerTyp = 100;
-                    spalt = 880;
+                    stahlsorte = 100;
+                    stahlfestigkeitID = 880;
                     break;
                 case 33000:
                     ankerNr = 131000;
-                    ankerTyp = 500;
-                    spalt = 70;
+                    stahlsorte = 500;
+                    stahlfestigkeitID = 70;
                     break;
                 case 34000:
                     ankerNr = 131000;
-                    ankerTyp = 600;
-                    spalt = 70;
+                    stahlsorte = 600;
+                    stahlfestigkeitID = 70;
                     break;
                 case 37000:
                     ankerNr = 91000;
-                    ankerTyp = 100;
+                    stahlsorte = 100;
                     break;
                 case 38000:
                     ankerNr = 91000;
-                    ankerTyp = 500;
+                    stahlsorte = 500;
                     break;
                 case 39000:
                     ankerNr = 91000;
-                    ankerTyp = 600;
+                    stahlsorte = 600;
                     break;
                 case 48000:
                     ankerNr = 92000;
-                    ankerTyp = 100;
+                    stahlsorte = 100;
                     break;
                 case 49000:
                     ankerNr = 92000;
-                    ankerTyp = 500;
+                    stahlsorte = 500;
                     break;
                 case 50000:
                     ankerNr = 92000;
-                    ankerTyp = 600;
+                    stahlsorte = 600;
                     break;
                 case 66000:
                     ankerNr = 111000;
-                    ankerTyp = 100;
-                    spalt = 460;
+                    stahlsorte = 100;
+                    stahlfestigkeitID = 460;
                     break;
                 case 66700:
                     ankerNr = 111000;
-                    ankerTyp = 100;
-                    spalt = 480;
+                    stahlsorte = 100;
+                    stahlfestigkeitID = 480;
                     break;
                 case 66100:
                     ankerNr = 111000;
-                    ankerTyp = 100;
-                    spalt = 580;
+                    stahlsorte = 100;
+                    stahlfestigkeitID = 580;
                     break;
                 case 66200:
                     ankerNr = 111000;
-                    ankerTyp = 100;
-                    spalt = 880;
+                    stahlsorte = 100;
+                    stahlfestigkeitID = 880;
                     break;
                 case 66300:
                     ankerNr = 111000;
-                    ankerTyp = 500;
-                    spalt = 70;
+                    stahlsorte = 500;
+                    stahlfestigkeitID = 70;
                     break;
                 case 66400:
                     ankerNr = 111000;
-                    ankerTyp = 600;
-                    spalt = 70;
+                    stahlsorte = 600;
+                    stahlfestigkeitID = 70;
                     break;
                 case 66500:
                     ankerNr = 113000;
-                    ankerTyp = 1000;
-                    spalt = 108;
+                    stahlsorte = 1000;
+                    stahlfestigkeitID = 108;
                     break;
                 case 66600:
                     ankerNr = 113000;
-                    ankerTyp = 1000;
-                    spalt = 115;
+                    stahlsorte = 1000;
+                    stahlfestigkeitID = 115;
                     break;
                 case 74100:
                     ankerNr = 112000;
-                    ankerTyp = 100;
-                    spalt = 580;
+                    stahlsorte = 100;
+                    stahlfestigkeitID = 580;
                     break;
                 case 74200:
                     ankerNr = 112000;
-                    ankerTyp = 100;
-                    spalt = 880;
+                    stahlsorte = 100;
+                    stahlfestigkeitID = 880;
                     break;
                 case 74300:
                     ankerNr = 112000;
-                    ankerTyp = 500;
-                    spalt = 70;
+                    stahlsorte = 500;
+                    stahlfestigkeitID = 70;
                     break;
                 case 74400:
                     ankerNr = 112000;
-                    ankerTyp = 500;
-                    spalt = 70;
+                    stahlsorte = 500;
+                    stahlfestigkeitID = 70;
                     break;
                 case 91100:
                     ankerNr = 81000;
-                    ankerTyp = 100;
-                    ajaxBeiwert = 1;
+                    stahlsorte = 100;
+                    kopfformID = 1;
                     break;
                 case 91200:
                     ankerNr = 82000;
-                    ankerTyp = 500;
-                    ajaxBeiwert = 1;
+                    stahlsorte = 500;
+                    kopfformID = 1;
                     break;
                 case 92100:
                     ankerNr = 81000;
-                    ankerTyp = 100;
-                    ajaxBeiwert = 3;
+                    stahlsorte = 100;
+                    kopfformID = 3;
                     break;
                 case 92200:
                     ankerNr = 82000;
-                    ankerTyp = 500;
-                    ajaxBeiwert = 3;
+                    stahlsorte = 500;
+                    kopfformID = 3;
                     break;
                 case 93100:
                     ankerNr = 81000;
-                    ankerTyp = 100;
-                    ajaxBeiwert = 4;
+                    stahlsorte = 100;
+                    kopfformID = 4;
                     break;
                 case 93200:
                     ankerNr = 82000;
-                    ankerTyp = 500;
-                    ajaxBeiwert = 4;
+                    stahlsorte = 500;
+                    kopfformID = 4;
                     break;
                 case 95100:
                     ankerNr = 81000;
-                    ankerTyp = 100;
-                    ajaxBeiwert = 7;
+                    stahlsorte = 100;
+                    kopfformID = 7;
                     break;
                 case 94100:
                     ankerNr = 81000;
-                    ankerTyp = 100;
-                    ajaxBeiwert = 6;
+                    stahlsorte = 100;
+                    kopfformID = 6;
                     break;
                 case 71100:
                     ankerNr = 101000;
-                    ankerTyp = 100;
-                    spalt = 460;
+                    stahlsorte = 100;
+                    stahlfestigkeitID = 460;
                     break;
                 case 71200:
                     ankerNr = 101000;
-                    ankerTyp = 100;
-                    spalt = 480;
+                    stahlsorte = 100;
+                    stahlfestigkeitID = 480;
                     break;
                 case 71300:
                     ankerNr = 101000;
-                    ankerTyp = 100;
-                    spalt = 580;
+                    stahlsorte = 100;
+                    stahlfestigkeitID = 580;
                     break;
                 case 71400:
                     ankerNr = 101000;
-                    ankerTyp = 100;
-                    spalt = 580;
+                    stahlsorte = 100;
+                    stahlfestigkeitID = 580;
                     break;
                 case 71500:
                     ankerNr = 101000;
-                    ankerTyp = 100;
-                    spalt = 880;
+                    stahlsorte = 100;
+                    stahlfestigkeitID = 880;
                     break;
                 case 71600:
                     ankerNr = 101000;
-                    ankerTyp = 500;
-                    spalt = 70;
+                    stahlsorte = 500;
+                    stahlfestigkeitID = 70;
                     break;
                 case 71700:
                     ankerNr = 101000;
-                    ankerTyp = 600;
-                    spalt = 70;
+                    stahlsorte = 600;
+                    stahlfestigkeitID = 70;
                     break;
                 case 71800:
                     ankerNr = 103000;
-                    ankerTyp = 1000;
-                    spalt = 108;
+                    stahlsorte = 1000;
+                    stahlfestigkeitID = 108;
                     break;
                 case 71900:
                     ankerNr = 103000;
-                    ankerTyp = 1000;
-                    spalt = 115;
+                    stahlsorte = 1000;
+                    stahlfestigkeitID = 115;
                     break;
                 case 72100:
                 case 80100:
                     ankerNr = 102000;
-                    ankerTyp = 100;
-                    spalt = 580;
+                    stahlsorte = 100;
+                    stahlfestigkeitID = 580;
                     break;
                 case 72200:
                 case 80200:
                     ankerNr = 102000;
-                    ankerTyp = 100;
-                    spalt = 880;
+                    stahlsorte = 100;
+                    stahlfestigkeitID = 880;
                     break;
                 case 72300:
                 case 80300:
                     ankerNr = 102000;
-                    ankerTyp = 500;
-                    spalt = 70;
+                    stahlsorte = 500;
+                    stahlfestigkeitID = 70;
                     break;
                 case 72400:
                 case 80400:
                     ankerNr = 102000;
-                    ankerTyp = 500;
-                    spalt = 70;
+                    stahlsorte = 500;
+                    stahlfestigkeitID = 70;
                     break;
                 case 97100:
                     ankerNr = 21000;
-                    ankerTyp = 100;
+                    stahlsorte = 100;
                     break;
                 case 97200:
                     ankerNr = 21000;
-                    ankerTyp = 500;
+                    stahlsorte = 500;
                     break;
                 case 97300:
                     ankerNr = 21000;
-                    ankerTyp = 600;
+                    stahlsorte = 600;
                     break;
                 case 104100:
                     ankerNr = 141000;
-                    ankerTyp = 100;
-                    spalt = 580;
+                    stahlsorte = 100;
+                    stahlfestigkeitID = 580;
                     break;
                 case 104200:
                     ankerNr = 141000;
-                    ankerTyp = 100;
-                    spalt = 880;
+                    stahlsorte = 100;
+                    stahlfestigkeitID = 880;
                     break;
                 case 104400:
                     ankerNr = 141000;
-                    ankerTyp = 500;
-                    spalt = 70;
+                    stahlsorte = 500;
+                    stahlfestigkeitID = 70;
                     break;
                 case 104500:
                     ankerNr = 141000;
-                    ankerTyp = 600;
-                    spalt = 70;
+                    stahlsorte = 600;
+                    stahlfestigkeitID = 70;
                     break;
                 default:
                     CustomMessageBox.Show("Die Datei ist nicht kompatibel.", "Fehler #24", MessageBoxButton.OK);
@@ -505,7 +505,7 @@ namespace AnchorDesign.Backend.Editoren.Save
             }
             new AnkerListeAction().LadeAnkerListe(ankerNr);
 
-            new AnkerAuswahlAction().LadeAnkerAuswahl(ankerTyp, spalt, ajaxBeiwert, ssa);
+            new AnkerAuswahlAction().LadeAnkerAuswahl(stahlsorte, stahlfestigkeitID, kopfformID, ankerdimensionID);
 
             if (selectedBetonzustand_27 == 0)
             {
