@@ -176,8 +176,8 @@ namespace AnchorDesign.Actions
                 MainWindow.mainViewModel.RecentFolder.Remove(MainWindow.mainViewModel.RecentFolder.Last());
             }
 
-            int intern = 1;
-            Backend.SaveLoad.Save_BenutzerUmgebung(MainWindow.settingsFile, intern);
+            int datenGruppe = 1;
+            Backend.SaveLoad.Save_BenutzerUmgebung(MainWindow.settingsFile, datenGruppe);
         }
     }
 }

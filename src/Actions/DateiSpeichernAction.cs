@@ -239,8 +239,8 @@ namespace AnchorDesign.Actions
                 MainWindow.mainViewModel.DateiName = Path.GetFileNameWithoutExtension(filename);
             }
 
-            int intern = 1;
-            Backend.SaveLoad.Save_BenutzerUmgebung(MainWindow.settingsFile, intern);
+            int datenGruppe = 1;
+            Backend.SaveLoad.Save_BenutzerUmgebung(MainWindow.settingsFile, datenGruppe);
         }
     }
 }

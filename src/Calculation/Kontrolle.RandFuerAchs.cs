@@ -44,8 +44,8 @@ namespace AnchorDesign.Calculation
                         int i = Math.Min(loop, innerloop);
                         int j = Math.Max(loop, innerloop);
                         var nametemp = mvm.DuebelListe[i].DuebelNummer.ToString() + ", " + mvm.DuebelListe[j].DuebelNummer.ToString();
-                        double sy = Math.Abs((double)(mvm.DuebelListe[loop].MyPosition.Z - mvm.DuebelListe[innerloop].MyPosition.Z));
-                        double sx = Math.Abs((double)(mvm.DuebelListe[loop].MyPosition.X - mvm.DuebelListe[innerloop].MyPosition.X));
+                        double sy = Math.Abs(mvm.DuebelListe[loop].MyPosition.Z - mvm.DuebelListe[innerloop].MyPosition.Z);
+                        double sx = Math.Abs(mvm.DuebelListe[loop].MyPosition.X - mvm.DuebelListe[innerloop].MyPosition.X);
                         double cRandNeu = MainWindow.mainViewModel.SelectedAnchor.Av_cmin;
                         double cRandXNeu = MainWindow.mainViewModel.SelectedAnchor.Av_cmin;
                         if (ivm.RandObenChecked)

@@ -14,7 +14,7 @@ namespace AnchorDesign.Calculation
     {
         public static void checkAll(String parameter = "")
         {
-            bool boolBool = true;
+            bool statusBerechnung = true;
             boolKraefteRechnen = true;
             MainWindow.mainViewModel.ListeRotMarkierteTextfelder.Clear();
             mvm.StatusRandabstand = 1;
@@ -30,13 +30,13 @@ namespace AnchorDesign.Calculation
                 if (MainWindow.mainViewModel.InputViewModel.AnkerListe.Count == 0)
                 {
                     MainWindow.mainViewModel.MeldungenListeAbt.Add(new Meldungen(30, "Es_wurde_kein_Ankertyp_ausgewaehlt."));
-                    boolBool = false;
+                    statusBerechnung = false;
                     boolKraefteRechnen = false;
                 }
                 else if (ivm.SelectedAnchorMaterial == null)
                 {
                     MainWindow.mainViewModel.MeldungenListeAbt.Add(new Meldungen(30, "Der_gewaehlte_Werkstoff_ist_bei_diesem_Anker_nicht_verfuegbar."));
-                    boolBool = false;
+                    statusBerechnung = false;
                     boolKraefteRechnen = false;
                 }
                 else
@@ -44,48 +44,48 @@ namespace AnchorDesign.Calculation
                     if (!MainWindow.mainViewModel.AutoCalcChecked)
                     {
                         MainWindow.mainViewModel.MeldungenListeAbt.Add(new Meldungen(30, "Die_automatische_Berechnung_ist_gestoppt.", "Bitte_erst_aktivieren."));
-                        boolBool = false;
+                        statusBerechnung = false;
                     }
                     if (!checkAnkeranordnung())
                     {
-                        boolBool = false;
+                        statusBerechnung = false;
                     }
                     if (!checkUntergrund())
                     {
-                        boolBool = false;
+                        statusBerechnung = false;
                     }
                     if (!checkMontagetyp())
                     {
-                        boolBool = false;
+                        statusBerechnung = false;
                     }
                     if (!checkBohrlochart())
                     {
-                        boolBool = false;
+                        statusBerechnung = false;
                     }
                     checkVerankerungstiefe();
                     if (!checkBauteildicke())
                     {
-                        boolBool = false;
+                        statusBerechnung = false;
                     }
                     if (!checkAnbauteil())
                     {
-                        boolBool = false;
+                        statusBerechnung = false;
                     }
                     if (!checkProfil())
                     {
-                        boolBool = false;
+                        statusBerechnung = false;
                     }
                     if (!checkTempBereich())
                     {
-                        boolBool = false;
+                        statusBerechnung = false;
                     }
                     if (!checkBohrverfahren())
                     {
-                        boolBool = false;
+                        statusBerechnung = false;
                     }
                     if (!checkNutzungsdauer())
                     {
-                        boolBool = false;
+                        statusBerechnung = false;
                     }
 
                     bool boolAbst = true;
@@ -115,51 +115,51 @@ namespace AnchorDesign.Calculation
                     {
                         if (boolAbst)
                         {
-                            if (!checkAchs_fuerRand()) boolBool = false;
-                            if (!checkRand_fuerAchs()) boolBool = false;
+                            if (!checkAchs_fuerRand()) statusBerechnung = false;
+                            if (!checkRand_fuerAchs()) statusBerechnung = false;
                         }
                         else
-                        { boolBool = false; }
+                        { statusBerechnung = false; }
                         getMeldungen();
                     }
                     else if (MainWindow.mainViewModel.SelectedAnchor.TypeCalc_RandAchs == 2)
                     {
                         if (boolAbst)
                         {
-                            if (!checkRand_fuerAchs_BZ3()) boolBool = false;
-                            if (!checkAchs_fuerRand_BZ3()) boolBool = false;
+                            if (!checkRand_fuerAchs_BZ3()) statusBerechnung = false;
+                            if (!checkAchs_fuerRand_BZ3()) statusBerechnung = false;
                         }
                         else
-                        { boolBool = false; }
+                        { statusBerechnung = false; }
                         getMeldungen();
                     }
                     else
                     {
-                        if (boolBool) boolBool = boolAbst;
+                        if (statusBerechnung) statusBerechnung = boolAbst;
                     }
 
                     if (!checkLoecherAnkerplatte())
                     {
-                        boolBool = false;
+                        statusBerechnung = false;
                     }
                     if (!checkProfilAnkerplatte())
                     {
-                        boolBool = false;
+                        statusBerechnung = false;
                     }
                     if (checkLoecherProfil("Fehler"))
                     {
                         if (!checkLoecherProfil("Warnung"))
                         {
-                            boolBool = false;
+                            statusBerechnung = false;
                         }
                     }
                     else
                     {
-                        boolBool = false;
+                        statusBerechnung = false;
                     }
                     if (!checkAbstandsmontage())
                     {
-                        boolBool = false;
+                        statusBerechnung = false;
                     }
                 }
 
@@ -172,13 +172,13 @@ namespace AnchorDesign.Calculation
             catch (Exception e)
             {
                 Console.WriteLine(e);
-                boolBool = false;
+                statusBerechnung = false;
                 boolKraefteRechnen = false;
             }
 
             if (!boolKraefteRechnen)
             {
-                boolBool = false;
+                statusBerechnung = false;
                 for (int jj = 0; jj < mvm.DuebelListe.Count; jj++)
                 {
                     MainWindow.mainViewModel.DuebelListe.ElementAt(jj).GetEinwirkungDuebelByID(ivm.SelectedEinwirkungen.Id).Nzd = 0;
@@ -193,7 +193,7 @@ namespace AnchorDesign.Calculation
                     ivm.SelectedEinwirkungen.UserDy = 0;
                 }
             }
-            ivm.SelectedEinwirkungen.StatusBerechnung = boolBool;
+            ivm.SelectedEinwirkungen.StatusBerechnung = statusBerechnung;
             setHintMindestabstaende();
             if (boolKraefteRechnen)
             {
@@ -212,7 +212,7 @@ namespace AnchorDesign.Calculation
                     {
                         ivm.EinwirkungenListe[jj].Ergebnis = new ErgebnisViewModel();
                     }
-                    ivm.EinwirkungenListe[jj].StatusBerechnung = boolBool;
+                    ivm.EinwirkungenListe[jj].StatusBerechnung = statusBerechnung;
                     ivm.EinwirkungenListe[jj].Ergebnis.StatusMax = 0;
                     ivm.EinwirkungenListe[jj].Ergebnis.StatusMaxText = "-";
                 }
@@ -230,12 +230,12 @@ namespace AnchorDesign.Calculation
 
         public static Boolean checkLoad(ref ErgebnisViewModel evm, int lf)
         {
-            Boolean boolBool = true;
+            Boolean statusBerechnung = true;
             boolKraefteRechnen = true;
 
             if (!MainWindow.mainViewModel.AutoCalcChecked)
             {
-                boolBool = false;
+                statusBerechnung = false;
                 return boolKraefteRechnen;
             }
 
@@ -243,11 +243,11 @@ namespace AnchorDesign.Calculation
             {
                 if (!checkBetonfestigkeit(ref evm))
                 {
-                    boolBool = false;
+                    statusBerechnung = false;
                 }
                 if (!checkVerankerungstiefe(ref evm))
                 {
-                    boolBool = false;
+                    statusBerechnung = false;
                 }
                 if (!checkAnbauteil(ref evm))
                 {
@@ -255,19 +255,19 @@ namespace AnchorDesign.Calculation
                 }
                 if (!checkLastart(ref evm))
                 {
-                    boolBool = false;
+                    statusBerechnung = false;
                 }
                 if (!checkDurchgangsloch(ref evm))
                 {
-                    boolBool = false;
+                    statusBerechnung = false;
                 }
                 if (!checkAnkeranordnung(ref evm))
                 {
-                    boolBool = false;
+                    statusBerechnung = false;
                 }
                 if (!checkAnkeranordnung642(ref evm))
                 {
-                    boolBool = false;
+                    statusBerechnung = false;
                 }
                 if (!checkLanglochanordnung(ref evm))
                 {
@@ -276,7 +276,7 @@ namespace AnchorDesign.Calculation
 
                 if (!checkSpaltbewehrung(ref evm))
                 {
-                    boolBool = false;
+                    statusBerechnung = false;
                 }
                 if (!checkVerschiebung(ref evm))
                 {
@@ -284,7 +284,7 @@ namespace AnchorDesign.Calculation
                 }
                 if (!checkAbstandsmontage(ref evm))
                 {
-                    boolBool = false;
+                    statusBerechnung = false;
                 }
 
                 checkBohrlochart(ref evm);
@@ -302,19 +302,19 @@ namespace AnchorDesign.Calculation
 
                 if (!checkBrandRand(ref evm))
                 {
-                    boolBool = false;
+                    statusBerechnung = false;
                 }
             }
             catch (Exception e)
             {
                 Console.WriteLine(e);
-                boolBool = false;
+                statusBerechnung = false;
                 boolKraefteRechnen = false;
             }
 
             if (!boolKraefteRechnen)
             {
-                boolBool = false;
+                statusBerechnung = false;
                 for (int jj = 0; jj < mvm.DuebelListe.Count; jj++)
                 {
                     MainWindow.mainViewModel.DuebelListe.ElementAt(jj).GetEinwirkungDuebelByID(ivm.SelectedEinwirkungen.Id).Nzd = 0;
@@ -324,9 +324,9 @@ namespace AnchorDesign.Calculation
                 }
             }
 
-            if (!boolBool)
+            if (!statusBerechnung)
             {
-                ivm.EinwirkungenListe[lf].StatusBerechnung = boolBool;
+                ivm.EinwirkungenListe[lf].StatusBerechnung = statusBerechnung;
             }
 
             return boolKraefteRechnen;

@@ -161,9 +161,9 @@ namespace AnchorDesign.View.Views
                     double FirstY = FirstAanchrOnYAchse.Y;
 
                     // Hole die Anzahl der X-Achsen aller Anker
-                    int anzahlXAchsenAlle = Convert.ToInt32(sortedX.Count());
+                    int anzahlXAchsenAlle = sortedX.Count();
                     // Hole die Anzahl der X-Achsen der markierten Anker
-                    int anzahlXAchsenMarkiert = Convert.ToInt32(sortedTemp.Count());
+                    int anzahlXAchsenMarkiert = sortedTemp.Count();
 
                     int inOrderx = 0;
 
@@ -655,7 +655,7 @@ namespace AnchorDesign.View.Views
                         var FirstAanchrOnYAchse = SortedCoordinatelistY_Achse.OrderBy(t => t.X).First();
                         double FirstY = FirstAanchrOnYAchse.Y;
 
-                        int x = Convert.ToInt32(sortedX.Count());
+                        int x = sortedX.Count();
 
                         ChangebleTextboxXID.Clear();
                         if (keypointInSX.Count() > 1)
@@ -776,7 +776,7 @@ namespace AnchorDesign.View.Views
                             keypointInSortedYR.Add(keypointR);
                         }
 
-                        int amount = Convert.ToInt32(sortedTemp.Count());
+                        int amount = sortedTemp.Count();
 
                         // Hole die Achsen einschließlich des  letzen Ankers auf der X-Koordinate
                         var LastAanchrOnXAchse2 = SortedCoordinatelistX_Achse.OrderBy(t => t.Y).Last();
@@ -998,7 +998,7 @@ namespace AnchorDesign.View.Views
                     var FirstAanchrOnYAchse = SortedCoordinatelistY_Achse.OrderBy(t => t.X).First();
                     double FirstY = FirstAanchrOnYAchse.Y;
 
-                    int x = Convert.ToInt32(sortedX.Count());
+                    int x = sortedX.Count();
 
                     ChangebleTextboxXID.Clear();
                     if (keypointInSX.Count() > 1)
@@ -1119,7 +1119,7 @@ namespace AnchorDesign.View.Views
                         keypointInSortedYR.Add(keypointR);
                     }
 
-                    int amount = Convert.ToInt32(sortedTemp.Count());
+                    int amount = sortedTemp.Count();
 
                     // Hole die Achsen einschließlich des  letzen Ankers auf der X-Koordinate
                     var LastAanchrOnXAchse2 = SortedCoordinatelistX_Achse.OrderBy(t => t.Y).Last();

@@ -678,7 +678,7 @@ namespace AnchorDesign.View.Views
                     var LangeLanloch = MainWindow.mainViewModel.LaengeLangloch;
                     var DurchmesserRundloch = MainWindow.mainViewModel.DurchmesserRundloch;
 
-                    var xgruppen = viewModel.Coordinatelist.OrderBy(x => x.YCoordinate).GroupBy(x => x.YCoordinate).OrderBy(newGroup => newGroup.Key);
+                    var ygruppen = viewModel.Coordinatelist.OrderBy(x => x.YCoordinate).GroupBy(x => x.YCoordinate).OrderBy(newGroup => newGroup.Key);
                     PointCollection pcKeypointInGruppenY = new PointCollection();
 
                     bool withinSortedPointList = false;
@@ -686,7 +686,7 @@ namespace AnchorDesign.View.Views
                     bool ändererUntersterPoint = false;
                     bool ändererObersterPoint = false;
                     bool werdSchluss = false;
-                    foreach (var newGroup in xgruppen)
+                    foreach (var newGroup in ygruppen)
                     {
                         Coordinates point = newGroup.ElementAt(0);
                         Point p = new Point(point.xCoordinate, point.yCoordinate);
@@ -709,11 +709,11 @@ namespace AnchorDesign.View.Views
                         UnterstePoint_Y_Achse = SortedCoordinatelistY_Achse.OrderBy(t => t.Y).First().Y;
                     }
 
-                    var Anzahldengruppen = Convert.ToInt32(xgruppen.Count());
+                    var anzahlYGruppen = ygruppen.Count();
 
                     if (pcKeypointInGruppenY.Count() > 1)
                     {
-                        if (SelectedAnkerpoint == new Point(UnterstePoint_X_Achse, UnterstePoint_Y_Achse) || SelectedAnkerpoint == new Point(ObersterPoint_X_Achse, ObersterPoint_Y_Achse) || Anzahldengruppen == 2)
+                        if (SelectedAnkerpoint == new Point(UnterstePoint_X_Achse, UnterstePoint_Y_Achse) || SelectedAnkerpoint == new Point(ObersterPoint_X_Achse, ObersterPoint_Y_Achse) || anzahlYGruppen == 2)
                         {
                             if (SelectedAnkerY == UnterstePoint_Y_Achse || SelectedAnkerY == pcKeypointInGruppenY[0].Y)
                             {
@@ -732,7 +732,7 @@ namespace AnchorDesign.View.Views
                         {
                             if (SelectedAnkerpoint != new Point(UnterstePoint_X_Achse, UnterstePoint_Y_Achse) || SelectedAnkerpoint != new Point(ObersterPoint_X_Achse, ObersterPoint_Y_Achse))
                             {
-                                if (Anzahldengruppen == 3)
+                                if (anzahlYGruppen == 3)
                                 {
                                     textfeld2DCollectionIDY[0].IsReadOnly = false;
                                     textfeld2DCollectionIDY[1].IsReadOnly = false;
@@ -871,16 +871,16 @@ namespace AnchorDesign.View.Views
                     {
                         if (IDClickedAnker == viewModel.Coordinatelist[i].id)
                         {
-                            foreach (var newGroup in xgruppen)
+                            foreach (var newGroup in ygruppen)
                             {
                                 foreach (var Anker in newGroup)
                                 {
                                     if (viewModel.Coordinatelist[i].xCoordinate == Anker.xCoordinate &&
                                     viewModel.Coordinatelist[i].yCoordinate == Anker.yCoordinate)
                                     {
-                                        if (newGroup.Key == xgruppen.First().Key)
+                                        if (newGroup.Key == ygruppen.First().Key)
                                         {
-                                            var gruppenListe = xgruppen.ToList();
+                                            var gruppenListe = ygruppen.ToList();
                                             distance = newGroup.Key - gruppenListe[1].Key;
                                             if (distance < 0)
                                             {
@@ -905,10 +905,10 @@ namespace AnchorDesign.View.Views
                                             _isRectDragInProg = false;
                                             activeRec.ReleaseMouseCapture();
                                         }
-                                        else if (newGroup.Key == xgruppen.Last().Key)
+                                        else if (newGroup.Key == ygruppen.Last().Key)
                                         {
-                                            var gruppenListe = xgruppen.ToList();
-                                            distance = newGroup.Key - gruppenListe[xgruppen.Count() - 2].Key;
+                                            var gruppenListe = ygruppen.ToList();
+                                            distance = newGroup.Key - gruppenListe[ygruppen.Count() - 2].Key;
                                             if (distance < 0)
                                             {
                                                 distance *= -1;
@@ -930,11 +930,11 @@ namespace AnchorDesign.View.Views
                                             _isRectDragInProg = false;
                                             activeRec.ReleaseMouseCapture();
                                         }
-                                        else if (newGroup.Key != xgruppen.Last().Key)
+                                        else if (newGroup.Key != ygruppen.Last().Key)
                                         {
-                                            if (newGroup.Key != xgruppen.First().Key)
+                                            if (newGroup.Key != ygruppen.First().Key)
                                             {
-                                                var gruppenListe = xgruppen.ToList();
+                                                var gruppenListe = ygruppen.ToList();
                                                 int gruppenIndex = 0;
                                                 foreach (var gruppe in gruppenListe)
                                                 {

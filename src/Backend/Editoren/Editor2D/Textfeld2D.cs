@@ -129,7 +129,7 @@ namespace AnchorDesign.Backend.Editoren.Editor2D
                 textBoxWidth = 20;
                 TextboxInhalt = 0;
                 color = Colors.Black;
-                textDegreeDirection = (double)new Point2D(0, 0).X;
+                textDegreeDirection = new Point2D(0, 0).X;
                 TextBoxstart = new Point2D(0, 0);
                 TextBoxend = new Point2D(0, 0);
                 textAenderbar = true;
