@@ -501,6 +501,7 @@ namespace AnchorDesign.Backend.Editoren.Save
                     break;
                 default:
                     CustomMessageBox.Show("Die Datei ist nicht kompatibel.", "Fehler #24", MessageBoxButton.OK);
+                    mvm.LadevorgangAktiv = false;
                     return;
             }
             new AnkerListeAction().LadeAnkerListe(ankerNr);
