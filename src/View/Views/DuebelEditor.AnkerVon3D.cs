@@ -395,7 +395,7 @@ namespace AnchorDesign.View.Views
             {
                 if (((TextBox)sender).SelectionStart == 0)
                 {
-                    if (((TextBox)sender).Text.Contains("-"))
+                    if (!((TextBox)sender).Text.Contains("-"))
                     {
                         e.Handled = false;
                         return;
