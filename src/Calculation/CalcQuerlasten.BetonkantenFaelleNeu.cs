@@ -67,6 +67,7 @@ namespace AnchorDesign.Calculation
             List<List<List<Duebel>>> caseList = new List<List<List<Duebel>>>();
 
 
+            if (!result.Any()) { result = everyDueb; }
             int caseCount = result.First().Count() - 1;
 
 
