@@ -151,6 +151,7 @@ namespace AnchorDesign.Calculation
         {
             List<double> returnlist = new List<double>();
             var a2 = Math.Sqrt(Math.Pow(xKoord.X - pointKreis.X, 2) + Math.Pow(xKoord.Y - pointKreis.Y, 2));
+            if (radius > a2) return new List<double> { double.PositiveInfinity, double.PositiveInfinity };
             var alpha2 = Math.Asin(radius / a2);
             double min_z1 = 0;
             double min_z2 = 0;
@@ -172,6 +173,7 @@ namespace AnchorDesign.Calculation
         {
             List<double> returnlist = new List<double>();
             var a2 = Math.Sqrt(Math.Pow(pointKreis.X - yKoord.X, 2) + Math.Pow(pointKreis.Y - yKoord.Y, 2));
+            if (radius > a2) return new List<double> { double.PositiveInfinity, double.PositiveInfinity };
             var alpha2 = Math.Asin(radius / a2);
             double min_x1 = 0;
             double min_x2 = 0;
