@@ -243,7 +243,7 @@ namespace AnchorDesign.Actions
                     // Drilling settings go back to Id 0 and Bohrertyp 0 for every sheet kind; only
                     // the Saugb. kinds 9 and 10 change them. These assignments run after the probe
                     // was built, so the probe was created before them.
-                    MainWindow.mainViewModel.InputViewModel.SelectedBohrverfahren.Id = 0;
+                    MainWindow.mainViewModel.InputViewModel.SelectedBohrverfahren = AppStatics.BohrverfahrenDataList.ElementAt(0);
                     MainWindow.mainViewModel.Bohrertyp = 0;
 
 
@@ -346,7 +346,7 @@ namespace AnchorDesign.Actions
                             tabName = "50J, Temp I-III, stat, Saugb.";
                             // Sets Id 1 and Bohrertyp 2 for the rows of this sheet; the reset at
                             // the top of the loop puts both back to 0 for the next kind.
-                            MainWindow.mainViewModel.InputViewModel.SelectedBohrverfahren.Id = 1;
+                            MainWindow.mainViewModel.InputViewModel.SelectedBohrverfahren = AppStatics.BohrverfahrenDataList.ElementAt(1);
                             MainWindow.mainViewModel.Bohrertyp = 2;
                             break;
                         case 10:
@@ -358,7 +358,7 @@ namespace AnchorDesign.Actions
                             // Kind 10 combines the 100-year flag with the same drilling settings
                             // as kind 9.
                             MainWindow.mainViewModel.InputViewModel.Jahre100ButtonChecked = true;
-                            MainWindow.mainViewModel.InputViewModel.SelectedBohrverfahren.Id = 1;
+                            MainWindow.mainViewModel.InputViewModel.SelectedBohrverfahren = AppStatics.BohrverfahrenDataList.ElementAt(1);
                             MainWindow.mainViewModel.Bohrertyp = 2;
                             break;
                         default:
