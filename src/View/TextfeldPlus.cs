@@ -1163,7 +1163,7 @@ namespace AnchorDesign.View
 
                     string[] werte = s.Split(separator);
                     formattedText = new FormattedText(
-                   werte[0] + separator + werte[werte.Length - 1].Substring(0, 1),
+                   werte[0] + separator + werte[werte.Length - 1].Substring(0, Math.Min(1, werte[werte.Length - 1].Length)),
                    System.Globalization.CultureInfo.CurrentCulture,
                    System.Windows.FlowDirection.LeftToRight,
                    font.GetTypefaces().First(),
